@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 namespace WelreRel.Client.GUI.UserControls
 {
-    public delegate void DeviceIDNameHandler(object sender, DeviceIDNameEventArgs ea);
-
     public enum eComboBoxImgImage
     {
         On,

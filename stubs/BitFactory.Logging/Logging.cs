@@ -1,0 +1,2 @@
+// TEMPORARY placeholder
+namespace BitFactory.Logging { public class Logger { } public class RollingFileLogger : Logger { } }
