@@ -62,10 +62,10 @@ namespace WelreRel.Client.GUI
             // A direction other than N or S adds no letter, giving a double space in the text.
             switch (_coord.Latitude.Direction)
             {
-                case LatitudeDirection.N:
+                case LatitudeDirection.North:
                     text += "N";
                     break;
-                case LatitudeDirection.S:
+                case LatitudeDirection.South:
                     text += "S";
                     break;
             }
@@ -76,10 +76,10 @@ namespace WelreRel.Client.GUI
             text += ", Longitude ";
             switch (_coord.Longitude.Direction)
             {
-                case LongitudeDirection.E:
+                case LongitudeDirection.East:
                     text += "E";
                     break;
-                case LongitudeDirection.W:
+                case LongitudeDirection.West:
                     text += "W";
                     break;
             }

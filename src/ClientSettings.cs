@@ -56,7 +56,7 @@ namespace WelreRel.Client.GUI
 
         private bool _fadeOutBlocksWhereRulesAreNotFulfilled = false;
 
-        private eTimeFormat _appTimeFormat = eTimeFormat.Clock24H;
+        private eTimeFormat _appTimeFormat = eTimeFormat.HHmm;
 
         private bool _showDeviceCodeInDeviceLabel = false;
 
@@ -201,15 +201,15 @@ namespace WelreRel.Client.GUI
         }
 
         /// <summary>
-        /// Only Clock24H drops the seconds; every other format falls back to the culture's long
+        /// Only HHmm drops the seconds; every other format falls back to the culture's long
         /// time pattern, which may show seconds.
         /// </summary>
         public string GetDateTimeString(DateTime date)
         {
             switch (this._appTimeFormat)
             {
-                case eTimeFormat.Clock24H		: return date.ToShortDateString() + " " + date.ToString("HH:mm");
-                case eTimeFormat.Clock24HwSec	: return date.ToShortDateString() + " " + date.ToLongTimeString();
+                case eTimeFormat.HHmm		: return date.ToShortDateString() + " " + date.ToString("HH:mm");
+                case eTimeFormat.HHmmss	: return date.ToShortDateString() + " " + date.ToLongTimeString();
                 default                         : return date.ToShortDateString() + " " + date.ToLongTimeString();
             }
         }
@@ -218,8 +218,8 @@ namespace WelreRel.Client.GUI
         {
             switch (this._appTimeFormat)
             {
-                case eTimeFormat.Clock24H		: return time.ToString("HH:mm");
-                case eTimeFormat.Clock24HwSec	: return time.ToLongTimeString();
+                case eTimeFormat.HHmm		: return time.ToString("HH:mm");
+                case eTimeFormat.HHmmss	: return time.ToLongTimeString();
                 default                         : return time.ToLongTimeString();
             }
         }

@@ -166,6 +166,7 @@ namespace WelreRel.Client.GUI
 		Installed = 0,
 		NotInstalled,
 		ErrorCheckingIfInstalled,
+		NotSupported,
 	}
 
 	/// <summary>

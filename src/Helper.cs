@@ -1,11 +1,7 @@
 using System;
 using System.IO;
-using WelreRel.Client.GUI.Config;
 using System.Windows.Forms;
 using WelreRel.Common.Entities;
-using WelreRel.Common.Interfaces.Channels;
-using WelreRel.Common.Interfaces.DataAccess;
-using WelreRel.Common.Interfaces.Device;
 using WelreRel.Common.Factories;
 using System.Collections.Generic;
 using WelreRel.Common.CentralHub.Entities;
@@ -17,7 +13,7 @@ namespace WelreRel.Client.GUI
 	/// <summary>
 	/// Helper a set of static functions
 	/// </summary>
-	internal class Helper
+	internal static class Helper
 	{
         /// <summary>
         /// Deep clones an object, the object must be serializable
@@ -502,7 +498,7 @@ namespace WelreRel.Client.GUI
         /// <param name="value">The value to parse</param>
         /// <param name="dblValue">The double representation (if value was successfully parsed)</param>
         /// <returns></returns>
-        public static bool DoubleTryParseMultiCulture(string value, out double dblValue)
+        public static bool DoubleTryParseMultiCulture(this string value, out double dblValue)
         {            
             bool parseOk = false;
             dblValue = 0;

@@ -11,6 +11,7 @@ using WelreRel.Common.Entities;
 using WelreRel.Common.Factories;
 using WelreRel.Common.SunCalc.Engines;
 using WelreRel.Common.CentralHub.Entities;
+using DeviceTypes = WelreRel.Common.Entities.DeviceTypes;
 using WelreRel.Client.GUI.SKSrv;
 
 namespace WelreRel.Client.GUI
@@ -2071,7 +2072,7 @@ namespace WelreRel.Client.GUI
    r.EntityTypeName = typeof(DataSource).FullName;
    r.Hysteresis = "0.1";
    r.Values = new List<string>() { "0" };
-   r.Operator = EntityRuleOperator.Above;
+   r.Operator = EntityRuleOperator.GreaterThan;
    r.MinFulfilledDuration = new TimeSpan(0);
    return r;
   }
@@ -2260,7 +2261,7 @@ namespace WelreRel.Client.GUI
    Scenario s = new Scenario();
    s.ID = 0;
    s.Active = false;
-   s.DurationType = ScenarioDuration.Indefinite;
+   s.DurationType = ScenarioDuration.Infinite;
    s.Enabled = true;
    s.Name = "";
    s.NextScenarioType = ScenarioSuccessor.None;

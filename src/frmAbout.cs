@@ -67,7 +67,7 @@ namespace WelreRel.Client.GUI
                     }
                 } catch (Exception ex) {
                     this.lblConnectedHardware.Text += " " + this._clientSettings.GetLanguageString("globalUnknown");
-                    ErrHandler.Instance.LogError(BitFactory.Logging.eSeverity.Error, "Error when checking connected hardware", ex, true, true);
+                    ErrHandler.Instance.LogError(eSeverity.Error, "Error when checking connected hardware", ex, true, true);
                 }
 			}
 			catch (Exception ex)

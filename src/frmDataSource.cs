@@ -1002,7 +1002,7 @@ namespace WelreRel.Client.GUI
             graphConfig.Name = "(default)";
             graphConfig.AutoScale = true;
             DataLimitation limitation = new DataLimitation();
-            limitation.LimitationType = DataLimitationType.MaxTimeBackwards;
+            limitation.LimitationType = DataLimitationType.ByTime;
             limitation.LimitationData = new TimeSpan(TimeSpan.Parse("2.00:00:00").Ticks); // TimeSpan/integer | Default: DataLimitationType = MaxTimeBackwards, Value = 48 hours
             graphConfig.Limitation = limitation;
             graphConfig.MaxValue = 100; // Default = 100
@@ -1213,7 +1213,7 @@ namespace WelreRel.Client.GUI
             // base defaults.
             switch (ds.Type)
             {
-                case SensorType.Temp:
+                case SensorType.Temperature:
 
                     ds.EngineeringUnit = "°C";
                     ds.EvaluateMinMaxValues = true;
@@ -1546,7 +1546,7 @@ namespace WelreRel.Client.GUI
                 isValid = false;
             }
 
-            if (this.valueMappingContainer1.ValueMappingType == ValueMappingContent.Numeric)
+            if (this.valueMappingContainer1.ValueMappingType == ValueMappingContent.Calibration)
             {
                 // Numeric mappings must be numeric and in increasing order.
                 if (!this.valueMappingContainer1.AreAllValuesNumeric())
@@ -3690,7 +3690,7 @@ namespace WelreRel.Client.GUI
             // 
             resources.ApplyResources(this.valueMappingContainer1, "valueMappingContainer1");
             this.valueMappingContainer1.Name = "valueMappingContainer1";
-            this.valueMappingContainer1.ValueMappingType = ValueMappingContent.Text;
+            this.valueMappingContainer1.ValueMappingType = ValueMappingContent.Direct;
             // 
             // lineLabelControl2
             // 

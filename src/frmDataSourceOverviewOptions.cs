@@ -138,14 +138,14 @@ namespace WelreRel.Client.GUI
 
                 switch (_dataSource.StorageLimitType)
                 {
-                    case StorageLimitType.ByCount:
+                    case StorageLimitType.MaxCount:
 
                         int count = (int)_dataSource.StorageLimitData;
                         // Shows the server-side retention, which is read-only here.
                         lblHistoricValueDatabaseSize.Text = count.ToString() + " " + _clientSettings.GetLanguageString("lblValues");
                         break;
 
-                    case StorageLimitType.ByTime:
+                    case StorageLimitType.MaxTime:
 
                         TimeSpan limit = (TimeSpan)_dataSource.StorageLimitData;
                         lblHistoricValueDatabaseSize.Text = Helper.GetTimeSpanAsLocalizedString(limit);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using WelreRel.Common.Entities;
-using WelreRel.Common.Types;
 using System.Linq;
 
 namespace WelreRel.Client.GUI

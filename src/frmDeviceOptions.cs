@@ -308,7 +308,7 @@ namespace WelreRel.Client.GUI
                 _eventHandlersWired = true;
 
                 // Set One Time Event button text for the selected language
-                if (_clientSettings.Language == ClientSettings.eLanguage.English)
+                if (_clientSettings.Language == eLanguage.English)
                     oneTimeEventBtn.Text = "Add One Time Event";
                 else
                     oneTimeEventBtn.Text = "Lägg till engångsschema";
@@ -1149,7 +1149,7 @@ namespace WelreRel.Client.GUI
             // Old server, show link to download latest server version
             else
             {
-                if (_clientSettings.Language == ClientSettings.eLanguage.English)
+                if (_clientSettings.Language == eLanguage.English)
                 {
                     if (MessageBox.Show("Update is available.\nThe current version of WelreRel server does not support this feature. Please update to the latest version.", "Old server version", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)
                         System.Diagnostics.Process.Start("http://www.vendor-downloads.example/downloads/");

@@ -2199,7 +2199,7 @@ namespace WelreRel.Client.GUI
 					dt = ds.NextRun.HasValue ? ds.NextRun.Value : DateTime.MinValue;
 					// A next update time is shown only for sources with a scheduled run that are
 					// not polled on demand and not disabled.
-					if (dt != DateTime.MinValue && ds.Polling.Type != DataSourcePollScheduleType.Demand && dsvType != eDataSourceValueType.Disabled)
+					if (dt != DateTime.MinValue && ds.Polling.Type != DataSourcePollScheduleType.OnDemand && dsvType != eDataSourceValueType.Disabled)
 					{
 						statusTxt = statusTxt + " | " + _clientSettings.GetLanguageString("lblNextUpdate") + " ";
 						if (Helper.IsSameDay(_server.ServerNow, dt))

@@ -114,7 +114,7 @@ namespace WelreRel.Client.GUI
                 }
                 cmbStartupTab.Items.Add(new ItemObject((int)eMainWindowTab.Overview, _clientSettings.GetLanguageString("globalOverview")));
                 cmbStartupTab.Items.Add(new ItemObject((int)eMainWindowTab.Devices, _clientSettings.GetLanguageString("globalDevices2")));
-                cmbStartupTab.Items.Add(new ItemObject((int)eMainWindowTab.Sources, _clientSettings.GetLanguageString("globalDataSources")));
+                cmbStartupTab.Items.Add(new ItemObject((int)eMainWindowTab.DataSources, _clientSettings.GetLanguageString("globalDataSources")));
                 StartupTab = _clientSettings.StartupTab;
 
                 LoadOverviewTabPosCombo(cmbOverviewTabPos1);

@@ -380,7 +380,7 @@ namespace WelreRel.Client.GUI {
 			if (this.cmbDataSource.SelectedItem != null) {
 				ItemObject comboItem = (ItemObject)cmbDataSource.SelectedItem;
 				DataSource dataSource = (DataSource)comboItem.AuxObject;
-				if ((dataSource.ValueStringMappings != null) && (dataSource.ValueMappingContent == ValueMappingContent.valueToString) && (dataSource.ValueStringMappings.Count > 0)) {
+				if ((dataSource.ValueStringMappings != null) && (dataSource.ValueMappingContent == ValueMappingContent.Direct) && (dataSource.ValueStringMappings.Count > 0)) {
 					res = true;
 				}
 			}

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using BitFactory.Logging;
 using WelreRel.Common.Entities;
-using WelreRel.Client.Localization;
 using WelreRel.Client.GUI.UserControls;
 
 namespace WelreRel.Client.GUI
@@ -161,7 +160,7 @@ namespace WelreRel.Client.GUI
   
                 switch (_scenario.NextScenarioType)
                 {
-                    case ScenarioSuccessor.Unspecifed:
+                    case ScenarioSuccessor.None:
                     case ScenarioSuccessor.All_Auto:
                         // Selecting by ID needs the matching item to be in the combo already. The
                         // setter throws when it is missing, and Load then closes the window.
@@ -186,7 +185,7 @@ namespace WelreRel.Client.GUI
                 if (_ruleSet != null)
                 {
                     rbtnStartWithRules.Checked = true;
-                    if (_ruleSet.Operation == LogicalOperation.AND)
+                    if (_ruleSet.Operation == LogicalOperation.And)
                         rbtnRuleAnd.Checked = true;
                     else
                         rbtnRuleOr.Checked = true;
@@ -429,7 +428,7 @@ namespace WelreRel.Client.GUI
                     _ruleSet = new EntityRuleSet(_scenario);
                     _ruleSet.ID = 0;
                     _ruleSet.Fallback = EntityFallbackMode.PreviousAction;
-                    _ruleSet.Operation = LogicalOperation.AND;
+                    _ruleSet.Operation = LogicalOperation.And;
                     _ruleSet.RuleSets = new List<EntityRuleSet>();
                 }
 
@@ -476,9 +475,9 @@ namespace WelreRel.Client.GUI
                 _ruleSet.Rules = selectedRules;
                 
                 if (rbtnRuleAnd.Checked)
-                    _ruleSet.Operation = LogicalOperation.AND;
+                    _ruleSet.Operation = LogicalOperation.And;
                 else
-                    _ruleSet.Operation = LogicalOperation.OR;
+                    _ruleSet.Operation = LogicalOperation.Or;
 
 
                 // The rule set has three outcomes. An existing set with no selected rules is

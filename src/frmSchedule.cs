@@ -60,7 +60,7 @@ namespace WelreRel.Client.GUI
         {
             try
             {
-                if (_clientSettings.Language == WelreRel.Common.Enums.eLanguage.ENGLISH)
+                if (_clientSettings.Language == eLanguage.English)
                 {
                     oneTimeEventBtn.Text = "Add One Time Event";
                 }
@@ -904,7 +904,7 @@ namespace WelreRel.Client.GUI
             }
             else
             {
-                if (_clientSettings.Language == WelreRel.Common.Enums.eLanguage.ENGLISH)
+                if (_clientSettings.Language == eLanguage.English)
                 {
                     if (MessageBox.Show("Update is available.\nThe current version of WelreRel server does not support this feature. Please update to the latest version.", "Old server version", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {

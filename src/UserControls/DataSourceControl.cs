@@ -258,14 +258,14 @@ namespace WelreRel.Client.GUI.UserControls
 				DateTime nextRun = _dataSource.NextRun.Value;
 				TimeSpan time = nextRun - _server.ServerNow;
 				TimeSpan interval = new TimeSpan(0, 0, 0);
-				if (_dataSource.Polling.Type == DataSourcePollScheduleType.Time)
+				if (_dataSource.Polling.Type == DataSourcePollScheduleType.Interval)
 				{
 					if (_dataSource.Polling.Value != null)
 					{
 						interval = _dataSource.Polling.Value.Value;
 					}
 				}
-				if (_dataSource.Polling.Type == DataSourcePollScheduleType.Rate)
+				if (_dataSource.Polling.Type == DataSourcePollScheduleType.TimeAndInterval)
 				{
 					if (_dataSource.Polling.Rate != null)
 					{

@@ -176,14 +176,14 @@ namespace WelreRel.Client.GUI.UserControls
             // LoadDataSourceHistoryListView and UpdateGraph read.
             switch (dl.LimitationType)
             {
-                case DataLimitationType.CountValues:
+                case DataLimitationType.ByCount:
                     // For example, 1500 with the "#,###" format gives "1,500" in a culture that
                     // uses comma group separators.
                     lblValueRangeDesc.Text = ((int)dl.LimitationData).ToString("#,###") + " "
                         + _clientSettings.GetLanguageString("lblValues");
                     break;
 
-                case DataLimitationType.Timespan:
+                case DataLimitationType.ByTime:
                     lblValueRangeDesc.Text = Helper.GetTimeSpanAsLocalizedString(
                         (TimeSpan)dl.LimitationData);
                     break;
@@ -332,7 +332,7 @@ namespace WelreRel.Client.GUI.UserControls
             gc.AutoScale = true;
 
             DataLimitation dl = new DataLimitation();
-            dl.LimitationType = DataLimitationType.Timespan;
+            dl.LimitationType = DataLimitationType.ByTime;
             dl.LimitationData = new TimeSpan(24, 0, 0);
             gc.Limitation = dl;
 
@@ -389,10 +389,10 @@ namespace WelreRel.Client.GUI.UserControls
 
                 switch (dl.LimitationType)
                 {
-                    case DataLimitationType.CountValues:
+                    case DataLimitationType.ByCount:
                         dsValueArray = _server.GetDataSourceValueHistory(_dataSourceID, (int)dl.LimitationData);
                         break;
-                    case DataLimitationType.Timespan:
+                    case DataLimitationType.ByTime:
                         dsValueArray = _server.GetDataSourceValueHistory(_dataSourceID, (TimeSpan)dl.LimitationData);
                         break;
 

@@ -128,7 +128,7 @@ namespace WelreRel.Client.GUI.UserControls
         }
 
         #endregion
-        private Common.Entities.StorageLimitType _type = Common.Entities.StorageLimitType.Quantity;
+        private Common.Entities.StorageLimitType _type = Common.Entities.StorageLimitType.MaxCount;
         private System.Windows.Forms.Panel pnlNumValues;
         private System.Windows.Forms.Panel pnlTime;
         private System.Windows.Forms.NumericUpDown txtNumValues;

@@ -38,11 +38,11 @@ namespace WelreRel.Client.GUI.UserControls
 
                 switch (_type)
                 {
-                    case Common.Entities.StorageLimitType.Quantity:
+                    case Common.Entities.StorageLimitType.MaxCount:
                         this.pnlTime.Visible = false;
                         this.pnlNumValues.Visible = true;
                         break;
-                    case Common.Entities.StorageLimitType.Time:
+                    case Common.Entities.StorageLimitType.MaxTime:
                     // Any value other than Quantity shows the time inputs.
                     default:
                         this.pnlTime.Visible = true;

@@ -243,7 +243,7 @@ namespace WelreRel.Client.GUI.UserControls
             this.DeviceEnabled = _device.Enabled;
             this.DeviceDisabledByServer = _device.DisabledByServer;
             this.DeviceControlledBySchedule = _device.CanBeControlledBy(WelreRel.Common.Entities.DeviceStateControllerType.Schedule);
-            this.DeviceControlledManually = _device.CanBeControlledBy(WelreRel.Common.Entities.DeviceStateControllerType.SiteUser);
+            this.DeviceControlledManually = _device.CanBeControlledBy(WelreRel.Common.Entities.DeviceStateControllerType.Manual);
 
             _deviceMode = (eDeviceMode)_device.Mode.ID;
 
@@ -306,12 +306,11 @@ namespace WelreRel.Client.GUI.UserControls
                 switch (value)
                 {
                     case eUserControlSize.Large:
-                    case eUserControlSize.Medium:
+                    case eUserControlSize.Normal:
                         newSize = eUserControlSize.Large;
                         break;
                     case eUserControlSize.Small:
-                    case eUserControlSize.ExtraSmall:
-                    case eUserControlSize.Tiny:
+                    case eUserControlSize.Smallest:
                         newSize = eUserControlSize.Small;
                         break;
 

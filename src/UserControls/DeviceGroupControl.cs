@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Security.Principal;
-using WelreRelWeb;
 using WelreRel.Common.ServiceBehavior;
 using WelreRel.Common.Entities;
 using WelreRel.Common.Entities.Abstract;

@@ -391,7 +391,7 @@ namespace WelreRel.Client.GUI.UserControls
       {
         // Only event-driven Telldus data sources are searched. The first one whose device code and
         // device type match gives the name.
-        if (ds.TypeName == "Telldus" && ds.SourceType == Common.Entities.DataSourceType.EventDriven)
+        if (ds.TypeName == "Telldus" && ds.SourceType == Common.Entities.DataSourceType.TelldusDeviceEvent)
         {
           Common.Entities.DataSources.EventDriven.TelldusDeviceEventDataSource tds = (Common.Entities.DataSources.EventDriven.TelldusDeviceEventDataSource)Common.Helpers.ExternalData.DataSourceHelper.GetTypedDataSource(ds);
           if (tds.DeviceCode == nde.Device.DeviceCode)

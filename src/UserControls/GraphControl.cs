@@ -267,7 +267,7 @@ namespace WelreRel.Client.GUI.UserControls
                     catch
                     {
                         lim = new DataLimitation();
-                        lim.LimitationType = DataLimitationType.Timespan;
+                        lim.LimitationType = DataLimitationType.ByTime;
                         lim.LimitationData = new TimeSpan(48, 0, 0); // 48 hrs is default value
                     }
 
@@ -275,17 +275,17 @@ namespace WelreRel.Client.GUI.UserControls
                     // configuration object in place.
                     if (lim.LimitationType == DataLimitationType.NoLimitation)
                     {
-                        lim.LimitationType = DataLimitationType.Timespan;
+                        lim.LimitationType = DataLimitationType.ByTime;
                         lim.LimitationData = new TimeSpan(48, 0, 0); // 48 hrs is default value
                     }
                     switch (lim.LimitationType)
                     {
-                        case DataLimitationType.NumberOfRecords:
+                        case DataLimitationType.ByCount:
                             // Both fetch modes are narrowed to the visible window afterwards, so
                             // the limit applies before the window filter.
                             history = _server.GetDataSourceValueHistory(_dataSourceID, (int)lim.LimitationData).Where(dsv => dsv.Timestamp >= _startTime && dsv.Timestamp <= _endTime).ToArray();
                             break;
-                        case DataLimitationType.Timespan:
+                        case DataLimitationType.ByTime:
                             history = _server.GetDataSourceValueHistory(_dataSourceID, (TimeSpan)lim.LimitationData).Where(dsv => dsv.Timestamp >= _startTime && dsv.Timestamp <= _endTime).ToArray();
                             break;
 

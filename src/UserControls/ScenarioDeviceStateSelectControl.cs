@@ -153,8 +153,8 @@ namespace WelreRel.Client.GUI.UserControls
             // cmbModeState
             // 
             resources.ApplyResources(this.cmbModeState, "cmbModeState");
-            this.cmbModeState.DeviceMode = WelreRel.Client.eDeviceMode.Auto;
-            this.cmbModeState.DeviceState = WelreRel.Client.eDeviceState.On;
+            this.cmbModeState.DeviceMode = WelreRel.Client.GUI.eDeviceMode.Auto;
+            this.cmbModeState.DeviceState = WelreRel.Client.GUI.eDeviceState.On;
             this.cmbModeState.DimLevel = 0;
             this.cmbModeState.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cmbModeState.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

@@ -435,7 +435,7 @@ namespace WelreRel.Client.GUI.UserControls
             // 
             // cmbDeviceState
             // 
-            this.cmbDeviceState.DeviceState = WelreRel.Common.Entities.eDeviceState.Off;
+            this.cmbDeviceState.DeviceState = WelreRel.Client.GUI.eDeviceState.Off;
             this.cmbDeviceState.DimLevel = 100;
             this.cmbDeviceState.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cmbDeviceState.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

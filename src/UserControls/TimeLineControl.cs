@@ -1210,7 +1210,7 @@ namespace WelreRel.Client.GUI.UserControls
             {
                 // Refreshes are skipped while the server is not running. The timer then keeps
                 // ticking without being restarted here.
-                if (this._server.ServerStatus == ServerStatus.Running)
+                if (this._server.ServerStatus == eServerStatus.Connected)
                     RefreshControl();
             }
             catch (Exception ex)

@@ -10,9 +10,7 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using BitFactory.Logging;
 using WelreRel.Common;
-using WelreRel.Common.CommonFileIO;
 using WelreRel.Common.Entities;
-using WelreRel.CPP.UILogic.PLCTools;
 #endregion Using Directives
 
 namespace WelreRel.Client.GUI.UserControls

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using WelreRel.Common.Entities;
 using System.Xml.XPath;
-using WelreRel.CPP.UILogic.PLCTools;
 #endregion Using Directives
 
 namespace WelreRel.Client.GUI.UserControls

@@ -1,0 +1,10 @@
+using System;
+
+namespace WelreRel.Common.Entities
+{
+    /// <summary>A device's accumulated power consumption.</summary>
+    [Serializable]
+    public class DeviceConsumptionSummary
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+
+namespace WelreRel.Common.Entities.DeviceTypes
+{
+    /// <summary>Arctech code switch: house and unit set by code wheels. Code: house;unit, e.g. "A;1".</summary>
+    [Serializable]
+    public class ArctechCodeSwitch : DeviceTypeDefined
+    {
+        public char MinHouseCode { get { return 'A'; } }
+
+        public char MaxHouseCode { get { return 'P'; } }
+
+        public int MinUnitCode { get { return 1; } }
+
+        public int MaxUnitCode { get { return 16; } }
+
+        public static ArctechCodeSwitch FromDeviceType(DeviceType dt)
+        {
+            return CopyFrom<ArctechCodeSwitch>(dt);
+        }
+
+        protected override string[] CheckCodeParts(string[] parts)
+        {
+            CheckPartCount(parts, 2);
+            return new string[]
+                {
+                    CheckLetter(parts[0], this.MinHouseCode, this.MaxHouseCode),
+                    CheckNumber(parts[1], this.MinUnitCode, this.MaxUnitCode)
+                };
+        }
+    }
+}

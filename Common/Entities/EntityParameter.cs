@@ -1,0 +1,10 @@
+using System;
+
+namespace WelreRel.Common.Entities
+{
+    /// <summary>A parameter stored with an entity.</summary>
+    [Serializable]
+    public class EntityParameter
+    {
+    }
+}
