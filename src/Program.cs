@@ -12,6 +12,10 @@ namespace WelreRel.Client.GUI
 		[STAThread]
 		static void Main()
 		{
+			// The forms marshal server events themselves (InvokeRequired/Invoke). Without this, the
+			// UI thread gets a WindowsFormsSynchronizationContext, and under Mono a WCF call made
+			// from that thread can wait for its reply until the send timeout.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new frmMain());
