@@ -99,7 +99,7 @@ namespace WelreRel.Client.GUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(500, 360);
+            this.ClientSize = new System.Drawing.Size(500, 320);
             this.Name = "frmGettingStarted";
             this.Text = "frmGettingStarted";
             this.pnlMain.ResumeLayout(false);

@@ -24,6 +24,7 @@ namespace WelreRel.Client.GUI
             // 
             // pnlMain
             // 
+            this.pnlMain.Padding = new System.Windows.Forms.Padding(10);
             this.pnlMain.Controls.Add(this.txtTOS);
             // 
             // txtTOS

@@ -32,6 +32,7 @@ namespace WelreRel.Client.GUI
             // 
             // pnlMain
             // 
+            this.pnlMain.Padding = new System.Windows.Forms.Padding(10);
             this.pnlMain.Controls.Add(this.lstDevices);
             this.pnlMain.Controls.Add(this.powerMeterControl1);
             // 

@@ -66,8 +66,10 @@ namespace WelreRel.Client.GUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(340, 200);
+            this.ClientSize = new System.Drawing.Size(340, 140);
             this.Name = "frmSelectLanguage";
+            // Shown at start-up before the main window is visible.
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "frmSelectLanguage";
             this.pnlMain.ResumeLayout(false);
             this.pnlMain.PerformLayout();

@@ -153,6 +153,8 @@ namespace WelreRel.Client.GUI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(490, 360);
             this.Name = "frmSelectServer";
+            // Shown at start-up before the main window is visible.
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "frmSelectServer";
             this.pnlMain.ResumeLayout(false);
             this.pnlMain.PerformLayout();

@@ -39,6 +39,7 @@ namespace WelreRel.Tests
         [Fact]
         public void SavedDeviceComesBackAndItsStateChangesAfterAnAction()
         {
+            ServerSingleton.Reset();
             using (StandInHost host = StandInHost.Start(FreePort()))
             {
                 Server server = Server.Instance;

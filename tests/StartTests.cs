@@ -88,6 +88,7 @@ namespace WelreRel.Tests
         [Fact]
         public void MainWindowConnectsToTheServerOfItsSettingsAndLoadsItsLists()
         {
+            ServerSingleton.Reset();
             string settingsPath = Helper.GetWelreRelApplicationDataSubfolderPath() + Path.DirectorySeparatorChar + "ClientSettings.xml";
             string[] kept = { settingsPath, settingsPath + ".bak" };
             Dictionary<string, byte[]> saved = kept.Where(File.Exists).ToDictionary(p => p, File.ReadAllBytes);
