@@ -30,7 +30,7 @@ namespace WelreRel.Client.GUI
 
             btnOK.Text = _clientSettings.GetLanguageString("btnOK");
             btnCancel.Text = _clientSettings.GetLanguageString("btnCancel");
-            btnApply.Text = _clientSettings.GetLanguageString("btnAccept");
+            btnApply.Text = _clientSettings.GetLanguageString("btnApply");
 
             // The banner starts collapsed; derived dialogs show their help text in their
             // constructors.
