@@ -156,8 +156,8 @@ namespace WelreRel.StandInServer
             Log(d.GetType().Name, d.ID, OpStateChanged, stateId.ToString(), dim.ToString());
         }
 
-        /// <summary>Stores a mode; a change is logged. Back in auto mode the device takes the state its schedules give now.</summary>
-        internal void SetMode(Device d, int modeId)
+        /// <summary>Stores a mode; a change is logged. Back in auto mode the device takes the state its schedules give now, unless the caller has already set it.</summary>
+        internal void SetMode(Device d, int modeId, bool applySchedule = true)
         {
             if (d.Mode.ID == modeId)
                 return;
@@ -165,7 +165,7 @@ namespace WelreRel.StandInServer
             if (modeId != ModeTimer)
                 this._timerEnds.Remove(d.ID);
             Log(d.GetType().Name, d.ID, OpModeChanged, modeId.ToString());
-            if (modeId == ModeAuto)
+            if (modeId == ModeAuto && applySchedule)
                 ApplyScheduledState(d, DateTime.Now);
         }
 
@@ -234,7 +234,7 @@ namespace WelreRel.StandInServer
                     continue;
                 if (!ApplyScheduledState(d, now) && CanAct(d))
                     SetState(d, StateOff, null);
-                SetMode(d, ModeAuto);
+                SetMode(d, ModeAuto, false);
             }
         }
 
