@@ -1,4 +1,3 @@
-using System;
 using WelreRel.Common.Entities;
 
 namespace WelreRel.Client.GUI
@@ -22,8 +21,8 @@ namespace WelreRel.Client.GUI
 
         /// <summary>
         /// Reads as the rule dialog shows the rule, e.g. "Outdoor is greater than 20.0 °C": the data
-        /// source name, the comparison, the value and the unit. A rule whose data source is not (yet)
-        /// known gets the "Unknown" text in place of the name.
+        /// source name, the comparison, the value with the data source's decimals and the unit. A
+        /// rule whose data source is not (yet) known gets the "Unknown" text in place of the name.
         /// </summary>
         public string Name
         {
@@ -55,9 +54,9 @@ namespace WelreRel.Client.GUI
                 }
 
                 string name = (ds != null) ? ds.Name : cs.GetLanguageString("globalUnknown");
-                string unit = (ds != null) ? ds.EngineeringUnit : "";
+                string valueAndUnit = (ds != null) ? Helper.GetFormattedValueAndUnit(ds, value) : value;
 
-                return (name + " " + oper + " " + value + " " + unit).Trim();
+                return (name + " " + oper + " " + valueAndUnit).Trim();
             }
         }
     }

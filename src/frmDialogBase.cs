@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using WelreRel.Client.GUI.UserControls;
 
 namespace WelreRel.Client.GUI
 {
@@ -14,7 +13,6 @@ namespace WelreRel.Client.GUI
         #region Members
 
         protected ClientSettings _clientSettings;
-        private string _title = "";
         private bool _hasOKButton = true;
         private bool _hasApplyButton = true;
 
@@ -48,12 +46,8 @@ namespace WelreRel.Client.GUI
         /// </summary>
         public string Title
         {
-            get { return _title; }
-            set
-            {
-                _title = value;
-                this.Text = value;
-            }
+            get { return this.Text; }
+            set { this.Text = value; }
         }
 
         /// <summary>

@@ -33,7 +33,6 @@ namespace WelreRel.Client.GUI
         public int SelectedItemID
         {
             get { return _selectedItemID; }
-            set { _selectedItemID = value; }
         }
 
         #endregion

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace WelreRel.Client.GUI
 {
@@ -19,7 +18,6 @@ namespace WelreRel.Client.GUI
         private readonly eGettingStartedStep[] _steps = Enum.GetValues(typeof(eGettingStartedStep))
             .Cast<eGettingStartedStep>()
             .Where(s => s < eGettingStartedStep.SMAX)
-            .OrderBy(s => (int)s)
             .ToArray();
         private int _stepIndex = 0;
         private bool _updatingControls = false;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using WelreRel.Common.Entities;
 
 namespace WelreRel.Client.GUI

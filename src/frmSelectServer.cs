@@ -45,7 +45,7 @@ namespace WelreRel.Client.GUI
 
             foreach (AvailableServer srv in _clientSettings.AvailableServers)
             {
-                _servers.Add(new AvailableServer(srv.ID, srv.Description, srv.Address, srv.Port, srv.ReadOnly, srv.CanBeDeleted));
+                _servers.Add((AvailableServer)Helper.DeepClone(srv));
             }
             FillList();
 
@@ -76,7 +76,7 @@ namespace WelreRel.Client.GUI
             lstServers.Items.Clear();
             foreach (AvailableServer srv in _servers)
             {
-                lstServers.Items.Add(new ItemObject(srv.ID, srv.Name, srv));
+                lstServers.Items.Add(new ItemObject(srv.ID, srv.Name));
             }
         }
 
@@ -160,7 +160,7 @@ namespace WelreRel.Client.GUI
             try
             {
                 int index = lstServers.SelectedIndex;
-                lstServers.Items[index] = new ItemObject(srv.ID, srv.Name, srv);
+                lstServers.Items[index] = new ItemObject(srv.ID, srv.Name);
                 lstServers.SelectedIndex = index;
             }
             finally
@@ -173,7 +173,7 @@ namespace WelreRel.Client.GUI
         {
             AvailableServer srv = new AvailableServer(0, _clientSettings.GetLanguageString("lblNewServer"), "");
             _servers.Add(srv);
-            lstServers.Items.Add(new ItemObject(srv.ID, srv.Name, srv));
+            lstServers.Items.Add(new ItemObject(srv.ID, srv.Name));
             lstServers.SelectedIndex = _servers.Count - 1;
             UpdateControls();
             txtAddress.Focus();

@@ -1,6 +1,6 @@
-using System.Reflection;
 using WelreRel.Client.GUI;
 using Xunit;
+using static WelreRel.Tests.TestHelpers;
 
 namespace WelreRel.Tests
 {
@@ -8,11 +8,6 @@ namespace WelreRel.Tests
     [Collection("UI")]
     public class GettingStartedTests
     {
-        private static void PressOK(frmGettingStarted frm)
-        {
-            typeof(frmGettingStarted).GetMethod("OKButtonClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
-        }
-
         [Fact]
         public void TheGuideRemembersItsStepAndFinishingStartsItOver()
         {
@@ -24,7 +19,7 @@ namespace WelreRel.Tests
             {
                 using (frmGettingStarted frm = new frmGettingStarted())
                 {
-                    PressOK(frm);
+                    Call(frm, "OKButtonClicked");
                 }
                 Assert.Equal((int)eGettingStartedStep.S030_OpenDeviceOptions, settings.CurrentGettingStartedStep);
                 Assert.True(settings.ShowGettingStartedOnStartup);
@@ -32,7 +27,7 @@ namespace WelreRel.Tests
                 settings.CurrentGettingStartedStep = (int)eGettingStartedStep.S900_Finish;
                 using (frmGettingStarted frm = new frmGettingStarted())
                 {
-                    PressOK(frm);
+                    Call(frm, "OKButtonClicked");
                 }
                 Assert.Equal((int)eGettingStartedStep.S000_Start, settings.CurrentGettingStartedStep);
                 Assert.False(settings.ShowGettingStartedOnStartup);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using WelreRel.Common.Entities;
 using Xunit;
+using static WelreRel.Tests.TestHelpers;
 
 namespace WelreRel.Tests
 {
@@ -52,7 +53,7 @@ namespace WelreRel.Tests
                     Assert.Equal(new[] { "Away", "Holiday" }, list.Items.Cast<ItemObject>().Select(i => i.Name).ToArray());
 
                     list.SetItemChecked(0, true);
-                    typeof(frmScheduleModeDelete).GetMethod("OKButtonClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
+                    Call(frm, "OKButtonClicked");
                 }
 
                 Assert.Equal(4, Server.Instance.ScheduleModeList.Length);

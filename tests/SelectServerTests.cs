@@ -1,8 +1,8 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using Xunit;
+using static WelreRel.Tests.TestHelpers;
 
 namespace WelreRel.Tests
 {
@@ -10,16 +10,6 @@ namespace WelreRel.Tests
     [Collection("UI")]
     public class SelectServerTests
     {
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
         [Fact]
         public void AddedServerIsSavedInClientSettingsAndChosenOnOK()
         {

@@ -1,11 +1,8 @@
-using System;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using WelreRel.Client.GUI;
 using WelreRel.Common.Entities;
 using WelreRel.StandInServer;
 using Xunit;
+using static WelreRel.Tests.TestHelpers;
 
 namespace WelreRel.Tests
 {
@@ -15,27 +12,6 @@ namespace WelreRel.Tests
     /// </summary>
     public class ServerStandInTests
     {
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > until)
-                    return false;
-                Thread.Sleep(100);
-            }
-            return true;
-        }
-
         [Fact]
         public void SavedDeviceComesBackAndItsStateChangesAfterAnAction()
         {

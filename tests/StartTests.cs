@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -13,6 +10,7 @@ using WelreRel.Client.GUI.UserControls;
 using WelreRel.Common.Entities;
 using WelreRel.StandInServer;
 using Xunit;
+using static WelreRel.Tests.TestHelpers;
 
 namespace WelreRel.Tests
 {
@@ -23,32 +21,6 @@ namespace WelreRel.Tests
     [Collection("UI")]
     public class StartTests
     {
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > until)
-                    return false;
-                Thread.Sleep(100);
-            }
-            return true;
-        }
-
         /// <summary>Saves devices in a group and a data source into the stand-in, as the client's dialogs save them.</summary>
         private static int SaveDevicesAndDataSource(Uri address)
         {

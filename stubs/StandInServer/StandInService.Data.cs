@@ -71,9 +71,7 @@ namespace WelreRel.StandInServer
             {
                 d.LastValue = null;
                 d.UsedValue = null;
-                bool isNew = this._dataSources.Put(d);
-                Log(d, d.ID, isNew ? OpAdd : OpUpdate);
-                return d.ID;
+                return Store(this._dataSources, d);
             }
         }
 
@@ -164,23 +162,14 @@ namespace WelreRel.StandInServer
         {
             lock (this._lock)
             {
-                bool isNew = this._ruleSets.Put(ers);
-                Log(ers, ers.ID, isNew ? OpAdd : OpUpdate);
-                return ers.ID;
+                return Store(this._ruleSets, ers);
             }
         }
 
         public bool DeleteEntityRuleSetById(int id)
         {
             lock (this._lock)
-            {
-                EntityRuleSet r = this._ruleSets.Get(id);
-                if (r == null)
-                    return false;
-                this._ruleSets.Remove(id);
-                Log(r, id, OpDelete);
-                return true;
-            }
+                return Delete(this._ruleSets, id);
         }
 
         // ================== CALENDAR ==================
@@ -195,23 +184,14 @@ namespace WelreRel.StandInServer
         {
             lock (this._lock)
             {
-                bool isNew = this._calendarDates.Put(c);
-                Log(c, c.ID, isNew ? OpAdd : OpUpdate);
-                return c.ID;
+                return Store(this._calendarDates, c);
             }
         }
 
         public bool DeleteCalendarDateDefinitionById(int id)
         {
             lock (this._lock)
-            {
-                CalendarDateDefinition c = this._calendarDates.Get(id);
-                if (c == null)
-                    return false;
-                this._calendarDates.Remove(id);
-                Log(c, id, OpDelete);
-                return true;
-            }
+                return Delete(this._calendarDates, id);
         }
 
         // ================== SYSTEM SETTINGS ==================
@@ -234,8 +214,7 @@ namespace WelreRel.StandInServer
             lock (this._lock)
             {
                 SystemSetting s = this._settings.All.FirstOrDefault(x => x.Name == name);
-                bool isNew = s == null;
-                if (isNew)
+                if (s == null)
                 {
                     s = new SystemSetting();
                     s.Name = name;
@@ -246,9 +225,7 @@ namespace WelreRel.StandInServer
                     s.Value = bool.Parse(value);
                 else
                     s.Value = value;
-                this._settings.Put(s);
-                Log(s, s.ID, isNew ? OpAdd : OpUpdate);
-                return s.ID;
+                return Store(this._settings, s);
             }
         }
     }

@@ -51,7 +51,7 @@ namespace WelreRel.StandInServer
             return false;
         }
 
-        /// <summary>What drives the device now, from its mode, the active scenario and its schedules.</summary>
+        /// <summary>What drives the device now, from its mode.</summary>
         internal DeviceModeType ModeTypeOf(Device d)
         {
             switch (d.Mode.ID)
@@ -290,9 +290,7 @@ namespace WelreRel.StandInServer
         {
             lock (this._lock)
             {
-                bool isNew = this._deviceGroups.Put(d);
-                Log(d, d.ID, isNew ? OpAdd : OpUpdate);
-                return d.ID;
+                return Store(this._deviceGroups, d);
             }
         }
 

@@ -44,9 +44,7 @@ namespace WelreRel.StandInServer
             {
                 Scenario stored = this._scenarios.Get(s.ID);
                 s.Active = stored != null && stored.Active;
-                bool isNew = this._scenarios.Put(s);
-                Log(s, s.ID, isNew ? OpAdd : OpUpdate);
-                return s.ID;
+                return Store(this._scenarios, s);
             }
         }
 

@@ -123,9 +123,7 @@ namespace WelreRel.StandInServer
         private int PutSchedule(Schedule s)
         {
             s.Entries = null;
-            bool isNew = this._schedules.Put(s);
-            Log(s, s.ID, isNew ? OpAdd : OpUpdate);
-            return s.ID;
+            return Store(this._schedules, s);
         }
 
         public int SaveSchedule(Schedule s)
@@ -233,23 +231,14 @@ namespace WelreRel.StandInServer
         {
             lock (this._lock)
             {
-                bool isNew = this._scheduleEntries.Put(s);
-                Log(s, s.ID, isNew ? OpAdd : OpUpdate);
-                return s.ID;
+                return Store(this._scheduleEntries, s);
             }
         }
 
         public bool DeleteScheduleEntryById(int id)
         {
             lock (this._lock)
-            {
-                ScheduleEntry e = this._scheduleEntries.Get(id);
-                if (e == null)
-                    return false;
-                this._scheduleEntries.Remove(id);
-                Log(e, id, OpDelete);
-                return true;
-            }
+                return Delete(this._scheduleEntries, id);
         }
 
         // ================== SCHEDULE MODES ==================
@@ -281,9 +270,7 @@ namespace WelreRel.StandInServer
             {
                 ScheduleMode stored = this._scheduleModes.Get(scheduleMode.ID);
                 scheduleMode.Active = stored != null && stored.Active;
-                bool isNew = this._scheduleModes.Put(scheduleMode);
-                Log(scheduleMode, scheduleMode.ID, isNew ? OpAdd : OpUpdate);
-                return scheduleMode.ID;
+                return Store(this._scheduleModes, scheduleMode);
             }
         }
 

@@ -143,6 +143,25 @@ namespace WelreRel.StandInServer
             Log(entity.GetType().Name, entityId, operation, null);
         }
 
+        /// <summary>Stores an entity, logs it as added or updated and returns its ID.</summary>
+        private int Store<T>(Table<T> table, T item) where T : IdentifiableEntity<int>
+        {
+            bool isNew = table.Put(item);
+            Log(item, item.ID, isNew ? OpAdd : OpUpdate);
+            return item.ID;
+        }
+
+        /// <summary>Removes an entity and logs the deletion; false when there is none with the ID.</summary>
+        private bool Delete<T>(Table<T> table, int id) where T : IdentifiableEntity<int>
+        {
+            T item = table.Get(id);
+            if (item == null)
+                return false;
+            table.Remove(id);
+            Log(item, id, OpDelete);
+            return true;
+        }
+
         public EntityLogEntry[] GetEntityLogEntriesRegisteredNewerThan(DateTime d)
         {
             lock (this._lock)

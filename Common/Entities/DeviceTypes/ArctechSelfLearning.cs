@@ -21,12 +21,7 @@ namespace WelreRel.Common.Entities.DeviceTypes
 
         protected override string[] CheckCodeParts(string[] parts)
         {
-            CheckPartCount(parts, 2);
-            return new string[]
-                {
-                    CheckNumber(parts[0], this.MinRemoteCode, this.MaxRemoteCode),
-                    CheckNumber(parts[1], this.MinUnitCode, this.MaxUnitCode)
-                };
+            return CheckRemoteAndUnit(parts, this.MinRemoteCode, this.MaxRemoteCode, this.MinUnitCode, this.MaxUnitCode);
         }
     }
 }

@@ -84,6 +84,20 @@ namespace WelreRel.Common.Entities.DeviceTypes
             return n.ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>A house letter and a unit number, e.g. "A;1".</summary>
+        protected static string[] CheckHouseAndUnit(string[] parts, char minHouse, char maxHouse, int minUnit, int maxUnit)
+        {
+            CheckPartCount(parts, 2);
+            return new string[] { CheckLetter(parts[0], minHouse, maxHouse), CheckNumber(parts[1], minUnit, maxUnit) };
+        }
+
+        /// <summary>A remote code and a unit number, e.g. "1;1".</summary>
+        protected static string[] CheckRemoteAndUnit(string[] parts, int minRemote, int maxRemote, int minUnit, int maxUnit)
+        {
+            CheckPartCount(parts, 2);
+            return new string[] { CheckNumber(parts[0], minRemote, maxRemote), CheckNumber(parts[1], minUnit, maxUnit) };
+        }
+
         /// <summary>
         /// The positions of a row of on/off switches, given one per part or together, as one
         /// string of '1' (on) and '0' (off) from the first switch to the last.

@@ -21,12 +21,7 @@ namespace WelreRel.Common.Entities.DeviceTypes
 
         protected override string[] CheckCodeParts(string[] parts)
         {
-            CheckPartCount(parts, 2);
-            return new string[]
-                {
-                    CheckLetter(parts[0], this.MinHouseCode, this.MaxHouseCode),
-                    CheckNumber(parts[1], this.MinUnitCode, this.MaxUnitCode)
-                };
+            return CheckHouseAndUnit(parts, this.MinHouseCode, this.MaxHouseCode, this.MinUnitCode, this.MaxUnitCode);
         }
     }
 }

@@ -52,8 +52,9 @@ namespace WelreRel.Common.SunCalc.Engines
             if (Math.Abs(latitude) > 90 || Math.Abs(longitude) > 180)
                 return false;
 
-            DateTime dayStartUtc = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
-            DateTime dayEndUtc = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1).ToUniversalTime();
+            DateTime dayStart = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local);
+            DateTime dayStartUtc = dayStart.ToUniversalTime();
+            DateTime dayEndUtc = dayStart.AddDays(1).ToUniversalTime();
 
             DateTime t0 = dayStartUtc;
             double h0 = AltitudeAboveHorizon(latitude, longitude, t0);
