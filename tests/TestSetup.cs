@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
 using WelreRel.Client.GUI;
+using WelreRel.StandInServer;
 using Xunit;
 
 // Windows Forms and GDI+ under Mono are not safe to use from several threads at once: run the tests one after another.
@@ -55,6 +61,122 @@ namespace WelreRel.Tests
         public static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+    }
+
+    /// <summary>
+    /// A stand-in server hosted on a free port with the client's Server singleton connected to it,
+    /// its first log poll done and its system settings read, as the program has them after its start.
+    /// </summary>
+    internal sealed class ConnectedServer : IDisposable
+    {
+        public ConnectedServer()
+        {
+            ServerSingleton.Reset();
+            this.Host = StandInHost.Start(TestHelpers.FreePort());
+            this.Server = Server.Instance;
+            this.Server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", this.Host.Address.Port).ConnectionString;
+            this.Server.Connect();
+            Assert.True(TestHelpers.WaitFor(() => this.Server.ServerStatus == eServerStatus.Connected, 30), "not connected: " + this.Server.ServerStatus);
+            Assert.True(TestHelpers.WaitFor(() => this.Server.ServerConnectionSpeed != eServerConnectionSpeed.Unknown, 30), "no log poll");
+            this.Server.PopulateAllSystemSettings();
+        }
+
+        public StandInHost Host { get; }
+
+        public Server Server { get; }
+
+        public void Dispose()
+        {
+            this.Server.Disconnect();
+            this.Host.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Runs the main window as Program.Main runs it, on a UI thread of its own, against a stand-in
+    /// hosted on a free port: the settings file names that stand-in, message boxes are answered with
+    /// OK (their captions are kept in Messages), and the user's settings file is put back afterwards.
+    /// </summary>
+    internal static class MainWindow
+    {
+        public static void Run(Action<StandInHost> prepare, Action<frmMain, StandInHost, List<string>> use)
+        {
+            ServerSingleton.Reset();
+            string settingsPath = Helper.GetWelreRelApplicationDataSubfolderPath() + Path.DirectorySeparatorChar + "ClientSettings.xml";
+            string[] kept = { settingsPath, settingsPath + ".bak" };
+            Dictionary<string, byte[]> saved = kept.Where(File.Exists).ToDictionary(p => p, File.ReadAllBytes);
+            ClientSettings previous = ClientSettings.Instance;
+            bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            Exception failure = null;
+
+            using (StandInHost host = StandInHost.Start(TestHelpers.FreePort()))
+            {
+                // A settings file as an earlier run leaves it: language chosen, the stand-in selected.
+                ClientSettings settings = new ClientSettings();
+                settings.ServerID = settings.SaveServer(new AvailableServer(0, "Stand-in", "localhost", host.Address.Port));
+                settings.LanguageHasBeenSelected = true;
+                settings.ShowGettingStartedOnStartup = false;
+                Helper.CreateWelreRelApplicationDataSubfolder();
+                using (StreamWriter w = new StreamWriter(settingsPath))
+                    new XmlSerializer(typeof(ClientSettings)).Serialize(w, settings);
+                File.Delete(settingsPath + ".bak");
+
+                List<string> messages = new List<string>();
+                Thread ui = new Thread(() =>
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    frmMain frm = null;
+                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+                    try
+                    {
+                        // The stand-in has no TellStick, so the start warns once; warnings are
+                        // answered with OK as a user would.
+                        answer.Interval = 200;
+                        answer.Tick += (s, e) =>
+                        {
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                            {
+                                messages.Add(f.Text);
+                                f.DialogResult = DialogResult.OK;
+                            }
+                        };
+                        answer.Start();
+                        prepare?.Invoke(host);
+
+                        frm = new frmMain();
+                        frm.Show();
+                        Assert.False(frm.IsDisposed, "the start failed: " + string.Join(" / ", messages));
+                        use(frm, host, messages);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                    finally
+                    {
+                        if (frm != null && !frm.IsDisposed)
+                            frm.Close();
+                        answer.Dispose();
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                bool ended = ui.Join(TimeSpan.FromMinutes(3));
+
+                WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
+                previous.ForceThisToBeInstance();
+                foreach (string p in kept)
+                {
+                    if (saved.ContainsKey(p))
+                        File.WriteAllBytes(p, saved[p]);
+                    else
+                        File.Delete(p);
+                }
+                Assert.True(ended, "the main window did not end");
+            }
+            if (failure != null)
+                throw new Exception("main window run failed", failure);
         }
     }
 }
