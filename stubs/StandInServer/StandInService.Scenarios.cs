@@ -80,6 +80,7 @@ namespace WelreRel.StandInServer
                 s.Active = s.ID == scenario.ID;
             this._scenarioActivated = DateTime.Now;
             Log(scenario, scenario.ID, OpActiveScenarioChanged);
+            SetModesOfSystemScenario(scenario);
 
             DateTime now = DateTime.Now;
             foreach (Device d in this._devices.All.ToList())
@@ -92,6 +93,18 @@ namespace WelreRel.StandInServer
                 else
                     ApplyScheduledState(d, now);
             }
+        }
+
+        /// <summary>
+        /// All manual puts every device in manual mode, so no schedule switches it; All automatic
+        /// puts every device back in automatic mode, ending manual, semi-automatic and timer modes.
+        /// </summary>
+        private void SetModesOfSystemScenario(Scenario scenario)
+        {
+            if (scenario.ID != ScenarioAllAuto && scenario.ID != ScenarioAllManual)
+                return;
+            foreach (Device d in this._devices.All.ToList())
+                SetMode(d, scenario.ID == ScenarioAllManual ? ModeManual : ModeAuto, false);
         }
 
         public void SetScenarioActive(int id)
