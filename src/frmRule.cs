@@ -236,6 +236,8 @@ namespace WelreRel.Client.GUI {
 		protected override void OKButtonClicked() {
 			try {
 				if (SaveInput()) {
+					// Ends ShowDialog as OK; under Mono, Hide alone leaves the owner windows disabled.
+					this.DialogResult = DialogResult.OK;
 					this.Hide();
 				}
 			}

@@ -376,6 +376,9 @@ namespace WelreRel.StandInServer
             DeviceStateContainer? c = ScenarioStateOf(d);
             if (c.HasValue)
             {
+                // A device the scenario leaves "not affected" keeps the state it has.
+                if (c.Value.State.ID == StateNotDefined)
+                    return false;
                 SetState(d, c.Value.State.ID, c.Value.DimLevel);
                 return true;
             }

@@ -15,6 +15,9 @@ namespace WelreRel.StandInServer
         private DateTime _scenarioActivated = DateTime.Now;
         private int _previousScenarioId = ScenarioAllAuto;
 
+        /// <summary>The state ID the client saves for a device a scenario leaves as it is ("not affected").</summary>
+        internal const int StateNotDefined = -1;
+
         internal Scenario ActiveScenario
         {
             get { return this._scenarios.All.FirstOrDefault(s => s.Active) ?? this._scenarios.Get(ScenarioAllAuto); }
@@ -87,10 +90,10 @@ namespace WelreRel.StandInServer
                 if (d.Mode.ID != ModeAuto || !CanAct(d))
                     continue;
                 DeviceStateContainer? c = ScenarioStateOf(d);
-                if (c.HasValue)
-                    SetState(d, c.Value.State.ID, c.Value.DimLevel);
-                else
+                if (!c.HasValue)
                     ApplyScheduledState(d, now);
+                else if (c.Value.State.ID != StateNotDefined)
+                    SetState(d, c.Value.State.ID, c.Value.DimLevel);
             }
         }
 
@@ -110,13 +113,14 @@ namespace WelreRel.StandInServer
             lock (this._lock)
             {
                 Device d = this._devices.Get(deviceId);
-                if (d == null || !this._scenarios.Contains(scenarioId) || StateById(deviceStateId) == null)
+                bool notAffected = deviceStateId == StateNotDefined;
+                if (d == null || !this._scenarios.Contains(scenarioId) || (!notAffected && StateById(deviceStateId) == null))
                     return false;
                 DeviceStateContainer c = new DeviceStateContainer();
-                c.State = StateById(deviceStateId);
+                c.State = notAffected ? NewState(StateNotDefined, "NotDefined") : StateById(deviceStateId);
                 c.DimLevel = dimLvl;
                 this._deviceScenarios[Tuple.Create(deviceId, scenarioId)] = c;
-                if (scenarioId == ActiveScenario.ID && d.Mode.ID == ModeAuto && CanAct(d, DeviceStateControllerType.Scenario))
+                if (!notAffected && scenarioId == ActiveScenario.ID && d.Mode.ID == ModeAuto && CanAct(d, DeviceStateControllerType.Scenario))
                     SetState(d, deviceStateId, dimLvl);
                 return true;
             }
