@@ -129,6 +129,7 @@ namespace WelreRel.Client.GUI.UserControls
             finally
             {
                 pnlItems.ResumeLayout();
+                pnlItems_Resize(this, null);
             }
         }
 
