@@ -7,7 +7,7 @@ namespace WelreRel.Client.GUI.UserControls
 {
     /// <summary>
     /// Shows today's sunrise and sunset at the server's location, each with its sun symbol. The
-    /// times are taken again when the server's date changes.
+    /// times are taken again when the server's date or location changes.
     /// </summary>
     public class SunriseSunsetControl : UserControl
     {
@@ -21,6 +21,10 @@ namespace WelreRel.Client.GUI.UserControls
         /// </summary>
         private DateTime _shownDate = DateTime.MinValue;
         private Timer _dayTimer;
+        /// <summary>
+        /// The server whose location changes are followed; null until InitAndRefresh.
+        /// </summary>
+        private Server _server;
         private IContainer components;
 
         public SunriseSunsetControl()
@@ -43,6 +47,17 @@ namespace WelreRel.Client.GUI.UserControls
         {
             RefreshTimes();
             _dayTimer.Enabled = true;
+            // A new location (saved in Options) gives other times at once.
+            _server = Server.Instance;
+            _server.OnLocationChange += new ServerGeneralHandler(_server_OnLocationChange);
+        }
+
+        void _server_OnLocationChange()
+        {
+            if (this.InvokeRequired)
+                this.BeginInvoke(new ServerGeneralHandler(RefreshTimes));
+            else
+                RefreshTimes();
         }
 
         private void RefreshTimes()
@@ -97,6 +112,8 @@ namespace WelreRel.Client.GUI.UserControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _server != null)
+                _server.OnLocationChange -= new ServerGeneralHandler(_server_OnLocationChange);
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);

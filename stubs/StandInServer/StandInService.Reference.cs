@@ -55,6 +55,12 @@ namespace WelreRel.StandInServer
             PutSetting("MinMonitorQueueProcessingDelay", "250");
             PutSetting("PostTransmissionDelay", "100");
             PutSetting("CentralHubCommunicationAllowed", "False");
+            // The remote-access (REST) service: its default login, which the client asks to be
+            // changed before remote access over the internet is turned on, and its port, which the
+            // client reads as a number.
+            PutSetting("RESTUser", "user");
+            PutSetting("RESTPass", "pass");
+            PutSetting("RESTServicePort", 8800);
 
             this._deviceStates.Add(NewState(StateOff, "Off"));
             this._deviceStates.Add(NewState(StateOn, "On"));
