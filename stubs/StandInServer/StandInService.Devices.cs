@@ -275,9 +275,10 @@ namespace WelreRel.StandInServer
 
         // ================== GROUPS ==================
 
+        /// <summary>The devices of a group; -1, the client's header of the devices without a group, gives those.</summary>
         private IEnumerable<Device> DevicesInGroup(int groupId)
         {
-            return this._devices.All.Where(d => d.Group != null && d.Group.ID == groupId).ToList();
+            return this._devices.All.Where(d => (d.Group == null ? -1 : d.Group.ID) == groupId).ToList();
         }
 
         public DeviceGroup[] GetDeviceGroups()
