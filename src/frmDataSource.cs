@@ -1822,6 +1822,11 @@ namespace WelreRel.Client.GUI
                         }
                         
                         break;
+
+                    case "ValueInjected":
+
+                        this._dataSource = ((ValueInjectedDataSource)this._dataSource).GetGenericDataSource();
+                        break;
                 }
 
                 // Save changes

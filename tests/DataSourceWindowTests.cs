@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;
@@ -47,9 +49,56 @@ namespace WelreRel.Tests
             return DataSourceHelper.GetTypedDataSource(c.Server.ServiceClient.GetDataSources(false).Single());
         }
 
+        /// <summary>Puts events into the window's event list as if the server had intercepted them, and selects the first.</summary>
+        private static void SelectEvent(frmDataSource frm, params NativeEntityEvent[] events)
+        {
+            DuoEventList list = F<DuoEventList>(frm, "duoEventList1");
+            typeof(DuoEventList).GetField("_events", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, events);
+            list.LoadEventList();
+            Field<ListView>(list, "lstEvents").Items[0].Selected = true;
+        }
+
+        /// <summary>
+        /// Answers the message boxes the window shows (with Yes where it asks, else OK) from a
+        /// timer on the test thread, and keeps their texts.
+        /// </summary>
+        private sealed class MessageBoxes : IDisposable
+        {
+            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
+
+            private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+
+            public MessageBoxes()
+            {
+                // The stand-in is hosted on this thread: with the forms' synchronization context
+                // it would answer the window's calls on this very thread, which waits for them.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(null);
+                this._timer.Interval = 200;
+                this._timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        this.Texts.Add(f.Text);
+                        f.DialogResult = DialogResult.Yes;
+                    }
+                };
+                this._timer.Start();
+            }
+
+            public List<string> Texts { get; } = new List<string>();
+
+            public void Dispose()
+            {
+                this._timer.Dispose();
+                WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
+            }
+        }
+
         [Fact]
         public void AFileSourceMadeWithTheWizardIsSavedAndShownAgainWhenOpened()
         {
+            using (MessageBoxes boxes = new MessageBoxes())
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = Open();
@@ -123,6 +172,81 @@ namespace WelreRel.Tests
                 Assert.Equal(StorageLimitType.MaxCount, stored.StorageLimitType);
                 Assert.Equal(500, stored.StorageLimitData);
                 Assert.Equal(TimeSpan.FromMinutes(10), stored.MinStorageInterval);
+                Assert.Empty(boxes.Texts);
+            }
+        }
+            [Fact]
+        public void ASourceIsMadeFromAnInterceptedSensorEventAndShownAgain()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = Open();
+                F<RadioButton>(frm, "rbtnValuesFromTellstickDuo").Checked = true;
+                Next(frm);
+                Assert.True(F<Panel>(frm, "pnlSelectDuoEvent").Visible);
+                Next(frm);
+                Assert.Equal(ClientSettings.Instance.GetLanguageString("infoSelectEvent"), InfoHeader(frm));
+
+                NativeSensorEvent e = new NativeSensorEvent();
+                e.Timestamp = DateTime.Now;
+                e.Protocol = "mandolyn";
+                e.Model = "temperaturehumidity";
+                e.NativeID = "11";
+                e.Type = SensorType.Temperature;
+                e.Value = "21.5";
+                SelectEvent(frm, e);
+                Next(frm);
+                Assert.True(F<Panel>(frm, "pnlTelldusSensorEventControls").Visible);
+                F<TextBox>(frm, "txtName").Text = "Greenhouse";
+                Next(frm);
+                // Event sources are read when an event arrives: the interval choices are off.
+                Assert.False(F<RadioButton>(frm, "rbtnPollTypeInterval").Enabled);
+                Next(frm);
+                Next(frm);
+                Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+
+                TelldusSensorEventDataSource stored = Assert.IsType<TelldusSensorEventDataSource>(Stored(c));
+                Assert.Equal(new object[] { "mandolyn", "temperaturehumidity", 11, SensorType.Temperature, "°C" },
+                    new object[] { stored.Protocol, stored.Model, stored.NativeID, stored.Type, stored.EngineeringUnit });
+                Assert.Equal(DataSourcePollScheduleType.WhenFileModified, stored.Polling.Type);
+
+                frm = Open(stored.ID);
+                SensorEventControl sensor = F<SensorEventControl>(frm, "sensorEventControl1");
+                Assert.Equal(new[] { "mandolyn", "temperaturehumidity", "11" }, new[] { sensor.Protocol, sensor.Model, sensor.NativeID });
+                Assert.True(F<RadioButton>(frm, "rbtnPollTypeWhenModified").Checked);
+                frm.Dispose();
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void AValueInjectedSourceShowsHowToSendItValuesOnceSaved()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = Open();
+                F<RadioButton>(frm, "rbtnValuesFromValueInjected").Checked = true;
+                Next(frm);
+                Assert.True(F<Panel>(frm, "pnlValueInjectedControls").Visible);
+                Assert.Equal(ClientSettings.Instance.GetLanguageString("lblGeneratedAfterSavingDS"), F<TextBox>(frm, "txtValueInjectedRESTExample").Text);
+                F<TextBox>(frm, "txtName").Text = "Meter";
+                for (int i = 0; i < 4; i++)
+                    Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+
+                int id = Stored(c).ID;
+                frm = Open(id);
+                Assert.Equal(id.ToString(), F<Label>(frm, "lblDataSourceID2").Text);
+                Assert.Equal("http://" + c.Server.RESTUserName + ":PASSWORD@localhost:" + c.Server.RESTPort + "/datasources/" + id + "/addvalue?value=1.234",
+                    F<TextBox>(frm, "txtValueInjectedRESTExample").Text);
+                frm.Dispose();
+
+                // The settings the example read are read again as the client reads them at start.
+                c.Server.PopulateAllSystemSettings();
+                Assert.Empty(boxes.Texts);
             }
         }
     }

@@ -55,6 +55,11 @@ namespace WelreRel.StandInServer
             PutSetting("MinMonitorQueueProcessingDelay", "250");
             PutSetting("PostTransmissionDelay", "100");
             PutSetting("CentralHubCommunicationAllowed", "False");
+            // The REST interface that value-injected data sources are fed through; the port is a
+            // number, as the client reads it.
+            PutSetting("RESTUser", "rest");
+            PutSetting("RESTPass", "");
+            PutSetting("RESTServicePort", 8800);
 
             this._deviceStates.Add(NewState(StateOff, "Off"));
             this._deviceStates.Add(NewState(StateOn, "On"));
