@@ -8,6 +8,7 @@ using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;
 using WelreRel.Common.Entities;
 using WelreRel.Common.Entities.DataSources.EventDriven;
+using WelreRel.Common.Entities.DataSources.Xml;
 using WelreRel.Common.Entities.Monitoring;
 using WelreRel.Common.Helpers.ExternalData;
 using Xunit;
@@ -42,6 +43,39 @@ namespace WelreRel.Tests
         private static string InfoHeader(Form frm)
         {
             return Field<InfoControl>(frm, "infoControl1").TextHeader;
+        }
+
+        /// <summary>The one control of a kind in a window (for a list that the window's base class keeps).</summary>
+        private static T Only<T>(Control c) where T : Control
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = x => x.Controls.Cast<Control>().SelectMany(y => new[] { y }.Concat(all(y)));
+            return all(c).OfType<T>().Single();
+        }
+
+        private static string InfoBody(Form frm)
+        {
+            return Field<InfoControl>(frm, "infoControl1").TextBody;
+        }
+
+        private static string Text(string key)
+        {
+            return ClientSettings.Instance.GetLanguageString(key);
+        }
+
+        /// <summary>Walks the wizard to the general page of a new file source of the given kind.</summary>
+        private static frmDataSource NewFile(string kindButton, string name, string path)
+        {
+            frmDataSource frm = Open();
+            F<RadioButton>(frm, "rbtnValuesFromFile").Checked = true;
+            Next(frm);
+            F<RadioButton>(frm, "rbtnFileTypeCharSeparated").Checked = false;
+            F<RadioButton>(frm, kindButton).Checked = true;
+            Next(frm);
+            F<TextBox>(frm, "txtName").Text = name;
+            F<TextBox>(frm, "txtAddressPath").Text = path;
+            F<TextBox>(frm, "txtAddressPathXML").Text = path;
+            return frm;
         }
 
         private static DataSource Stored(ConnectedServer c)
@@ -247,6 +281,253 @@ namespace WelreRel.Tests
                 // The settings the example read are read again as the client reads them at start.
                 c.Server.PopulateAllSystemSettings();
                 Assert.Empty(boxes.Texts);
+            }
+        }
+            [Fact]
+        public void ASourceIsMadeFromAnInterceptedRawEventWithTheKeysItNeeds()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = Open();
+                F<RadioButton>(frm, "rbtnValuesFromTellstickDuo").Checked = true;
+                Next(frm);
+                NativeRawEvent e = new NativeRawEvent();
+                e.Timestamp = DateTime.Now;
+                e.RawData = "class:sensor;protocol:fineoffset;id:7;type:temperature;temp:21.5;";
+                SelectEvent(frm, e);
+                Next(frm);
+                Assert.Equal(e.RawData, F<TextBox>(frm, "txtRawEvent").Text);
+                RawEventIDSelectControl ids = F<RawEventIDSelectControl>(frm, "rawEventIDSelectControl1");
+                Assert.Equal(new[] { "class", "protocol", "id", "type" }, ids.SelectedKeyValuePairs.Select(k => k.Key));
+                Assert.Equal("temp", F<RawEventValueKeySelectControl>(frm, "rawEventValueKeySelectControl1").ValueKeyName);
+
+                // Without a key that identifies the event it cannot be saved.
+                ids.SelectedKeyValuePairs = new List<KeyValuePair<string, string>>();
+                F<TextBox>(frm, "txtName").Text = "Balcony";
+                Next(frm);
+                Assert.Contains(Text("infoErrDataSourceSelectKeyForIdentification"), InfoBody(frm));
+                ids.SelectedKeyValuePairs = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("id", "7") };
+                for (int i = 0; i < 4; i++)
+                    Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+
+                TelldusRawEventDataSource stored = Assert.IsType<TelldusRawEventDataSource>(Stored(c));
+                Assert.Equal(new[] { new KeyValuePair<string, string>("id", "7") }, stored.RequiredToMatch);
+                Assert.Equal(new[] { "temp", e.RawData, "°C" }, new[] { stored.ValueKeyName, stored.RawString, stored.EngineeringUnit });
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void TheShortestPollIntervalDependsOnWhereTheFileIsAndValuesMayNotExpireBeforeTheNextRead()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = NewFile("rbtnFileTypeCharSeparated", "Remote", "http://example.org/values.txt");
+                Next(frm);
+                TimeInputControl rate = F<TimeInputControl>(frm, "tmePollRate");
+                rate.TimeAsTimeSpan = TimeSpan.FromSeconds(30);
+                Next(frm);
+                Assert.Contains(string.Format(Text("infoErrDataSourcePollRateTooSmall"), "60"), InfoBody(frm));
+
+                // A host on the local network may be read every 5 seconds.
+                F<TextBox>(frm, "txtAddressPath").Text = "http://192.168.1.5/values.txt";
+                rate.TimeAsTimeSpan = TimeSpan.FromSeconds(4);
+                Next(frm);
+                Assert.Contains(string.Format(Text("infoErrDataSourcePollRateTooSmall"), "5"), InfoBody(frm));
+                rate.TimeAsTimeSpan = TimeSpan.FromHours(1);
+                Next(frm);
+                Assert.Contains(Text("infoErrDataSourceExpirationLimitLessThanPollRate"), InfoBody(frm));
+                F<TimeInputControl>(frm, "tmeExpirationLimit").TimeAsTimeSpan = TimeSpan.FromHours(2);
+                Next(frm);
+                Assert.True(F<Panel>(frm, "pnlEvaluation").Visible);
+                frm.Dispose();
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void RowChoicesAndStartPositionsAreStoredAsTheReaderCountsThemAndShownAgain()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = NewFile("rbtnFileTypePosBased", "Meter file", "/tmp/meter.txt");
+                F<NumericUpDown>(frm, "txtFieldIndex").Value = 4;
+                F<NumericUpDown>(frm, "txtFieldLength").Value = 6;
+                F<ComboBox>(frm, "cmbRowIndex").SelectedIndex = 1;
+                F<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex = 2;
+                for (int i = 0; i < 4; i++)
+                    Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+
+                DataSource stored = Stored(c);
+                Assert.Equal(new[] { 4, 6, 99999, -1 }, new[] { stored.InternalParamStore.GetIntParamValue("ValuePosStart", 0), stored.InternalParamStore.GetIntParamValue("ValueFieldLength", 0), stored.ValueRowIdx, stored.ValueDateRowIdx });
+
+                frm = Open(stored.ID);
+                Assert.Equal(4, F<NumericUpDown>(frm, "txtFieldIndex").Value);
+                Assert.Equal(1, F<ComboBox>(frm, "cmbRowIndex").SelectedIndex);
+                Assert.Equal(2, F<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex);
+                frm.Dispose();
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void AnXmlSourceNeedsAValueTagAndKeepsAnXPathApartFromATag()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = NewFile("rbtnFileTypeXML", "Feed", "/tmp/feed.xml");
+                Next(frm);
+                Assert.Contains(Text("infoErrDataSourceValueTagInvalid"), InfoBody(frm));
+                F<ComboBox>(frm, "cmbXMLParseType").SelectedIndex = 1;
+                F<TextBox>(frm, "txtValueTagXML").Text = "/weather/temp";
+                for (int i = 0; i < 4; i++)
+                    Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+
+                StandardXmlDataSource stored = Assert.IsType<StandardXmlDataSource>(Stored(c));
+                Assert.Equal(XmlDataLocatorType.Xpath, stored.ValueLocatorType);
+                Assert.Equal(new[] { "/weather/temp", "" }, new[] { stored.ValueXPath, stored.ValueTagName });
+
+                frm = Open(stored.ID);
+                Assert.Equal("/weather/temp", F<TextBox>(frm, "txtValueTagXML").Text);
+                frm.Dispose();
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void AMappingMustSuitTheChecksItIsUsedWith()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = NewFile("rbtnFileTypeCharSeparated", "Door", "/tmp/door.txt");
+                for (int i = 0; i < 3; i++)
+                    Next(frm);
+                ValueMappingContainer mapping = F<ValueMappingContainer>(frm, "valueMappingContainer1");
+                Func<string, string, MappingKeyValuePair> pair = (k, v) => new MappingKeyValuePair { Key = k, Value = v };
+
+                // A calibration needs each read value once, in increasing order.
+                mapping.ValueMappingType = ValueMappingContent.Calibration;
+                mapping.SetKeyValuePairs(new List<MappingKeyValuePair> { pair("1", "10"), pair("1", "20") });
+                Next(frm);
+                Assert.Contains(Text("infoErrDataSourceValueMappingNotIncreasing"), InfoBody(frm));
+
+                // Text shown for a value cannot be held against a range.
+                mapping.ValueMappingType = ValueMappingContent.Direct;
+                mapping.SetKeyValuePairs(new List<MappingKeyValuePair> { pair("0", "Closed"), pair("1", "Open") });
+                F<CheckBox>(frm, "chkUseMinMaxValues").Checked = true;
+                Next(frm);
+                Assert.Contains(Text("infoErrDataSourceMinMaxEvalCannotBeUsed"), InfoBody(frm));
+                F<CheckBox>(frm, "chkUseMinMaxValues").Checked = false;
+                Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+                Assert.Equal(new[] { "Closed", "Open" }, Stored(c).ValueStringMappings.Select(p => p.Value));
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void PredefinedMappingsCheckTheirInputAndFillTheTable()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                ValueMappingContainer mapping = new ValueMappingContainer();
+                mapping.ValueMappingType = ValueMappingContent.Calibration;
+                using (frmValueMappingContainerPredefinedMapping pm = new frmValueMappingContainerPredefinedMapping(mapping))
+                {
+                    pm.Show();
+                    Field<RadioButton>(pm, "rbtnOffset").Checked = false;
+                    Field<RadioButton>(pm, "rbtnLimit").Checked = true;
+                    Field<TextBox>(pm, "txtLowLimit").Text = "50";
+                    Field<TextBox>(pm, "txtHighLimit").Text = "10";
+                    Call(pm, "OKButtonClicked");
+                    Assert.False(pm.IsDisposed);
+                    Assert.Contains(Text("infoErrHighLimitMustBeGreaterThanLowLimit"), InfoBody(pm));
+                    Assert.Null(mapping.GetKeyValuePairs());
+
+                    Field<RadioButton>(pm, "rbtnLimit").Checked = false;
+                    Field<RadioButton>(pm, "rbtnInverse").Checked = true;
+                    Call(pm, "OKButtonClicked");
+                    Assert.True(pm.IsDisposed);
+                }
+                Assert.Equal(new[] { "-1:1", "0:0", "1:-1" }, mapping.GetKeyValuePairs().Select(p => p.Key + ":" + p.Value));
+                mapping.Dispose();
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void StorageTimeIsShownInYearsAndDaysWithinTheControlsLimits()
+        {
+            using (DatabaseStorageInputControl limit = new DatabaseStorageInputControl())
+            {
+                limit.MaxTime = TimeSpan.FromDays(800);
+                Assert.Equal(new decimal[] { 2, 70 }, new[] { Field<NumericUpDown>(limit, "txtYears").Value, Field<NumericUpDown>(limit, "txtDays").Value });
+                limit.MaxTime = TimeSpan.FromDays(4000);
+                Assert.Equal(TimeSpan.FromDays(9 * 365 + 365), limit.MaxTime);
+                limit.MaxTime = TimeSpan.Zero;
+                Assert.Equal(TimeSpan.FromDays(1), limit.MaxTime);
+            }
+        }
+
+        [Fact]
+        public void AWeatherStationSourceCannotBeMadeWhenTheServerKnowsNoStations()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                frmDataSource frm = Open();
+                Assert.True(F<RadioButton>(frm, "rbtnValuesFromTempNu").Checked);
+                Next(frm);
+                Assert.True(frm.IsDisposed, "the window stayed open");
+                Assert.Single(boxes.Texts);
+                Assert.Empty(c.Server.ServiceClient.GetDataSources(false));
+            }
+        }
+
+        [Fact]
+        public void TheDeleteWindowDeletesOnlyTheCheckedSourcesAfterConfirmation()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                foreach (string name in new[] { "Rain", "Attic", "Basement" })
+                {
+                    DataSource ds = new DataSource();
+                    ds.Name = name;
+                    ds.TypeName = "ValueInjected";
+                    ds.SourceType = DataSourceType.ValueInjected;
+                    c.Server.AddUpdateDataSource(ds);
+                }
+
+                using (frmDataSourceSelect select = new frmDataSourceSelect())
+                {
+                    select.Show();
+                    Assert.Equal(new[] { "Attic", "Basement", "Rain" }, Only<ListBox>(select).Items.Cast<ItemObject>().Select(i => i.Name));
+                }
+
+                using (frmDataSourceDelete delete = new frmDataSourceDelete())
+                {
+                    CheckedListBox list = Only<CheckedListBox>(delete);
+                    Assert.Equal(new[] { "Attic", "Basement", "Rain" }, list.Items.Cast<ItemObject>().Select(i => i.Name));
+                    Call(delete, "OKButtonClicked");
+                    Assert.Empty(boxes.Texts);
+                    Assert.Equal(Text("infoSelectDataSourceToDelete"), InfoHeader(delete));
+
+                    list.SetItemChecked(0, true);
+                    list.SetItemChecked(2, true);
+                    Call(delete, "OKButtonClicked");
+                    Assert.Single(boxes.Texts);
+                }
+                Assert.Equal(new[] { "Basement" }, c.Server.ServiceClient.GetDataSources(false).Select(d => d.Name));
+                Assert.Equal(new[] { "Basement" }, c.Server.DataSourceList.Select(d => d.Name));
             }
         }
     }
