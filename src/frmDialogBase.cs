@@ -130,6 +130,9 @@ namespace WelreRel.Client.GUI
         {
             if (infoControl1.TextHeader.Length == 0 && infoControl1.TextBody.Length == 0)
                 infoControl1.HideMsg(true);
+            // A derived designer that sets AutoScaleDimensions scales the buttons after they were
+            // placed, which can push them past the right edge: place them again at their scaled size.
+            LayoutButtons();
             base.OnLoad(e);
         }
 
