@@ -284,6 +284,38 @@ namespace WelreRel.Tests
             }
         }
             [Fact]
+        public void ASourceIsMadeFromADeviceEventTheServerIntercepted()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Device lamp = c.Server.GetDefaultDevice();
+                lamp.Name = "Porch lamp";
+                lamp.ID = c.Server.ServiceClient.SaveDevice(lamp, true);
+                c.Server.ServiceClient.PerformActionByDeviceId(lamp.ID, true, (int)eDeviceState.On, 100, 0);
+
+                frmDataSource frm = Open();
+                F<RadioButton>(frm, "rbtnValuesFromTellstickDuo").Checked = true;
+                Next(frm);
+                ListView events = Field<ListView>(F<DuoEventList>(frm, "duoEventList1"), "lstEvents");
+                Assert.Equal(1, events.Items.Count);
+                events.Items[0].Selected = true;
+                Next(frm);
+                Assert.True(F<Panel>(frm, "pnlTelldusDeviceEventControls").Visible);
+                F<TextBox>(frm, "txtName").Text = "Porch switch";
+                Next(frm);
+                Next(frm);
+                Assert.True(frm.IsDisposed, "Finish did not close the window");
+
+                TelldusDeviceEventDataSource stored = Assert.IsType<TelldusDeviceEventDataSource>(Stored(c));
+                Assert.Equal(lamp.Type.ID, stored.DeviceTypeId);
+                Assert.Equal(lamp.DeviceCode, stored.DeviceCode);
+                Assert.NotNull(stored.ValueStringMappings);
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
         public void ASourceIsMadeFromAnInterceptedRawEventWithTheKeysItNeeds()
         {
             using (MessageBoxes boxes = new MessageBoxes())
