@@ -408,7 +408,7 @@ namespace WelreRel.Tests
         }
 
         [Fact]
-        public void AnXmlSourceNeedsAValueTagAndKeepsAnXPathApartFromATag()
+        public void AnXmlSourceNeedsAValueTagAndKeepsItsXPathPollingStartAndNoExpiry()
         {
             using (MessageBoxes boxes = new MessageBoxes())
             using (ConnectedServer c = new ConnectedServer())
@@ -418,16 +418,30 @@ namespace WelreRel.Tests
                 Assert.Contains(Text("infoErrDataSourceValueTagInvalid"), InfoBody(frm));
                 F<ComboBox>(frm, "cmbXMLParseType").SelectedIndex = 1;
                 F<TextBox>(frm, "txtValueTagXML").Text = "/weather/temp";
-                for (int i = 0; i < 4; i++)
+                Next(frm);
+
+                // Read from 06:00 every two hours; values never expire.
+                F<RadioButton>(frm, "rbtnPollTypeInterval").Checked = false;
+                F<RadioButton>(frm, "rbtnPollTypeTimeAndInterval").Checked = true;
+                F<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan = TimeSpan.FromHours(6);
+                F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan = TimeSpan.FromHours(2);
+                F<CheckBox>(frm, "chkUseExpirationLimit").Checked = false;
+                for (int i = 0; i < 3; i++)
                     Next(frm);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 StandardXmlDataSource stored = Assert.IsType<StandardXmlDataSource>(Stored(c));
                 Assert.Equal(XmlDataLocatorType.Xpath, stored.ValueLocatorType);
                 Assert.Equal(new[] { "/weather/temp", "" }, new[] { stored.ValueXPath, stored.ValueTagName });
+                Assert.Equal(new TimeSpan?[] { TimeSpan.FromHours(6), TimeSpan.FromHours(2) }, new[] { stored.Polling.Value, stored.Polling.Rate });
+                Assert.Equal(TimeSpan.MaxValue, stored.ExpirationLimit);
 
                 frm = Open(stored.ID);
                 Assert.Equal("/weather/temp", F<TextBox>(frm, "txtValueTagXML").Text);
+                Assert.True(F<RadioButton>(frm, "rbtnPollTypeTimeAndInterval").Checked);
+                Assert.Equal(TimeSpan.FromHours(6), F<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan);
+                Assert.Equal(TimeSpan.FromHours(2), F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan);
+                Assert.False(F<CheckBox>(frm, "chkUseExpirationLimit").Checked);
                 frm.Dispose();
                 Assert.Empty(boxes.Texts);
             }
