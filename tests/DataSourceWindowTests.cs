@@ -29,10 +29,20 @@ namespace WelreRel.Tests
             return frm;
         }
 
-        /// <summary>Presses Next / Finish / OK.</summary>
-        private static void Next(frmDataSource frm)
+        /// <summary>Presses Next / Finish / OK, once or more.</summary>
+        private static void Next(frmDataSource frm, int times = 1)
         {
-            Call(frm, "OKButtonClicked");
+            for (int i = 0; i < times; i++)
+                Call(frm, "OKButtonClicked");
+        }
+
+        /// <summary>Starts the wizard of a new source with the given kind of source chosen.</summary>
+        private static frmDataSource New(string sourceButton)
+        {
+            frmDataSource frm = Open();
+            F<RadioButton>(frm, sourceButton).Checked = true;
+            Next(frm);
+            return frm;
         }
 
         private static T F<T>(frmDataSource frm, string name)
@@ -66,9 +76,7 @@ namespace WelreRel.Tests
         /// <summary>Walks the wizard to the general page of a new file source of the given kind.</summary>
         private static frmDataSource NewFile(string kindButton, string name, string path)
         {
-            frmDataSource frm = Open();
-            F<RadioButton>(frm, "rbtnValuesFromFile").Checked = true;
-            Next(frm);
+            frmDataSource frm = New("rbtnValuesFromFile");
             F<RadioButton>(frm, "rbtnFileTypeCharSeparated").Checked = false;
             F<RadioButton>(frm, kindButton).Checked = true;
             Next(frm);
@@ -135,9 +143,7 @@ namespace WelreRel.Tests
             using (MessageBoxes boxes = new MessageBoxes())
             using (ConnectedServer c = new ConnectedServer())
             {
-                frmDataSource frm = Open();
-                F<RadioButton>(frm, "rbtnValuesFromFile").Checked = true;
-                Next(frm);
+                frmDataSource frm = New("rbtnValuesFromFile");
                 Next(frm); // character-separated file is the preset kind
 
                 // General: an empty name is refused and the page stays.
@@ -146,7 +152,7 @@ namespace WelreRel.Tests
                 F<NumericUpDown>(frm, "txtFieldIndex").Value = 3;
                 Next(frm);
                 Assert.True(F<Panel>(frm, "pnlGeneral").Visible);
-                Assert.Equal(ClientSettings.Instance.GetLanguageString("infoErrInvalidInputCorrect"), InfoHeader(frm));
+                Assert.Equal(Text("infoErrInvalidInputCorrect"), InfoHeader(frm));
                 F<TextBox>(frm, "txtName").Text = " Outdoor ";
                 Next(frm);
 
@@ -209,18 +215,17 @@ namespace WelreRel.Tests
                 Assert.Empty(boxes.Texts);
             }
         }
-            [Fact]
+
+        [Fact]
         public void ASourceIsMadeFromAnInterceptedSensorEventAndShownAgain()
         {
             using (MessageBoxes boxes = new MessageBoxes())
             using (ConnectedServer c = new ConnectedServer())
             {
-                frmDataSource frm = Open();
-                F<RadioButton>(frm, "rbtnValuesFromTellstickDuo").Checked = true;
-                Next(frm);
+                frmDataSource frm = New("rbtnValuesFromTellstickDuo");
                 Assert.True(F<Panel>(frm, "pnlSelectDuoEvent").Visible);
                 Next(frm);
-                Assert.Equal(ClientSettings.Instance.GetLanguageString("infoSelectEvent"), InfoHeader(frm));
+                Assert.Equal(Text("infoSelectEvent"), InfoHeader(frm));
 
                 NativeSensorEvent e = new NativeSensorEvent();
                 e.Timestamp = DateTime.Now;
@@ -236,9 +241,7 @@ namespace WelreRel.Tests
                 Next(frm);
                 // Event sources are read when an event arrives: the interval choices are off.
                 Assert.False(F<RadioButton>(frm, "rbtnPollTypeInterval").Enabled);
-                Next(frm);
-                Next(frm);
-                Next(frm);
+                Next(frm, 3);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 TelldusSensorEventDataSource stored = Assert.IsType<TelldusSensorEventDataSource>(Stored(c));
@@ -261,14 +264,11 @@ namespace WelreRel.Tests
             using (MessageBoxes boxes = new MessageBoxes())
             using (ConnectedServer c = new ConnectedServer())
             {
-                frmDataSource frm = Open();
-                F<RadioButton>(frm, "rbtnValuesFromValueInjected").Checked = true;
-                Next(frm);
+                frmDataSource frm = New("rbtnValuesFromValueInjected");
                 Assert.True(F<Panel>(frm, "pnlValueInjectedControls").Visible);
-                Assert.Equal(ClientSettings.Instance.GetLanguageString("lblGeneratedAfterSavingDS"), F<TextBox>(frm, "txtValueInjectedRESTExample").Text);
+                Assert.Equal(Text("lblGeneratedAfterSavingDS"), F<TextBox>(frm, "txtValueInjectedRESTExample").Text);
                 F<TextBox>(frm, "txtName").Text = "Meter";
-                for (int i = 0; i < 4; i++)
-                    Next(frm);
+                Next(frm, 4);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 int id = Stored(c).ID;
@@ -294,17 +294,14 @@ namespace WelreRel.Tests
                 lamp.ID = c.Server.ServiceClient.SaveDevice(lamp, true);
                 c.Server.ServiceClient.PerformActionByDeviceId(lamp.ID, true, (int)eDeviceState.On, 100, 0);
 
-                frmDataSource frm = Open();
-                F<RadioButton>(frm, "rbtnValuesFromTellstickDuo").Checked = true;
-                Next(frm);
+                frmDataSource frm = New("rbtnValuesFromTellstickDuo");
                 ListView events = Field<ListView>(F<DuoEventList>(frm, "duoEventList1"), "lstEvents");
                 Assert.Equal(1, events.Items.Count);
                 events.Items[0].Selected = true;
                 Next(frm);
                 Assert.True(F<Panel>(frm, "pnlTelldusDeviceEventControls").Visible);
                 F<TextBox>(frm, "txtName").Text = "Porch switch";
-                Next(frm);
-                Next(frm);
+                Next(frm, 2);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 TelldusDeviceEventDataSource stored = Assert.IsType<TelldusDeviceEventDataSource>(Stored(c));
@@ -321,9 +318,7 @@ namespace WelreRel.Tests
             using (MessageBoxes boxes = new MessageBoxes())
             using (ConnectedServer c = new ConnectedServer())
             {
-                frmDataSource frm = Open();
-                F<RadioButton>(frm, "rbtnValuesFromTellstickDuo").Checked = true;
-                Next(frm);
+                frmDataSource frm = New("rbtnValuesFromTellstickDuo");
                 NativeRawEvent e = new NativeRawEvent();
                 e.Timestamp = DateTime.Now;
                 e.RawData = "class:sensor;protocol:fineoffset;id:7;type:temperature;temp:21.5;";
@@ -340,8 +335,7 @@ namespace WelreRel.Tests
                 Next(frm);
                 Assert.Contains(Text("infoErrDataSourceSelectKeyForIdentification"), InfoBody(frm));
                 ids.SelectedKeyValuePairs = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("id", "7") };
-                for (int i = 0; i < 4; i++)
-                    Next(frm);
+                Next(frm, 4);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 TelldusRawEventDataSource stored = Assert.IsType<TelldusRawEventDataSource>(Stored(c));
@@ -391,8 +385,7 @@ namespace WelreRel.Tests
                 F<NumericUpDown>(frm, "txtFieldLength").Value = 6;
                 F<ComboBox>(frm, "cmbRowIndex").SelectedIndex = 1;
                 F<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex = 2;
-                for (int i = 0; i < 4; i++)
-                    Next(frm);
+                Next(frm, 4);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 DataSource stored = Stored(c);
@@ -426,8 +419,7 @@ namespace WelreRel.Tests
                 F<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan = TimeSpan.FromHours(6);
                 F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan = TimeSpan.FromHours(2);
                 F<CheckBox>(frm, "chkUseExpirationLimit").Checked = false;
-                for (int i = 0; i < 3; i++)
-                    Next(frm);
+                Next(frm, 3);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 StandardXmlDataSource stored = Assert.IsType<StandardXmlDataSource>(Stored(c));
@@ -454,8 +446,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = NewFile("rbtnFileTypeCharSeparated", "Door", "/tmp/door.txt");
-                for (int i = 0; i < 3; i++)
-                    Next(frm);
+                Next(frm, 3);
                 ValueMappingContainer mapping = F<ValueMappingContainer>(frm, "valueMappingContainer1");
                 Func<string, string, MappingKeyValuePair> pair = (k, v) => new MappingKeyValuePair { Key = k, Value = v };
 
