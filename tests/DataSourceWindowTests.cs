@@ -308,6 +308,17 @@ namespace WelreRel.Tests
                 Assert.Equal(lamp.Type.ID, stored.DeviceTypeId);
                 Assert.Equal(lamp.DeviceCode, stored.DeviceCode);
                 Assert.NotNull(stored.ValueStringMappings);
+
+                // Opened again it shows the device code; switched off with OK it warns when opened.
+                frm = Open(stored.ID);
+                Assert.Equal(lamp.DeviceCode, F<DeviceTypeControlTC2>(frm, "_telldusDeviceEventControl").DeviceCode);
+                F<CheckBox>(frm, "chkEnableDataSource").Checked = false;
+                Next(frm);
+                Assert.True(frm.IsDisposed, "OK did not close the window");
+                Assert.True(WaitFor(() => !c.Server.GetDataSourceByID(stored.ID).Enabled, 10), "the client did not learn of the change");
+                frm = Open(stored.ID);
+                Assert.Equal(Text("infoHelpDataSourceDisabled"), InfoHeader(frm));
+                frm.Dispose();
                 Assert.Empty(boxes.Texts);
             }
         }
