@@ -72,7 +72,7 @@ namespace WelreRel.Client.GUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(470, 170);
+            this.ClientSize = new System.Drawing.Size(470, 210);
             this.Name = "frmLicenseKey";
             this.Text = "frmLicenseKey";
             this.Load += new System.EventHandler(this.frmLicenseKey_Load);

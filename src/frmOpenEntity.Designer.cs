@@ -76,12 +76,14 @@ namespace WelreRel.Client.GUI
             this.columnHeader2,
             this.columnHeader3});
       this.lstEntities.FullRowSelect = true;
+      // The groups are built from their header texts: Mono leaves a deserialized empty ListViewGroup
+      // without its item list, and adding it to the list view then fails.
       this.lstEntities.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lstEntities.Groups"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lstEntities.Groups1"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lstEntities.Groups2"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lstEntities.Groups3"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lstEntities.Groups4")))});
+            new System.Windows.Forms.ListViewGroup("grpDevices", resources.GetString("lstEntities.Groups")),
+            new System.Windows.Forms.ListViewGroup("grpGroupSchedules", resources.GetString("lstEntities.Groups1")),
+            new System.Windows.Forms.ListViewGroup("grpScenarios", resources.GetString("lstEntities.Groups2")),
+            new System.Windows.Forms.ListViewGroup("grpDataSources", resources.GetString("lstEntities.Groups3")),
+            new System.Windows.Forms.ListViewGroup("grpScheduleModes", resources.GetString("lstEntities.Groups4"))});
       this.lstEntities.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
       this.lstEntities.MultiSelect = false;
       this.lstEntities.Name = "lstEntities";

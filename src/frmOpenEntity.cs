@@ -38,8 +38,8 @@ namespace WelreRel.Client.GUI
         int count = 0;
         foreach (Device dev in from d in _server.DeviceList orderby d.Name select d)
         {
-          // Groups are looked up by name, so these keys must match the group names stored in the
-          // form's resources.
+          // Groups are looked up by name, so these keys must match the group names given in the
+          // designer code.
           ListViewItem item = new ListViewItem(lstEntities.Groups["grpDevices"]);
           item.ImageIndex = 0;
           item.SubItems.Add(dev.Name);
