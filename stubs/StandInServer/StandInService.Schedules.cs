@@ -144,7 +144,25 @@ namespace WelreRel.StandInServer
             if (!this._devices.Contains(deviceId) || s == null || (s is GroupSchedule) != group)
                 return false;
             this._deviceSchedules.Add(Tuple.Create(deviceId, scheduleId));
+            if (group)
+                LogScheduleChanged(scheduleId);
             return true;
+        }
+
+        /// <summary>
+        /// Logs a schedule as updated when its entries or devices change, so clients read its
+        /// events again. The client follows device schedules through their devices, so for those
+        /// the connected devices are logged as updated.
+        /// </summary>
+        private void LogScheduleChanged(int? scheduleId)
+        {
+            Schedule s = scheduleId.HasValue ? this._schedules.Get(scheduleId.Value) : null;
+            if (s == null)
+                return;
+            Log(s, s.ID, OpUpdate);
+            if (!(s is GroupSchedule))
+                foreach (Tuple<int, int> c in this._deviceSchedules.Where(c => c.Item2 == s.ID).ToList())
+                    Log(this._devices.Get(c.Item1), c.Item1, OpUpdate);
         }
 
         public bool SaveDeviceScheduleConnection(int deviceId, int scheduleId)
@@ -168,7 +186,12 @@ namespace WelreRel.StandInServer
         public bool DeleteDeviceGroupScheduleConnection(int deviceId, int groupScheduleId)
         {
             lock (this._lock)
-                return this._deviceSchedules.Remove(Tuple.Create(deviceId, groupScheduleId));
+            {
+                if (!this._deviceSchedules.Remove(Tuple.Create(deviceId, groupScheduleId)))
+                    return false;
+                LogScheduleChanged(groupScheduleId);
+                return true;
+            }
         }
 
         private bool DeleteSchedule(int id, bool group)
@@ -231,14 +254,22 @@ namespace WelreRel.StandInServer
         {
             lock (this._lock)
             {
-                return Store(this._scheduleEntries, s);
+                int id = Store(this._scheduleEntries, s);
+                LogScheduleChanged(s.ScheduleId);
+                return id;
             }
         }
 
         public bool DeleteScheduleEntryById(int id)
         {
             lock (this._lock)
-                return Delete(this._scheduleEntries, id);
+            {
+                ScheduleEntry e = this._scheduleEntries.Get(id);
+                if (!Delete(this._scheduleEntries, id))
+                    return false;
+                LogScheduleChanged(e.ScheduleId);
+                return true;
+            }
         }
 
         // ================== SCHEDULE MODES ==================

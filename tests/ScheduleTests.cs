@@ -1,0 +1,302 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using WelreRel.Client.GUI;
+using WelreRel.Client.GUI.UserControls;
+using WelreRel.Common;
+using WelreRel.Common.Entities;
+using WelreRel.StandInServer;
+using Xunit;
+using static WelreRel.Tests.TestHelpers;
+
+namespace WelreRel.Tests
+{
+    // Swaps shared singletons and uses Windows Forms, so it does not run alongside other such tests.
+    [Collection("UI")]
+    public class ScheduleTests : IDisposable
+    {
+        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+
+        public ScheduleTests()
+        {
+            // A shown form would otherwise give the test thread a UI context that the server
+            // calls made from it then wait on.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
+        public void Dispose()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
+        }
+
+        private static int AddDevice(Server server, string name)
+        {
+            Device d = server.GetDefaultDevice();
+            d.Name = name;
+            d.TurnOffAtSunrise = false;
+            d.TurnOnAtSunset = false;
+            server.AddDeviceAndDeviceSchedule(d, true);
+            return server.DeviceList.Single(x => x.Name == name).ID;
+        }
+
+        private static ScheduleEntry Entry(int scheduleId, string time, eDeviceAction action, int? dimLevel)
+        {
+            ScheduleEntry e = new ScheduleEntry();
+            e.ScheduleId = scheduleId;
+            e.Action = new DeviceAction();
+            e.Action.ID = (int)action;
+            e.TimeTriggered = new DateTime(1, 1, 1) + TimeSpan.Parse(time);
+            e.DimLevel = dimLevel;
+            e.DaysOfWeek = Enum.GetValues(typeof(DayOfWeek)).Cast<DayOfWeek>().ToList();
+            e.Enabled = true;
+            e.OnTimeSched = (int)eScheduleTimerType.Any;
+            return e;
+        }
+
+        /// <summary>A rule on a data source, stored in a rule set of another entity, so the rule list offers it.</summary>
+        private static EntityRule SaveRule(Server server)
+        {
+            DataSource ds = new DataSource();
+            ds.Name = "Outdoor temperature";
+            ds.SourceType = DataSourceType.ValueInjected;
+            ds.Enabled = true;
+            ds.Polling = new DataSourcePollingConfiguration();
+            ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
+            ds.GraphConfigurations = new List<GraphConfiguration>();
+            ds.ID = server.ServiceClient.SaveDataSource(ds);
+            EntityRule rule = server.GetDefaultRule();
+            rule.ID = 1;
+            rule.EntityId = ds.ID.ToString();
+            EntityRuleSet other = new EntityRuleSet();
+            other.EntityTypeName = typeof(Scenario).FullName;
+            other.EntityId = 99;
+            other.Rules.Add(rule);
+            server.ServiceClient.SaveEntityRuleSet(other);
+            server.RefreshRuleSetList();
+            return rule;
+        }
+
+        private static frmSchedule Open(int scheduleId, bool isGroupSchedule)
+        {
+            frmSchedule frm = new frmSchedule(scheduleId, isGroupSchedule);
+            Call(frm, "frmSchedule_Load", frm, EventArgs.Empty);
+            return frm;
+        }
+
+        private static List<SchedEventControl> Events(frmSchedule frm)
+        {
+            return Field<FlowLayoutPanel>(frm, "pnlScheduleEvents").Controls.OfType<SchedEventControl>().ToList();
+        }
+
+        private static void SetTime(SchedEventControl c, string time)
+        {
+            Field<TimeInputControl>(c, "txtTimeInput").Controls.OfType<MaskedTextBox>().Single().Text = time;
+        }
+
+        private static void Check(CheckedListBox list, string name, bool value)
+        {
+            list.SetItemChecked(list.Items.Cast<ItemObject>().ToList().FindIndex(i => i.Name == name), value);
+        }
+
+        private static List<string> CheckedNames(CheckedListBox list)
+        {
+            return list.CheckedItems.Cast<ItemObject>().Select(i => i.Name).OrderBy(n => n).ToList();
+        }
+
+        /// <summary>Answers every message box that opens on this thread while action runs, and returns their texts.</summary>
+        private static List<string> Answering(DialogResult answer, Action action)
+        {
+            List<string> seen = new List<string>();
+            using (Timer t = new Timer())
+            {
+                t.Interval = 200;
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        seen.Add(f.Text);
+                        f.DialogResult = answer;
+                    }
+                };
+                t.Start();
+                action();
+            }
+            return seen;
+        }
+
+        /// <summary>Lets the UI thread handle its messages until the condition holds.</summary>
+        private static bool Pump(Func<bool> condition, int seconds)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > until)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void NewGroupScheduleIsSavedWithEventsDevicesAndRulesAndShownAgainWhenReopened()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                AddDevice(server, "Hall lamp");
+                AddDevice(server, "Porch light");
+                AddDevice(server, "Kitchen");
+                EntityRule rule = SaveRule(server);
+
+                int id;
+                using (frmSchedule frm = new frmSchedule(server.GetDefaultGroupSchedule()))
+                {
+                    Call(frm, "frmSchedule_Load", frm, EventArgs.Empty);
+                    Field<TextBox>(frm, "txtName").Text = "Evening lights";
+                    // New events alternate: On now, then Off an hour later.
+                    Call(frm, "btnAddEvent_Click", frm, EventArgs.Empty);
+                    Call(frm, "btnAddEvent_Click", frm, EventArgs.Empty);
+                    SetTime(Events(frm)[0], "18:30");
+                    Field<CheckBox>(Events(frm)[0], "chkDaySu").Checked = false;
+                    SetTime(Events(frm)[1], "23:15");
+                    Check(Field<CheckedListBox>(frm, "lstChkLinkedDevices"), "Hall lamp", true);
+                    Check(Field<CheckedListBox>(frm, "lstChkLinkedDevices"), "Porch light", true);
+                    Field<FlowLayoutPanel>(frm, "pnlSelectedRules").Controls.OfType<RuleSelectControl>().Single().Checked = true;
+                    Field<RadioButton>(frm, "rbtnRuleOr").Checked = true;
+                    Call(frm, "OKButtonClicked");
+                    Assert.True(frm.IsDisposed);
+                }
+
+                GroupSchedule saved = server.ServiceClient.GetGroupSchedules().Single();
+                id = saved.ID;
+                Assert.Equal("Evening lights", saved.Name);
+                ScheduleEntry[] entries = server.ServiceClient.GetScheduleEntriesByScheduleId(id).OrderBy(e => e.TimeTriggered).ToArray();
+                Assert.Equal(new[] { "18:30 2 6", "23:15 1 7" }, entries.Select(e => string.Format("{0:HH:mm} {1} {2}", e.TimeTriggered, e.Action.ID, e.DaysOfWeek.Count)));
+                Assert.Equal(new[] { "Hall lamp", "Porch light" }, server.ServiceClient.GetDevicesByGroupScheduleId(id).Select(d => d.Name).OrderBy(n => n));
+                EntityRuleSet ruleSet = server.ServiceClient.GetEntityRuleSets().Single(r => r.EntityTypeName == typeof(GroupSchedule).FullName);
+                Assert.Equal(id, ruleSet.EntityId);
+                Assert.Equal(LogicalOperation.Or, ruleSet.Operation);
+                Assert.Equal(rule.ID, ruleSet.Rules.Single().ID);
+
+                using (frmSchedule frm = Open(id, true))
+                {
+                    Assert.Equal("Evening lights", Field<TextBox>(frm, "txtName").Text);
+                    Assert.Equal(new[] { "18:30", "23:15" }, Events(frm).Select(e => e.Entry.TimeTriggered.Value.ToString("HH:mm")));
+                    Assert.Equal(new[] { "Hall lamp", "Porch light" }, CheckedNames(Field<CheckedListBox>(frm, "lstChkLinkedDevices")));
+                    Assert.True(Field<FlowLayoutPanel>(frm, "pnlSelectedRules").Controls.OfType<RuleSelectControl>().Single().Checked);
+                    Assert.True(Field<RadioButton>(frm, "rbtnRuleOr").Checked);
+                }
+            }
+        }
+
+        [Fact]
+        public void DeviceScheduleOpenedFromTheDeviceOptionsSavesItsEventsForThatDevice()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int deviceId = AddDevice(server, "Porch light");
+                Schedule own = server.ServiceClient.GetSchedulesByOwnerDeviceId(deviceId).Single();
+
+                // The options window lists the device's own schedule with a link that opens it.
+                ScheduleSelectControl link = new ScheduleSelectControl(own.ID, false, "Porch light", true, deviceId);
+                Call(link, "lnkScheduleOptions_LinkClicked", link, null);
+                frmSchedule frm = Field<frmSchedule>(link, "_frmOptions");
+                try
+                {
+                    Assert.True(frm.Visible);
+                    Assert.Equal("Porch light", Field<TextBox>(frm, "txtName").Text);
+                    Assert.False(Field<TextBox>(frm, "txtName").Enabled);
+                    Call(frm, "btnAddEvent_Click", frm, EventArgs.Empty);
+                    SetTime(Events(frm)[0], "07:05");
+                    Call(frm, "OKButtonClicked");
+                }
+                finally
+                {
+                    frm.Dispose();
+                }
+
+                ScheduleEntry saved = server.ServiceClient.GetScheduleEntriesByScheduleId(own.ID).Single();
+                Assert.Equal("07:05", saved.TimeTriggered.Value.ToString("HH:mm"));
+                DateTime day = DateTime.Today.AddDays(1);
+                DeviceEvent[] events = server.ServiceClient.GetCalculatedDeviceEventsByDeviceIdExtended(deviceId, day, day.AddDays(1), ScheduleCalculationMode.ManualSparing, false);
+                Assert.Equal(day.AddHours(7).AddMinutes(5), events.First().Date);
+            }
+        }
+
+        /// <summary>The timeline's blocks as "HH:mm on|off level".</summary>
+        private static List<string> Blocks(TimeLineControl timeline)
+        {
+            return Field<IList>(timeline, "_localEvents").Cast<object>().Select(e => string.Format("{0:HH:mm} {1} {2}",
+                e.GetType().GetProperty("Time").GetValue(e),
+                (bool)e.GetType().GetProperty("TurnOn").GetValue(e) ? "on" : "off",
+                e.GetType().GetProperty("DimLevel").GetValue(e))).ToList();
+        }
+
+        [Fact]
+        public void TimelineShowsEachDaysEventsMovesBetweenDaysAndComingUpListsTheNextOnes()
+        {
+            DayOfWeek dimDay = DateTime.Today.AddDays(1).DayOfWeek;
+            MainWindow.Run(host =>
+            {
+                Server server = Server.Instance;
+                server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", host.Address.Port).ConnectionString;
+                server.Connect();
+                try
+                {
+                    Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30));
+                    server.PopulateAllSystemSettings();
+                    int deviceId = AddDevice(server, "Kitchen");
+                    GroupSchedule g = server.GetDefaultGroupSchedule();
+                    g.Name = "Kitchen lights";
+                    int id = server.ServiceClient.SaveGroupSchedule(g);
+                    ScheduleEntry dim = Entry(id, "06:45", eDeviceAction.ON, 50);
+                    dim.DaysOfWeek = new List<DayOfWeek> { dimDay };
+                    server.ServiceClient.SaveScheduleEntry(dim);
+                    server.ServiceClient.SaveScheduleEntry(Entry(id, "23:15", eDeviceAction.OFF, null));
+                    server.ServiceClient.SaveScheduleEntry(Entry(id, "18:00", eDeviceAction.ON, null));
+                    server.ServiceClient.SaveDeviceGroupScheduleConnection(deviceId, id);
+                }
+                finally
+                {
+                    server.Disconnect();
+                }
+            }, (frm, host, messages) =>
+            {
+                DeviceControl dc = Field<FlowLayoutPanel>(frm, "pnlDevices").Controls.OfType<DeviceControl>().Single();
+                TimeLineControl timeline = Field<TimeLineControl>(dc, "_timeControl");
+                Func<bool> shownDayIsRight = () =>
+                {
+                    DateTime shown = Field<DateTime>(timeline, "_showDate");
+                    return Blocks(timeline).Contains("18:00 on 100") && Blocks(timeline).Contains("23:15 off 0") && Blocks(timeline).Contains("06:45 on 50") == (shown.DayOfWeek == dimDay);
+                };
+                Assert.True(Pump(shownDayIsRight, 20), string.Join(", ", Blocks(timeline)));
+                DateTime today = Field<DateTime>(timeline, "_showDate");
+
+                Call(frm, "lnkDeviceShowDateNext_LinkClicked", frm, null);
+                Assert.Equal(today.AddDays(1), Field<DateTime>(timeline, "_showDate"));
+                Assert.True(shownDayIsRight(), string.Join(", ", Blocks(timeline)));
+                Assert.False(Field<bool>(frm, "_followCurrentTime"));
+
+                Call(frm, "lnkDeviceShowDatePrev_LinkClicked", frm, null);
+                Call(frm, "lnkDeviceShowDatePrev_LinkClicked", frm, null);
+                Assert.Equal(today.AddDays(-1), Field<DateTime>(timeline, "_showDate"));
+                Assert.True(shownDayIsRight(), string.Join(", ", Blocks(timeline)));
+
+                // Back on today the view follows the clock again.
+                Call(frm, "lnkDeviceShowDateNext_LinkClicked", frm, null);
+                Assert.Equal(today, Field<DateTime>(timeline, "_showDate"));
+                Assert.True(Field<bool>(frm, "_followCurrentTime"));
+
+                Call(frm, "UpdateComingUp");
+                List<string> comingUp = Field<ListView>(frm, "lstComingUp").Items.Cast<ListViewItem>()
+                    .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToList();
+                // An event of every day comes up once in the next 24 hours.
+                Assert.Contains(comingUp, i => i.Contains("Kitchen") && i.Contains("On") && i.Contains("18:00"));
+            });
+        }
+    }
+}
