@@ -298,5 +298,149 @@ namespace WelreRel.Tests
                 Assert.Contains(comingUp, i => i.Contains("Kitchen") && i.Contains("On") && i.Contains("18:00"));
             });
         }
+
+        private static int SaveGroupSchedule(Server server, string name, params int[] deviceIds)
+        {
+            GroupSchedule g = server.GetDefaultGroupSchedule();
+            g.Name = name;
+            int id = server.ServiceClient.SaveGroupSchedule(g);
+            server.ServiceClient.SaveScheduleEntry(Entry(id, "18:00", eDeviceAction.ON, null));
+            foreach (int deviceId in deviceIds)
+                server.ServiceClient.SaveDeviceGroupScheduleConnection(deviceId, id);
+            return id;
+        }
+
+        private static T BaseField<T>(object o, Type type, string name)
+        {
+            return (T)type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void ApplyUpdatesTheSameEntriesAndRemovesDeletedEventsUncheckedDevicesAndModeChoices()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall lamp");
+                int id = SaveGroupSchedule(server, "Evenings", hall);
+                int mode = server.ScheduleModeList.First().ID;
+
+                using (frmSchedule frm = Open(id, true))
+                {
+                    Call(frm, "btnAddEvent_Click", frm, EventArgs.Empty);
+                    Field<RadioButton>(frm, "rbtnModesSelected").Checked = true;
+                    Check(Field<CheckedListBox>(frm, "lstChkLinkedScheduleModes"), server.ScheduleModeList.First().Name, true);
+                    Call(frm, "ApplyButtonClicked");
+                    Call(frm, "ApplyButtonClicked");
+                    Assert.Equal(2, server.ServiceClient.GetScheduleEntriesByScheduleId(id).Length);
+                    Assert.Equal(new[] { mode }, server.ServiceClient.GetScheduleModesByScheduleId(id).Select(m => m.ID));
+
+                    Call(Events(frm)[0], "btnDelete_Click", null, EventArgs.Empty);
+                    Check(Field<CheckedListBox>(frm, "lstChkLinkedDevices"), "Hall lamp", false);
+                    Field<RadioButton>(frm, "rbtnModesAll").Checked = true;
+                    Call(frm, "ApplyButtonClicked");
+                    Assert.Single(server.ServiceClient.GetScheduleEntriesByScheduleId(id));
+                    Assert.Empty(server.ServiceClient.GetDevicesByGroupScheduleId(id));
+                    Assert.Empty(server.ServiceClient.GetScheduleModesByScheduleId(id));
+                }
+            }
+        }
+
+        [Fact]
+        public void DisabledGroupScheduleIsSavedDisabledAndSwitchesNothing()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall lamp");
+                int id = SaveGroupSchedule(server, "Evenings", hall);
+                DateTime day = DateTime.Today.AddDays(1);
+                Func<int> events = () => server.ServiceClient.GetCalculatedDeviceEventsByDeviceIdExtended(hall, day, day.AddDays(1), ScheduleCalculationMode.ManualSparing, false).Length;
+                Assert.Equal(1, events());
+
+                using (frmSchedule frm = Open(id, true))
+                {
+                    CheckBox enabled = Field<CheckBox>(frm, "chkEnabled");
+                    Assert.True(enabled.Checked);
+                    enabled.Checked = false;
+                    Call(frm, "OKButtonClicked");
+                }
+
+                Assert.False(server.ServiceClient.GetGroupScheduleByGroupScheduleId(id).Enabled);
+                Assert.Equal(0, events());
+            }
+        }
+
+        [Fact]
+        public void InvalidInputIsRefusedAndAScheduleWithoutEventsIsOnlySavedWhenTheUserAgrees()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                using (frmSchedule frm = new frmSchedule(server.GetDefaultGroupSchedule()))
+                {
+                    Call(frm, "frmSchedule_Load", frm, EventArgs.Empty);
+                    Call(frm, "btnAddEvent_Click", frm, EventArgs.Empty);
+                    Call(frm, "OKButtonClicked");
+                    Assert.False(frm.IsDisposed);
+
+                    Field<TextBox>(frm, "txtName").Text = "Nights";
+                    SetTime(Events(frm)[0], "25:00");
+                    Call(frm, "OKButtonClicked");
+                    Assert.False(frm.IsDisposed);
+                    Assert.Empty(server.ServiceClient.GetGroupSchedules());
+
+                    Call(Events(frm)[0], "btnDelete_Click", null, EventArgs.Empty);
+                    Assert.NotEmpty(Answering(DialogResult.No, () => Call(frm, "OKButtonClicked")));
+                    Assert.Empty(server.ServiceClient.GetGroupSchedules());
+
+                    Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
+                    Assert.True(frm.IsDisposed);
+                }
+
+                GroupSchedule saved = server.ServiceClient.GetGroupSchedules().Single();
+                Assert.Equal("Nights", saved.Name);
+                Assert.Empty(server.ServiceClient.GetScheduleEntriesByScheduleId(saved.ID));
+            }
+        }
+
+        [Fact]
+        public void GroupSchedulesAreOfferedByNameAndOnlyTheCheckedOnesAreDeletedAfterConfirming()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                using (frmScheduleSelect frm = new frmScheduleSelect())
+                {
+                    Call(frm, "frmScheduleSelect_Load", frm, EventArgs.Empty);
+                    Assert.Empty(BaseField<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items);
+                }
+
+                int hall = AddDevice(server, "Hall lamp");
+                int nights = SaveGroupSchedule(server, "Nights", hall);
+                int evenings = SaveGroupSchedule(server, "Evenings", hall);
+                using (frmScheduleSelect frm = new frmScheduleSelect())
+                {
+                    Call(frm, "frmScheduleSelect_Load", frm, EventArgs.Empty);
+                    Assert.Equal(new[] { "Evenings", "Nights" }, BaseField<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items.Cast<ItemObject>().Select(i => i.Name));
+                }
+
+                using (frmScheduleDelete frm = new frmScheduleDelete())
+                {
+                    CheckedListBox list = BaseField<CheckedListBox>(frm, typeof(frmEntityDeleteBase), "lstItems");
+                    Call(frm, "OKButtonClicked");
+                    Assert.False(frm.IsDisposed);
+                    Check(list, "Nights", true);
+                    Answering(DialogResult.No, () => Call(frm, "OKButtonClicked"));
+                    Assert.Equal(2, server.ServiceClient.GetGroupSchedules().Length);
+                    Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
+                    Assert.True(frm.IsDisposed);
+                }
+
+                Assert.Equal(new[] { evenings }, server.ServiceClient.GetGroupSchedules().Select(g => g.ID));
+                Assert.Equal(new[] { evenings }, server.ServiceClient.GetGroupSchedulesByDeviceId(hall).Select(g => g.ID));
+                Assert.Empty(server.ServiceClient.GetScheduleEntriesByScheduleId(nights));
+            }
+        }
     }
 }
