@@ -262,6 +262,7 @@ namespace WelreRel.Tests
                     Field<NumericUpDown>(frm, "txtSendCount").Value = 3;
                     Field<TimeInputControl>(frm, "txtSwitchingDelay").TimeAsTimeSpan = TimeSpan.FromSeconds(5);
                     Field<RadioButton>(frm, "optTimeFormatHHMMSS").Checked = true;
+                    Field<CheckBox>(frm, "chkSelectServerDuringStartup").Checked = true;
                     Field<CheckBox>(frm, "chkPowerManagement").Checked = true;
                     Field<RadioButton>(frm, "optHibernate").Checked = true;
                     Field<RadioButton>(frm, "optAllowSuspendKeepAwake").Checked = true;
@@ -271,6 +272,7 @@ namespace WelreRel.Tests
                 }
 
                 Assert.Equal(eTimeFormat.HHmmss, c.Settings.AppTimeFormat);
+                Assert.True(c.Settings.SelectServerDuringStartup);
                 Assert.Equal(eSuspensionType.Hibernate, c.Settings.SuspensionType);
                 Assert.Equal(eSuspensionAllowType.KeepAwakeBetweenHours, c.Settings.SuspensionAllowType);
                 Assert.Equal(18, c.Settings.KeepAwakeFrom.Hour);
