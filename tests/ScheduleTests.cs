@@ -31,12 +31,14 @@ namespace WelreRel.Tests
             WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
         }
 
-        private static int AddDevice(Server server, string name)
+        private static int AddDevice(Server server, string name, bool followsSun = false)
         {
             Device d = server.GetDefaultDevice();
             d.Name = name;
-            d.TurnOffAtSunrise = false;
-            d.TurnOnAtSunset = false;
+            d.TurnOffAtSunrise = followsSun;
+            d.TurnOnAtSunset = followsSun;
+            d.SunriseOffset = 30;
+            d.SunsetOffset = -30;
             server.AddDeviceAndDeviceSchedule(d, true);
             return server.DeviceList.Single(x => x.Name == name).ID;
         }
@@ -162,6 +164,8 @@ namespace WelreRel.Tests
                     SetTime(Events(frm)[0], "18:30");
                     Field<CheckBox>(Events(frm)[0], "chkDaySu").Checked = false;
                     SetTime(Events(frm)[1], "23:15");
+                    Call(frm, "oneTimeEventBtn_Click", frm, EventArgs.Empty);
+                    SetTime(Events(frm)[2], "07:00");
                     Check(Field<CheckedListBox>(frm, "lstChkLinkedDevices"), "Hall lamp", true);
                     Check(Field<CheckedListBox>(frm, "lstChkLinkedDevices"), "Porch light", true);
                     Field<FlowLayoutPanel>(frm, "pnlSelectedRules").Controls.OfType<RuleSelectControl>().Single().Checked = true;
@@ -174,7 +178,13 @@ namespace WelreRel.Tests
                 id = saved.ID;
                 Assert.Equal("Evening lights", saved.Name);
                 ScheduleEntry[] entries = server.ServiceClient.GetScheduleEntriesByScheduleId(id).OrderBy(e => e.TimeTriggered).ToArray();
-                Assert.Equal(new[] { "18:30 2 6", "23:15 1 7" }, entries.Select(e => string.Format("{0:HH:mm} {1} {2}", e.TimeTriggered, e.Action.ID, e.DaysOfWeek.Count)));
+                Assert.Equal(new[] { "07:00 2 7 1", "18:30 2 6 0", "23:15 1 7 0" }, entries.Select(e => string.Format("{0:HH:mm} {1} {2} {3}", e.TimeTriggered, e.Action.ID, e.DaysOfWeek.Count, e.OnTimeSched)));
+                // The one-time event switches on today only.
+                int hall = server.DeviceList.Single(d => d.Name == "Hall lamp").ID;
+                Func<DateTime, bool> onAtSeven = day => server.ServiceClient.GetCalculatedDeviceEventsByDeviceIdExtended(hall, day, day.AddDays(1), ScheduleCalculationMode.ManualSparing, false)
+                    .Any(e => e.Date == day.AddHours(7) && e.Action.ID == (int)eDeviceAction.ON);
+                Assert.True(onAtSeven(DateTime.Today));
+                Assert.False(onAtSeven(DateTime.Today.AddDays(1)));
                 Assert.Equal(new[] { "Hall lamp", "Porch light" }, server.ServiceClient.GetDevicesByGroupScheduleId(id).Select(d => d.Name).OrderBy(n => n));
                 EntityRuleSet ruleSet = server.ServiceClient.GetEntityRuleSets().Single(r => r.EntityTypeName == typeof(GroupSchedule).FullName);
                 Assert.Equal(id, ruleSet.EntityId);
@@ -184,7 +194,9 @@ namespace WelreRel.Tests
                 using (frmSchedule frm = Open(id, true))
                 {
                     Assert.Equal("Evening lights", Field<TextBox>(frm, "txtName").Text);
-                    Assert.Equal(new[] { "18:30", "23:15" }, Events(frm).Select(e => e.Entry.TimeTriggered.Value.ToString("HH:mm")));
+                    Assert.Equal(new[] { "07:00", "18:30", "23:15" }, Events(frm).Select(e => e.Entry.TimeTriggered.Value.ToString("HH:mm")));
+                    Assert.Equal(new[] { true, false, false }, Events(frm).Select(e => Field<bool>(e, "_isOneTimeSched")));
+                    Assert.Equal(DateTime.Today, Field<DateTimePicker>(Events(frm)[0], "dateTimePicker2").Value.Date);
                     Assert.Equal(new[] { "Hall lamp", "Porch light" }, CheckedNames(Field<CheckedListBox>(frm, "lstChkLinkedDevices")));
                     Assert.True(Field<FlowLayoutPanel>(frm, "pnlSelectedRules").Controls.OfType<RuleSelectControl>().Single().Checked);
                     Assert.True(Field<RadioButton>(frm, "rbtnRuleOr").Checked);
@@ -440,6 +452,65 @@ namespace WelreRel.Tests
                 Assert.Equal(new[] { evenings }, server.ServiceClient.GetGroupSchedules().Select(g => g.ID));
                 Assert.Equal(new[] { evenings }, server.ServiceClient.GetGroupSchedulesByDeviceId(hall).Select(g => g.ID));
                 Assert.Empty(server.ServiceClient.GetScheduleEntriesByScheduleId(nights));
+            }
+        }
+
+        [Fact]
+        public void TimelineOfADeviceFollowingTheSunSwitchesItOnAtSunsetWithItsOffset()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int porch = AddDevice(server, "Porch light", true);
+                int id = SaveGroupSchedule(server, "Porch", porch);
+                server.ServiceClient.SaveScheduleEntry(Entry(id, "23:30", eDeviceAction.OFF, null));
+                server.ServiceClient.SaveScheduleEntry(Entry(id, "06:00", eDeviceAction.ON, null));
+
+                TimeLineControl timeline = new TimeLineControl(porch, eTimeLineControlMode.Mode00to24);
+                try
+                {
+                    DateTime day = DateTime.Today.AddDays(1);
+                    timeline.Date = day;
+                    DateTime sunset = Field<DateTime[]>(timeline, "_sunset")[1];
+                    Assert.Equal(server.GetSunset(day, 0).AddMinutes(-30), sunset);
+                    // In daylight the device stays off; it goes on at sunset, less its 30 minutes.
+                    Assert.Contains(sunset.ToString("HH:mm") + " on 100", Blocks(timeline));
+                    Assert.DoesNotContain("18:00 on 100", Blocks(timeline));
+                    Assert.Contains("23:30 off 0", Blocks(timeline));
+                }
+                finally
+                {
+                    timeline.DisposeControl();
+                    timeline.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void ScheduleSelectControlFollowsChangesOfItsGroupSchedule()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall lamp");
+                int id = SaveGroupSchedule(server, "Evenings");
+                ScheduleSelectControl control = new ScheduleSelectControl(id, true, "Evenings", true, hall);
+                CheckBox box = Field<CheckBox>(control, "chkSchedule");
+                Assert.False(control.Checked);
+
+                // Linking the device elsewhere (another window or client) reaches the control through the server's log.
+                server.ServiceClient.SaveDeviceGroupScheduleConnection(hall, id);
+                Assert.True(WaitFor(() => control.Checked, 15));
+
+                GroupSchedule g = server.ServiceClient.GetGroupScheduleByGroupScheduleId(id);
+                g.Name = "Late evenings";
+                g.Enabled = false;
+                server.ServiceClient.SaveGroupSchedule(g);
+                string expected = "Late evenings " + ClientSettings.Instance.GetLanguageString("lblScheduleDisabled");
+                Assert.True(WaitFor(() => box.Text == expected, 15), box.Text);
+
+                server.ServiceClient.DeleteDeviceGroupScheduleConnection(hall, id);
+                Assert.True(WaitFor(() => !control.Checked, 15));
             }
         }
     }
