@@ -237,7 +237,8 @@ namespace WelreRel.StandInServer
                 case EntityRuleOperator.BinaryValueEqual:
                     return numbers ? v == t : value.Trim() == target.Trim();
                 case EntityRuleOperator.BinaryValueNotEqual:
-                    return numbers ? v != t : value.Trim() != target.Trim();
+                    // The client's rule dialog offers this operator as "is less than".
+                    return numbers && v < t;
                 case EntityRuleOperator.ValueNotBinaryEqualOrString:
                     return value.Trim() != target.Trim();
                 default:
@@ -396,6 +397,7 @@ namespace WelreRel.StandInServer
         {
             EndDueTimers(to);
             EndDueScenario(to);
+            StartScenariosByRules(to);
             if (ActiveScenario.ID == ScenarioAllManual)
                 return;
             foreach (Device d in this._devices.All.ToList())

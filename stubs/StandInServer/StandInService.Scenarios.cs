@@ -1,5 +1,5 @@
 // The stand-in server for tests and local runs: scenarios, their device connections, the active
-// scenario and its successors. Not the real server.
+// scenario, its successors and the scenarios their rules start. Not the real server.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +14,8 @@ namespace WelreRel.StandInServer
         private readonly Dictionary<Tuple<int, int>, DeviceStateContainer> _deviceScenarios = new Dictionary<Tuple<int, int>, DeviceStateContainer>();
         private DateTime _scenarioActivated = DateTime.Now;
         private int _previousScenarioId = ScenarioAllAuto;
+        /// <summary>Whether each scenario rule set was fulfilled at the last invocation, keyed by rule set ID.</summary>
+        private readonly Dictionary<int, bool> _scenarioRulesFulfilled = new Dictionary<int, bool>();
 
         /// <summary>The state ID the client saves for a device a scenario leaves as it is ("not affected").</summary>
         internal const int StateNotDefined = -1;
@@ -209,6 +211,24 @@ namespace WelreRel.StandInServer
             Scenario active = ActiveScenario;
             if (EndOf(active, this._scenarioActivated) <= now)
                 ActivateScenario(SuccessorOf(active, this._previousScenarioId));
+        }
+
+        /// <summary>
+        /// Activates a scenario whose rule set has just become fulfilled. A set that stays fulfilled
+        /// does not activate its scenario again, so another scenario can still be chosen meanwhile.
+        /// </summary>
+        private void StartScenariosByRules(DateTime now)
+        {
+            foreach (EntityRuleSet rs in this._ruleSets.All.Where(r => r.EntityTypeName == typeof(Scenario).FullName).ToList())
+            {
+                bool fulfilled = Evaluate(rs, now);
+                bool wasFulfilled;
+                this._scenarioRulesFulfilled.TryGetValue(rs.ID, out wasFulfilled);
+                this._scenarioRulesFulfilled[rs.ID] = fulfilled;
+                Scenario s = rs.EntityId.HasValue ? this._scenarios.Get(rs.EntityId.Value) : null;
+                if (fulfilled && !wasFulfilled && s != null && !s.Active)
+                    ActivateScenario(s);
+            }
         }
 
         /// <summary>The active scenario and the ones that follow it, each with the time it ends.</summary>

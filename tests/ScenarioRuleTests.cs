@@ -1,0 +1,424 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using WelreRel.Client.GUI;
+using WelreRel.Client.GUI.UserControls;
+using WelreRel.Common.Entities;
+using WelreRel.Common.Entities.DeviceTypes;
+using WelreRel.StandInServer;
+using Xunit;
+using static WelreRel.Tests.TestHelpers;
+
+namespace WelreRel.Tests
+{
+    /// <summary>
+    /// Scenarios, schedule modes and rules as the program runs them: through their own windows,
+    /// the Server class and the stand-in.
+    /// </summary>
+    [Collection("UI")]
+    public class ScenarioRuleTests : IDisposable
+    {
+        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+
+        /// <summary>
+        /// Forms made on the test thread must not install their synchronization context there, as
+        /// MainWindow.Run keeps it off too: the stand-in hosted in this process would then wait on
+        /// this thread while it waits for the stand-in.
+        /// </summary>
+        public ScenarioRuleTests()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
+        public void Dispose()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
+        }
+
+        // ================== HELPERS ==================
+
+        /// <summary>Saves a device as the device dialog does; type 3 is the stand-in's absolute dimmer.</summary>
+        private static int AddDevice(Server server, string name, int typeId)
+        {
+            Device d = server.GetDefaultDevice();
+            d.Name = name;
+            if (typeId != 1)
+            {
+                d.Type.ID = typeId;
+                d.DeviceCode = ArctechSelfLearning.FromDeviceType(server.GetDeviceTypeByID(typeId)).GetDeviceCode("1234", "1");
+            }
+            server.AddDeviceAndDeviceSchedule(d, true);
+            return d.ID;
+        }
+
+        private static int AddDataSource(Server server)
+        {
+            DataSource ds = new DataSource();
+            ds.Name = "Outdoor temperature";
+            ds.SourceType = DataSourceType.ValueInjected;
+            ds.Enabled = true;
+            ds.EngineeringUnit = "C";
+            ds.Polling = new DataSourcePollingConfiguration();
+            ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
+            ds.GraphConfigurations = new List<GraphConfiguration>();
+            int id = server.ServiceClient.SaveDataSource(ds);
+            server.RefreshDataSourceList();
+            return id;
+        }
+
+        private static void SaveValue(Server server, int dataSourceId, string value)
+        {
+            DataSourceValue v = new DataSourceValue();
+            v.DataSourceID = dataSourceId;
+            v.Value = value;
+            v.Timestamp = DateTime.Now;
+            server.ServiceClient.SaveDataSourceValue(v);
+        }
+
+        /// <summary>Waits while the window's messages are handled, so server events reach the forms.</summary>
+        private static bool Pump(Func<bool> condition, int seconds)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > until)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        private static IEnumerable<Control> AllControls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
+        }
+
+        private static ScenarioDeviceStateSelectControl Row(frmScenario frm, int deviceId)
+        {
+            return Field<FlowLayoutPanel>(frm, "pnlDevices").Controls.Cast<ScenarioDeviceStateSelectControl>().Single(r => r.DeviceID == deviceId);
+        }
+
+        /// <summary>Picks an entry of a device's mode-and-state list by its text, as the user does.</summary>
+        private static void Choose(frmScenario frm, int deviceId, string text)
+        {
+            ComboBox cmb = Row(frm, deviceId).Controls.OfType<ComboBoxImgModeAndState>().Single();
+            cmb.SelectedIndex = cmb.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == text);
+        }
+
+        private static List<RuleSelectControl> Rules(frmScenario frm)
+        {
+            return Field<FlowLayoutPanel>(frm, "pnlSelectedRules").Controls.Cast<RuleSelectControl>().ToList();
+        }
+
+        /// <summary>
+        /// Fills in the next rule window that opens (modal) and presses its OK: the first data
+        /// source, the operator's radio button and the value.
+        /// </summary>
+        private static void AnswerRuleWindow(string operatorButton, string value)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                frmRule f = Application.OpenForms.OfType<frmRule>().FirstOrDefault(x => x.Visible);
+                if (f == null)
+                    return;
+                t.Dispose();
+                Field<ComboBox>(f, "cmbDataSource").SelectedIndex = 0;
+                Field<RadioButton>(f, operatorButton).Checked = true;
+                Field<TextBox>(f, "txtValue").Text = value;
+                Call(f, "OKButtonClicked");
+            };
+            t.Start();
+        }
+
+        /// <summary>Answers the next message box with the given button.</summary>
+        private static void AnswerMessageBox(DialogResult answer)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null)
+                    return;
+                t.Dispose();
+                box.DialogResult = answer;
+            };
+            t.Start();
+        }
+
+        /// <summary>A new scenario with the hall lamp on, started by the rule "less than 5".</summary>
+        private static int NewScenarioStartedByRule(Server server, string name, int hall)
+        {
+            using (frmScenario frm = new frmScenario(server.GetDefaultScenario()))
+            {
+                frm.Show();
+                Field<TextBox>(frm, "txtName").Text = name;
+                Choose(frm, hall, "On");
+                Field<RadioButton>(frm, "rbtnStartWithRules").Checked = true;
+                AnswerRuleWindow("rbtnLessThan", "5");
+                Call(frm, "btnAddRule_Click", null, EventArgs.Empty);
+                Call(frm, "OKButtonClicked");
+                Assert.True(frm.IsDisposed, "the scenario window did not close");
+            }
+            return server.ScenarioList.Single(s => s.Name == name).ID;
+        }
+
+        /// <summary>Seeds the stand-in through the Server class before the main window starts.</summary>
+        private static void Seed(StandInHost host, Action<Server> seed)
+        {
+            Server server = Server.Instance;
+            server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", host.Address.Port).ConnectionString;
+            server.Connect();
+            try
+            {
+                Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30), "not connected");
+                server.PopulateAllSystemSettings();
+                seed(server);
+            }
+            finally
+            {
+                server.Disconnect();
+            }
+        }
+
+        // ================== JOBS ==================
+
+        [Fact]
+        public void NewScenarioKeepsItsDeviceStatesDurationSuccessorAndRulesWhenOpenedAgain()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int dimmer = AddDevice(server, "Dining dimmer", 3);
+                int hall = AddDevice(server, "Hall lamp", 1);
+                int sofa = AddDevice(server, "Sofa lamp", 1);
+                int kitchen = AddDevice(server, "Kitchen light", 1);
+                AddDataSource(server);
+
+                using (frmScenario frm = new frmScenario(server.GetDefaultScenario()))
+                {
+                    frm.Show();
+                    Field<TextBox>(frm, "txtName").Text = "Evening";
+                    Choose(frm, dimmer, "Dim 50%");
+                    Choose(frm, hall, "On");
+                    Choose(frm, sofa, "Not affected");
+                    Field<RadioButton>(frm, "rbtnDurationEndAfter").Checked = true;
+                    Field<NumericUpDown>(frm, "tmeDurationEndAfterDays").Value = 1;
+                    Field<TimeInputControl>(frm, "tmeDurationEndAfter").TimeAsTimeSpan = new TimeSpan(1, 30, 0);
+                    ComboBox next = Field<ComboBox>(frm, "cmbNextScenario");
+                    next.SelectedItem = next.Items.Cast<ItemObject>().Single(i => i.Id == -1); // the previous scenario
+                    Field<RadioButton>(frm, "rbtnStartWithRules").Checked = true;
+                    Field<RadioButton>(frm, "rbtnRuleOr").Checked = true;
+                    AnswerRuleWindow("rbtnLessThan", "5");
+                    Call(frm, "btnAddRule_Click", null, EventArgs.Empty);
+                    AnswerRuleWindow("rbtnGreaterThan", "25");
+                    Call(frm, "btnAddRule_Click", null, EventArgs.Empty);
+                    Assert.True(frm.Enabled, "the rule window left the scenario window disabled");
+                    Call(frm, "OKButtonClicked");
+                    Assert.True(frm.IsDisposed, "the scenario window did not close");
+                }
+
+                int id = server.ScenarioList.Single(s => s.Name == "Evening").ID;
+                using (frmScenario frm = new frmScenario(id))
+                {
+                    frm.Show();
+                    Assert.False(frm.IsDisposed, "the scenario did not load");
+                    Assert.Equal(new object[] { eDeviceState.On, 50 }, new object[] { Row(frm, dimmer).DeviceState, Row(frm, dimmer).DeviceDimLevel });
+                    Assert.Equal(eDeviceState.On, Row(frm, hall).DeviceState);
+                    Assert.Equal(eDeviceState.NotDefined, Row(frm, sofa).DeviceState);
+                    Assert.Equal(eDeviceMode.Auto, Row(frm, kitchen).DeviceMode);
+                    Assert.True(Field<RadioButton>(frm, "rbtnDurationEndAfter").Checked);
+                    Assert.Equal(1, Field<NumericUpDown>(frm, "tmeDurationEndAfterDays").Value);
+                    Assert.Equal(new TimeSpan(1, 30, 0), Field<TimeInputControl>(frm, "tmeDurationEndAfter").TimeAsTimeSpan);
+                    Assert.Equal(-1, ((ItemObject)Field<ComboBox>(frm, "cmbNextScenario").SelectedItem).Id);
+                    Assert.True(Field<RadioButton>(frm, "rbtnStartWithRules").Checked);
+                    Assert.True(Field<RadioButton>(frm, "rbtnRuleOr").Checked);
+                    Assert.Equal(new[] { "Outdoor temperature is greater than 25.0 C", "Outdoor temperature is less than 5.0 C" },
+                        Rules(frm).Where(r => r.Checked).Select(r => r.Rule.Name).OrderBy(n => n));
+                    frm.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void ScenarioChosenFromTheTrayAndScenarioMenusIsShownAndSwitchesItsDevices()
+        {
+            int hall = 0, evening = 0, night = 0;
+            MainWindow.Run(host => Seed(host, server =>
+            {
+                hall = AddDevice(server, "Hall lamp", 1);
+                foreach (string name in new[] { "Evening", "Night" })
+                {
+                    Scenario s = server.GetDefaultScenario();
+                    s.Name = name;
+                    int id = server.AddScenario(s);
+                    server.ServiceClient.SaveDeviceScenarioConnection(hall, id, (int)(name == "Evening" ? eDeviceState.On : eDeviceState.Off), null);
+                    evening = name == "Evening" ? id : evening;
+                    night = id;
+                }
+            }), (frm, host, messages) =>
+            {
+                Field<TabControl>(frm, "tabControl1").SelectedTab = Field<TabPage>(frm, "tabOverview");
+                ToolStripStatusLabel status = Field<ToolStripStatusLabel>(frm, "lblStatusBarScenario");
+                ActiveScenarioControl module = Field<Panel>(frm, "pnlOverviewBody").Controls.OfType<ActiveScenarioControl>().Single();
+                Func<int, bool> highlighted = id => AllControls(module).OfType<HighlightControl>().Any(h => (int)h.Tag == id && h.Active);
+
+                Field<ToolStripMenuItem>(frm, "mnuSysTrayScenarios").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Evening").PerformClick();
+                Assert.True(Pump(() => status.Text == "Evening" && highlighted(evening)
+                    && Server.Instance.GetDeviceByID(hall).CurrentState.ID == (int)eDeviceState.On, 30), "Evening is not shown active: " + status.Text);
+
+                Field<ToolStripMenuItem>(frm, "mnuScenarioScenarios").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Night").PerformClick();
+                Assert.True(Pump(() => status.Text == "Night" && highlighted(night)
+                    && Server.Instance.GetDeviceByID(hall).CurrentState.ID == (int)eDeviceState.Off, 30), "Night is not shown active: " + status.Text);
+            });
+        }
+
+        [Fact]
+        public void NewScheduleModeIsOfferedActivatedFromTheMenuAndShown()
+        {
+            MainWindow.Run(null, (frm, host, messages) =>
+            {
+                Field<TabControl>(frm, "tabControl1").SelectedTab = Field<TabPage>(frm, "tabOverview");
+                frmScheduleMode mode = new frmScheduleMode(Server.Instance.GetDefaultScheduleMode());
+                mode.Show();
+                Field<TextBox>(mode, "txtName").Text = "Away";
+                Call(mode, "OKButtonClicked");
+                Assert.True(mode.IsDisposed, "the schedule mode window did not close");
+
+                ToolStripMenuItem menu = Field<ToolStripMenuItem>(frm, "mnuSystemMode");
+                Assert.True(Pump(() => menu.DropDownItems.Cast<ToolStripItem>().Any(i => i.Text == "Away"), 30), "Away is not in the menu");
+                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Away").PerformClick();
+
+                int away = Server.Instance.ScheduleModeList.Single(m => m.Name == "Away").ID;
+                ActiveScheduleModeControl module = Field<Panel>(frm, "pnlOverviewBody").Controls.OfType<ActiveScheduleModeControl>().Single();
+                Assert.True(Pump(() => Field<ToolStripStatusLabel>(frm, "lblStatusBarSystemMode").Text == "Away"
+                    && AllControls(module).OfType<HighlightControl>().Any(h => (int)h.Tag == away && h.Active), 30),
+                    "Away is not shown active");
+                Assert.True(host.Service.GetScheduleModes().Single(m => m.ID == away).Active);
+
+                using (frmScheduleMode opened = new frmScheduleMode(away))
+                {
+                    opened.Show();
+                    Assert.Equal("Away", Field<TextBox>(opened, "txtName").Text);
+                    opened.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void ScenarioStartsWhenItsRuleIsFulfilledAndNotBefore()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall lamp", 1);
+                int ds = AddDataSource(server);
+                int frost = NewScenarioStartedByRule(server, "Frost", hall);
+
+                // "Less than 5": 7 does not start it, 3 does.
+                SaveValue(server, ds, "7");
+                Thread.Sleep(2500);
+                Assert.False(c.Host.Service.GetScenarios().Single(s => s.ID == frost).Active);
+
+                SaveValue(server, ds, "3");
+                Assert.True(WaitFor(() => server.GetScenarioByID(frost).Active, 30), "the rule did not start the scenario");
+                Assert.True(WaitFor(() => server.GetDeviceByID(hall).CurrentState.ID == (int)eDeviceState.On, 30), "the device did not follow");
+            }
+        }
+
+        // ================== RULES AND ERROR PATHS ==================
+
+        [Fact]
+        public void ScenarioWithoutNameIsNotSavedAndReadOnlyAndActiveScenariosAreNotDeleted()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall lamp", 1);
+                AddDataSource(server);
+                int count = server.ScenarioList.Length;
+                using (frmScenario frm = new frmScenario(server.GetDefaultScenario()))
+                {
+                    frm.Show();
+                    Call(frm, "OKButtonClicked");
+                    Assert.False(frm.IsDisposed, "the window closed without a name");
+                    Assert.Equal(count, c.Host.Service.GetScenarios().Length);
+                    frm.Close();
+                }
+
+                int active = NewScenarioStartedByRule(server, "Active", hall);
+                int other = NewScenarioStartedByRule(server, "Other", hall);
+                server.ServiceClient.SetScenarioActive(active);
+                Assert.True(WaitFor(() => server.GetScenarioByID(active).Active, 30), "not active");
+
+                using (frmScenarioDelete frm = new frmScenarioDelete())
+                {
+                    frm.Show();
+                    CheckedListBox list = AllControls(frm).OfType<CheckedListBox>().Single();
+                    Assert.Equal(new[] { "Active", "Other" }, list.Items.Cast<ItemObject>().Select(i => i.Name));
+                    list.SetItemChecked(0, true);
+                    Call(frm, "OKButtonClicked");
+                    Assert.NotNull(c.Host.Service.GetScenarios().SingleOrDefault(s => s.ID == active));
+
+                    list.SetItemChecked(0, false);
+                    list.SetItemChecked(1, true);
+                    AnswerMessageBox(DialogResult.Yes);
+                    Call(frm, "OKButtonClicked");
+                    Assert.Null(c.Host.Service.GetScenarios().SingleOrDefault(s => s.ID == other));
+                    Assert.Null(server.GetScenarioByID(other));
+                }
+            }
+        }
+
+        [Fact]
+        public void ChangesOfAScenarioRemoveWhatIsNoLongerChosenAndReachSharedRules()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall lamp", 1);
+                AddDataSource(server);
+                int first = NewScenarioStartedByRule(server, "First", hall);
+
+                // A second scenario uses the same rule.
+                using (frmScenario frm = new frmScenario(server.GetDefaultScenario()))
+                {
+                    frm.Show();
+                    Field<TextBox>(frm, "txtName").Text = "Second";
+                    Field<RadioButton>(frm, "rbtnStartWithRules").Checked = true;
+                    Rules(frm).Single().Checked = true;
+                    Call(frm, "OKButtonClicked");
+                }
+                int second = server.ScenarioList.Single(s => s.Name == "Second").ID;
+
+                using (frmScenario frm = new frmScenario(first))
+                {
+                    frm.Show();
+                    AnswerRuleWindow("rbtnLessThan", "2");
+                    Call(Rules(frm).Single(), "lnkRuleOptions_LinkClicked", null, null);
+                    Call(frm, "ApplyButtonClicked");
+                    Assert.Equal("2.0", RuleSetOf(c, second).Rules.Single().Values[0]);
+
+                    // Back to "by schedule" and "manually only": the connection and the rule set go.
+                    Choose(frm, hall, "By schedule");
+                    Field<RadioButton>(frm, "rbtnStartManuallyOnly").Checked = true;
+                    Call(frm, "ApplyButtonClicked");
+                    Assert.Null(c.Host.Service.GetDeviceStateContainerByDeviceIdAndScenarioId(hall, first));
+                    Assert.Null(RuleSetOf(c, first));
+                    Assert.NotNull(RuleSetOf(c, second));
+                    frm.Close();
+                }
+            }
+        }
+
+        private static EntityRuleSet RuleSetOf(ConnectedServer c, int scenarioId)
+        {
+            return c.Host.Service.GetEntityRuleSets().SingleOrDefault(r => r.EntityTypeName == typeof(Scenario).FullName && r.EntityId == scenarioId);
+        }
+    }
+}
