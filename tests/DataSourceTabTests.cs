@@ -69,6 +69,14 @@ namespace WelreRel.Tests
             return service.SaveDataSource(ds.GetGenericDataSource());
         }
 
+        /// <summary>Saves a source into the stand-in and reads the client's list again, as a poll would.</summary>
+        private static int SaveListedSource(ConnectedServer connected)
+        {
+            int id = SaveSource(connected.Server.ServiceClient, "Outdoor temperature", "°C");
+            connected.Server.RefreshDataSourceList();
+            return id;
+        }
+
         private static void SaveValue(FrameworkService service, int dataSourceID, DateTime timestamp, string value)
         {
             DataSourceValue v = new DataSourceValue();
@@ -164,20 +172,18 @@ namespace WelreRel.Tests
             using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer())
             {
                 FrameworkService service = connected.Server.ServiceClient;
-                int id = SaveSource(service, "Outdoor temperature", "°C");
+                int id = SaveListedSource(connected);
                 DateTime now = DateTime.Now;
                 SaveValue(service, id, now.AddHours(-30), "1");
                 SaveValue(service, id, now.AddHours(-3), "12.5");
                 SaveValue(service, id, now.AddHours(-2), "n/a");
-                connected.Server.RefreshDataSourceList();
                 string path = Path.Combine(Path.GetTempPath(), "DataSourceTabTests-" + Guid.NewGuid() + ".csv");
-                List<string> questions = null;
+                List<string> questions = AnswerMessageBoxes(DialogResult.Yes, answer);
                 try
                 {
                     using (frmDataSourceExport frm = new frmDataSourceExport(id))
                     {
                         frm.Show();
-                        questions = AnswerMessageBoxes(DialogResult.Yes, answer);
                         Field<TextBox>(frm, "txtFilename").Text = path;
                         Field<RadioButton>(frm, "rbtnNumFormatDot").Checked = true;
                         // What Browse leaves behind when the user picks the comma-separated type.
@@ -203,9 +209,8 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer connected = new ConnectedServer())
             {
-                int id = SaveSource(connected.Server.ServiceClient, "Outdoor temperature", "°C");
+                int id = SaveListedSource(connected);
                 SaveValue(connected.Server.ServiceClient, id, DateTime.Now.AddDays(-3), "5");
-                connected.Server.RefreshDataSourceList();
                 string path = Path.Combine(Path.GetTempPath(), "DataSourceTabTests-" + Guid.NewGuid() + ".txt");
                 using (frmDataSourceExport frm = new frmDataSourceExport(id))
                 {
@@ -236,8 +241,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer connected = new ConnectedServer())
             {
-                int id = SaveSource(connected.Server.ServiceClient, "Outdoor temperature", "°C");
-                connected.Server.RefreshDataSourceList();
+                int id = SaveListedSource(connected);
                 using (frmDataSourceOverviewOptions frm = new frmDataSourceOverviewOptions(id, 1))
                 {
                     frm.Show();
@@ -272,8 +276,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer connected = new ConnectedServer())
             {
-                int id = SaveSource(connected.Server.ServiceClient, "Outdoor temperature", "°C");
-                connected.Server.RefreshDataSourceList();
+                int id = SaveListedSource(connected);
                 using (frmDataSourceOverviewOptions frm = new frmDataSourceOverviewOptions(id, 0))
                 {
                     frm.Show();
