@@ -57,15 +57,26 @@ namespace WelreRel.Tests
         }
 
         /// <summary>
-        /// A stand-in connected as the program has it. The stand-in serves its calls on the
-        /// synchronization context of the thread that starts it; a form created earlier on this
-        /// thread would leave its own there, and this thread's calls to the stand-in would then
-        /// wait for themselves.
+        /// Uses a stand-in connected as the program has it, with forms made on this thread. As in
+        /// Program.Main, the forms put no WindowsFormsSynchronizationContext on the thread: under
+        /// Mono a WCF call made from a thread that has one can wait for its reply until the timeout.
         /// </summary>
-        private static ConnectedServer Connect()
+        private static void WithServer(Action<ConnectedServer> use)
         {
+            bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             SynchronizationContext.SetSynchronizationContext(null);
-            return new ConnectedServer();
+            try
+            {
+                using (ConnectedServer c = new ConnectedServer())
+                {
+                    use(c);
+                }
+            }
+            finally
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
+            }
         }
 
         private static Device AddDevice(Server server, string name, int? onW, int? idleW, bool enabled = true)
@@ -82,33 +93,35 @@ namespace WelreRel.Tests
         [Fact]
         public void AboutShowsTheServersVersionUptimeAndHardwareAndARefusedKeyLeavesTheLicenceFree()
         {
-            using (ConnectedServer c = Connect())
-            using (frmAbout about = new frmAbout())
+            WithServer(c =>
             {
-                Call(about, "frmAbout_Load", null, EventArgs.Empty);
-                Assert.StartsWith("Server version " + c.Server.ServerVersion + " (", Field<Label>(about, "lblServerVersion").Text);
-                Assert.Matches(@"^Server uptime \d+ minutes$", Field<Label>(about, "lblServerUptime").Text);
-                Assert.EndsWith(": None", Field<Label>(about, "lblConnectedHardware").Text);
-                Assert.Equal("Free version", Field<Label>(about, "lblLicensedTo").Text);
-
-                using (frmLicenseKey key = new frmLicenseKey())
+                using (frmAbout about = new frmAbout())
                 {
-                    Call(key, "frmLicenseKey_Load", null, EventArgs.Empty);
-                    Assert.Equal("", Field<TextBox>(key, "txtLicenseName").Text);
-                    Field<TextBox>(key, "txtLicenseName").Text = "Anna Svensson";
-                    Field<TextBox>(key, "txtLicenseKey").Text = "0212AB-25CD-EF12-3456-7890-ABCD";
-                    Call(key, "OKButtonClicked");
+                    Call(about, "frmAbout_Load", null, EventArgs.Empty);
+                    Assert.StartsWith("Server version " + c.Server.ServerVersion + " (", Field<Label>(about, "lblServerVersion").Text);
+                    Assert.Matches(@"^Server uptime \d+ minutes$", Field<Label>(about, "lblServerUptime").Text);
+                    Assert.EndsWith(": None", Field<Label>(about, "lblConnectedHardware").Text);
+                    Assert.Equal("Free version", Field<Label>(about, "lblLicensedTo").Text);
 
-                    Assert.NotEqual(DialogResult.OK, key.DialogResult);
-                    Assert.Equal("The license key is not valid", Field<InfoControl>(key, "infoControl1").TextHeader);
+                    using (frmLicenseKey key = new frmLicenseKey())
+                    {
+                        Call(key, "frmLicenseKey_Load", null, EventArgs.Empty);
+                        Assert.Equal("", Field<TextBox>(key, "txtLicenseName").Text);
+                        Field<TextBox>(key, "txtLicenseName").Text = "Anna Svensson";
+                        Field<TextBox>(key, "txtLicenseKey").Text = "0212AB-25CD-EF12-3456-7890-ABCD";
+                        Call(key, "OKButtonClicked");
+
+                        Assert.NotEqual(DialogResult.OK, key.DialogResult);
+                        Assert.Equal("The license key is not valid", Field<InfoControl>(key, "infoControl1").TextHeader);
+                    }
+
+                    // The About window refreshes after the key dialog, as btnLicenseKey_Click does.
+                    Call(about, "PopulateLicenseInfo");
+                    Assert.Equal("Free version", Field<Label>(about, "lblLicensedTo").Text);
+                    Assert.Equal("(n/a)", Field<Label>(about, "lblLicenseKey").Text);
+                    Assert.Equal(LicenseStatus.Free, c.Server.ServiceClient.GetLicenseStatus());
                 }
-
-                // The About window refreshes after the key dialog, as btnLicenseKey_Click does.
-                Call(about, "PopulateLicenseInfo");
-                Assert.Equal("Free version", Field<Label>(about, "lblLicensedTo").Text);
-                Assert.Equal("(n/a)", Field<Label>(about, "lblLicenseKey").Text);
-                Assert.Equal(LicenseStatus.Free, c.Server.ServiceClient.GetLicenseStatus());
-            }
+            });
         }
 
         [Fact]
@@ -173,7 +186,7 @@ namespace WelreRel.Tests
         [Fact]
         public void PowerConsumptionListsEnabledDevicesWithAPowerFigureLargestFirstAndFollowsAStateChange()
         {
-            using (ConnectedServer c = Connect())
+            WithServer(c =>
             {
                 AddDevice(c.Server, "Hall lamp", 60, null);
                 AddDevice(c.Server, "Sofa lamp", 40, 2);
@@ -187,8 +200,8 @@ namespace WelreRel.Tests
                     frm.Show();
                     ListView list = Field<ListView>(frm, "lstDevices");
                     PowerMeterControl meter = Field<PowerMeterControl>(frm, "powerMeterControl1");
-                    Assert.Equal(new[] { "Sofa lamp Off 2 W", "Hall lamp Off 0 W" },
-                        list.Items.Cast<ListViewItem>().Skip(1).Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+                    Assert.Equal(new[] { "Heater Off 5 W", "Sofa lamp Off 2 W", "Hall lamp Off 0 W" },
+                        list.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
                     Assert.Equal(1300, meter.MaxPowerWatt);
                     Assert.Equal(7, meter.CurrentPowerWatt);
 
@@ -196,7 +209,7 @@ namespace WelreRel.Tests
                     Assert.True(PumpUntil(() => meter.CurrentPowerWatt == 1202, 15), "the window did not follow: " + meter.CurrentPowerWatt);
                     Assert.Equal("Heater On 1,200 W", string.Join(" ", list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
                 }
-            }
+            });
         }
 
         [Fact]
