@@ -97,7 +97,7 @@ namespace WelreRel.Tests
             DuoEventList list = F<DuoEventList>(frm, "duoEventList1");
             typeof(DuoEventList).GetField("_events", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, events);
             // The filters are kept in the settings: an earlier test's choice must not hide the event.
-            list.ShowAllEvents = true;
+            Field<ClientSettings>(list, "_clientSettings").DuoShowAllEvents = true;
             list.LoadEventList();
             Field<ListView>(list, "lstEvents").Items[0].Selected = true;
         }
