@@ -22,26 +22,8 @@ namespace WelreRel.Tests
     /// export) and the window of intercepted radio events, against the stand-in server.
     /// </summary>
     [Collection("UI")]
-    public class DataSourceTabTests : IDisposable
+    public class DataSourceTabTests : FormsOnTestThread
     {
-        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-        private readonly SynchronizationContext _context = SynchronizationContext.Current;
-
-        /// <summary>
-        /// Forms made on the test thread would put their synchronization context on it, and a
-        /// stand-in hosted there later would then wait for this thread to run its calls.
-        /// </summary>
-        public DataSourceTabTests()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-        }
-
-        public void Dispose()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
-            SynchronizationContext.SetSynchronizationContext(this._context);
-        }
-
         /// <summary>Saves a value-injected source with frmDataSource's defaults: a graph of the last 48 hours.</summary>
         private static int SaveSource(FrameworkService service, string name, string unit)
         {

@@ -18,25 +18,8 @@ namespace WelreRel.Tests
     /// the Server class and the stand-in.
     /// </summary>
     [Collection("UI")]
-    public class ScenarioRuleTests : IDisposable
+    public class ScenarioRuleTests : FormsOnTestThread
     {
-        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-
-        /// <summary>
-        /// Forms made on the test thread must not install their synchronization context there, as
-        /// MainWindow.Run keeps it off too: the stand-in hosted in this process would then wait on
-        /// this thread while it waits for the stand-in.
-        /// </summary>
-        public ScenarioRuleTests()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-        }
-
-        public void Dispose()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
-        }
-
         // ================== HELPERS ==================
 
         /// <summary>Saves a device as the device dialog does; type 3 is the stand-in's absolute dimmer.</summary>

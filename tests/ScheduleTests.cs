@@ -15,22 +15,8 @@ namespace WelreRel.Tests
 {
     // Swaps shared singletons and uses Windows Forms, so it does not run alongside other such tests.
     [Collection("UI")]
-    public class ScheduleTests : IDisposable
+    public class ScheduleTests : FormsOnTestThread
     {
-        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-
-        public ScheduleTests()
-        {
-            // A shown form would otherwise give the test thread a UI context that the server
-            // calls made from it then wait on.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-        }
-
-        public void Dispose()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
-        }
-
         private static int AddDevice(Server server, string name, bool followsSun = false)
         {
             Device d = server.GetDefaultDevice();

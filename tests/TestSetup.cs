@@ -179,4 +179,26 @@ namespace WelreRel.Tests
                 throw new Exception("main window run failed", failure);
         }
     }
+
+    /// <summary>
+    /// Base of the test classes that make forms on the test thread: as in Program.Main, the forms put
+    /// no Windows Forms synchronization context on the thread, since under Mono a server call made from
+    /// it would then wait for the very thread that waits for it. Put back after each test.
+    /// </summary>
+    public abstract class FormsOnTestThread : IDisposable
+    {
+        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+
+        protected FormsOnTestThread()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
+        public void Dispose()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
+            SynchronizationContext.SetSynchronizationContext(this._context);
+        }
+    }
 }
