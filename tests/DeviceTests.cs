@@ -32,19 +32,31 @@ namespace WelreRel.Tests
 
         // ================== HELPERS ==================
 
+        private System.Windows.Forms.Timer _answer;
+
         public void Dispose()
         {
+            if (this._answer != null)
+                this._answer.Dispose();
             WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
         }
 
         /// <summary>
         /// A connected stand-in, with no Windows Forms context on the test thread: with one, the
-        /// service calls made from this thread wait for the thread itself and time out.
+        /// service calls made from this thread wait for the thread itself and time out. Message
+        /// boxes on this thread are answered OK, so an error box ends in a failure, not a wait.
         /// </summary>
-        private static ConnectedServer Connect()
+        private ConnectedServer Connect()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
             SynchronizationContext.SetSynchronizationContext(null);
+            this._answer = new System.Windows.Forms.Timer { Interval = 200 };
+            this._answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    f.DialogResult = DialogResult.OK;
+            };
+            this._answer.Start();
             return new ConnectedServer();
         }
 
