@@ -21,9 +21,8 @@ namespace WelreRel.Tests
     /// them (frmDeviceSelect, frmDeviceOptions), against the stand-in.
     /// </summary>
     [Collection("UI")]
-    public class DeviceTests : IDisposable
+    public class DeviceTests : FormsOnTestThread
     {
-        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
         private const int StateOn = 2;
         private const int ModeManual = 1;
         private const int ModeAuto = 2;
@@ -34,21 +33,19 @@ namespace WelreRel.Tests
 
         private System.Windows.Forms.Timer _answer;
 
-        public void Dispose()
+        public override void Dispose()
         {
             if (this._answer != null)
                 this._answer.Dispose();
-            WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
+            base.Dispose();
         }
 
         /// <summary>
-        /// A connected stand-in, with no Windows Forms context on the test thread: with one, the
-        /// service calls made from this thread wait for the thread itself and time out. Message
-        /// boxes on this thread are answered OK, so an error box ends in a failure, not a wait.
+        /// A connected stand-in, with no synchronization context on the test thread. Message boxes on
+        /// this thread are answered OK, so an error box ends in a failure, not a wait.
         /// </summary>
         private ConnectedServer Connect()
         {
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             SynchronizationContext.SetSynchronizationContext(null);
             this._answer = new System.Windows.Forms.Timer { Interval = 200 };
             this._answer.Tick += (s, e) =>

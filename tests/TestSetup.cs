@@ -195,7 +195,7 @@ namespace WelreRel.Tests
             WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
             SynchronizationContext.SetSynchronizationContext(this._context);
