@@ -384,6 +384,11 @@ namespace WelreRel.Tests
                     using (AnswerDimPopup(0))
                         Call(ctl, "picDim_Click", null, EventArgs.Empty);
                     Assert.All(OnServer(c, ungrouped), d => Assert.Equal((int)eDeviceState.Off, d.CurrentState.ID));
+
+                    // A device added without a group is counted by that header too.
+                    AddDevices(c.Server, null, "Garden light");
+                    Call(ctl, "_server_OnDeviceAddedDeleted", null, null);
+                    Assert.Equal("3 " + ClientSettings.Instance.GetLanguageString("globalDevices"), Field<Label>(ctl, "lblNumDevices").Text);
                 });
             }
         }

@@ -78,7 +78,7 @@ namespace WelreRel.Client.GUI.UserControls
         private bool DeviceGroupExists()
         {
             bool retVal = true;
-            if (_server.GetDeviceGroupByID(_deviceGroupID) == null)
+            if (_deviceGroupID > 0 && _server.GetDeviceGroupByID(_deviceGroupID) == null)
             {
                 retVal = false;
 
