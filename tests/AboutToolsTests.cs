@@ -24,12 +24,6 @@ namespace WelreRel.Tests
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
         }
 
-        /// <summary>Waits while the calling UI thread goes on handling its messages.</summary>
-        private static bool PumpUntil(Func<bool> condition, int seconds)
-        {
-            return WaitFor(() => { Application.DoEvents(); return condition(); }, seconds);
-        }
-
         /// <summary>Answers the next dialog of type T, once it is shown, from the UI thread's message loop.</summary>
         private static void Answer<T>(Action<T> answer) where T : Form
         {
@@ -206,7 +200,7 @@ namespace WelreRel.Tests
                     Assert.Equal(7, meter.CurrentPowerWatt);
 
                     c.Server.ServiceClient.PerformActionByDeviceId(heater.ID, true, (int)eDeviceState.On, null, 0);
-                    Assert.True(PumpUntil(() => meter.CurrentPowerWatt == 1202, 15), "the window did not follow: " + meter.CurrentPowerWatt);
+                    Assert.True(Pump(() => meter.CurrentPowerWatt == 1202, 15), "the window did not follow: " + meter.CurrentPowerWatt);
                     Assert.Equal("Heater On 1,200 W", string.Join(" ", list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
                 }
             });
@@ -241,7 +235,7 @@ namespace WelreRel.Tests
                 Assert.False(frm.Visible);
                 Assert.True(Field<ToolStripMenuItem>(frm, "mnuSysTrayWakeUp").Available);
 
-                Assert.True(PumpUntil(() => !power.SystemSuspended, 30), "did not wake up");
+                Assert.True(Pump(() => !power.SystemSuspended, 30), "did not wake up");
                 Assert.False(Server.Instance.SystemSuspended);
                 string[] history = Field<ListView>(frm, "lstHistory").Items.Cast<ListViewItem>()
                     .SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)).ToArray();

@@ -69,20 +69,6 @@ namespace WelreRel.Tests
             service.SaveDataSourceValue(v);
         }
 
-        /// <summary>Waits on a UI thread, letting its timers and posted messages run.</summary>
-        private static bool PumpUntil(Func<bool> condition, int seconds)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > until)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return true;
-        }
-
         /// <summary>Answers every message box that opens on this thread with the given button; returns the captions.</summary>
         private static List<string> AnswerMessageBoxes(DialogResult answer, System.Windows.Forms.Timer timer)
         {
@@ -123,10 +109,10 @@ namespace WelreRel.Tests
                 tabs.SelectedTab = Field<TabPage>(frm, "tabOverview");
                 DataSourceListControl shortList = Field<Panel>(frm, "pnlOverviewBody").Controls.OfType<DataSourceListControl>().Single();
                 FlowLayoutPanel rows = Field<FlowLayoutPanel>(shortList, "pnlItems");
-                Assert.True(PumpUntil(() => rows.Controls.Count == 2, 10), "short list not filled");
+                Assert.True(Pump(() => rows.Controls.Count == 2, 10), "short list not filled");
                 // A source added meanwhile reaches it through the client's poll, and the list is rebuilt.
                 SaveSource(host.Service, "Wind", "m/s");
-                Assert.True(PumpUntil(() => rows.Controls.Count == 3, 20), "added source not shown");
+                Assert.True(Pump(() => rows.Controls.Count == 3, 20), "added source not shown");
                 Assert.All(rows.Controls.Cast<Control>(), r => Assert.Equal(rows.Width - 25, r.Width));
 
                 // A click on the source opens its overview with its history and graph.
@@ -135,13 +121,13 @@ namespace WelreRel.Tests
                 Call(frm, "lstDataSources_Click", list, EventArgs.Empty);
                 DataSourceOverview overview = Field<DataSourceOverview>(frm, "_selectedDataSourceOverview");
                 ListView history = Field<ListView>(overview, "lstDataSourceHistory");
-                Assert.True(PumpUntil(() => history.Items.Count == 40, 20), "history not loaded: " + history.Items.Count);
+                Assert.True(Pump(() => history.Items.Count == 40, 20), "history not loaded: " + history.Items.Count);
                 GraphControl graph = Field<GraphControl>(overview, "graphControl1");
                 Assert.Equal(40, Field<System.Collections.IList>(graph, "_drawingValues").Count);
 
                 // A value saved to the source reaches the open overview through the client's poll.
                 SaveValue(host.Service, temperatureID, DateTime.Now, "21.5");
-                Assert.True(PumpUntil(() => history.Items.Count == 41, 20), "new value not shown");
+                Assert.True(Pump(() => history.Items.Count == 41, 20), "new value not shown");
                 Assert.StartsWith("21.5", history.Items[0].SubItems[1].Text.Replace(',', '.'));
                 Assert.StartsWith("21.5", Field<Label>(overview, "lblValue").Text.Replace(',', '.'));
             });
@@ -326,7 +312,7 @@ namespace WelreRel.Tests
                     DuoEventList events = Field<DuoEventList>(frm, "duoEventList1");
                     ListView list = Field<ListView>(events, "lstEvents");
                     Click(events, "chkShowAllEvents", true);
-                    Assert.True(PumpUntil(() => list.Items.Count == 3, 10), "events not shown: " + list.Items.Count);
+                    Assert.True(Pump(() => list.Items.Count == 3, 10), "events not shown: " + list.Items.Count);
                     Assert.Contains("Hall lamp", list.Items[0].SubItems[1].Text);
                     Assert.Contains("Hall switch", list.Items[0].SubItems[1].Text);
                     Assert.Contains("Kitchen lamp", list.Items[1].SubItems[1].Text);

@@ -62,20 +62,6 @@ namespace WelreRel.Tests
             return ClientSettings.Instance.GetLanguageString(key);
         }
 
-        /// <summary>Waits on the UI thread, letting it handle the server's events meanwhile.</summary>
-        private static bool Pump(Func<bool> condition)
-        {
-            DateTime until = DateTime.Now.AddSeconds(20);
-            while (!condition())
-            {
-                if (DateTime.Now > until)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return true;
-        }
-
         private static DeviceType TypeOf(DeviceType[] types, DeviceTypeProtocol protocol, DeviceTypeCategory category)
         {
             return types.Single(t => t.Protocol == protocol && t.Category == category);
@@ -138,33 +124,33 @@ namespace WelreRel.Tests
             {
                 ComboBox lampStates = Field<ComboBox>(Row(frm, lamp), "cmbModeState");
                 Choose(lampStates, Lang("globalDim") + " 40%");
-                Assert.True(Pump(() => Is(host, lamp, StateOn, 40, ModeSemiAuto)), "not dimmed");
+                Assert.True(Pump(() => Is(host, lamp, StateOn, 40, ModeSemiAuto), 20), "not dimmed");
                 ListView history = Field<ListView>(frm, "lstHistory");
-                Assert.True(Pump(() => history.Items.Cast<ListViewItem>().Any(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text.StartsWith("Hall lamp")))), "no history entry");
+                Assert.True(Pump(() => history.Items.Cast<ListViewItem>().Any(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text.StartsWith("Hall lamp"))), 20), "no history entry");
 
                 Choose(lampStates, Lang("globalBySchedule"));
-                Assert.True(Pump(() => host.Service.GetDeviceById(lamp).Mode.ID == ModeAuto), "not back to its schedule");
+                Assert.True(Pump(() => host.Service.GetDeviceById(lamp).Mode.ID == ModeAuto, 20), "not back to its schedule");
 
                 // A click on a short row of the overview switches the porch on; a click on the lamp
                 // of its row switches it off again.
                 TabControl tabs = Field<TabControl>(frm, "tabControl1");
                 tabs.SelectedTab = Field<TabPage>(frm, "tabOverview");
                 Control shortRows = Field<Panel>(frm, "pnlOverviewBody").Controls.OfType<DeviceListControl>().Single().Controls.Find("pnlItems", true).Single();
-                Assert.True(Pump(() => shortRows.Controls.OfType<DeviceShortControl>().Any(c => c.DeviceID == porch)), "no short row");
+                Assert.True(Pump(() => shortRows.Controls.OfType<DeviceShortControl>().Any(c => c.DeviceID == porch), 20), "no short row");
                 Call(shortRows.Controls.OfType<DeviceShortControl>().Single(c => c.DeviceID == porch), "DeviceShortControl_Click", null, EventArgs.Empty);
-                Assert.True(Pump(() => Is(host, porch, StateOn, 100, ModeSemiAuto)), "short row did not switch on");
+                Assert.True(Pump(() => Is(host, porch, StateOn, 100, ModeSemiAuto), 20), "short row did not switch on");
                 tabs.SelectedTab = Field<TabPage>(frm, "tabDevices");
                 LampControl porchLamp = Field<LampControl>(Row(frm, porch), "lampControl1");
-                Assert.True(Pump(() => Field<eDeviceState>(porchLamp, "_state") == eDeviceState.On), "lamp not lit");
+                Assert.True(Pump(() => Field<eDeviceState>(porchLamp, "_state") == eDeviceState.On, 20), "lamp not lit");
                 Call(porchLamp, "OnClick", EventArgs.Empty);
-                Assert.True(Pump(() => host.Service.GetDeviceById(porch).CurrentState.ID != StateOn), "lamp click did not switch off");
+                Assert.True(Pump(() => host.Service.GetDeviceById(porch).CurrentState.ID != StateOn, 20), "lamp click did not switch off");
 
                 Call(frm, "mnuModeAllManual_Click", null, EventArgs.Empty);
                 Assert.True(Pump(() => ((ComboBoxImgModeAndState)lampStates).DeviceMode == eDeviceMode.Manual
-                    && host.Service.GetDevices().All(d => d.Mode.ID == ModeManual)), "All manual");
+                    && host.Service.GetDevices().All(d => d.Mode.ID == ModeManual), 20), "All manual");
                 Call(frm, "mnuModeAllAutomatic_Click", null, EventArgs.Empty);
                 Assert.True(Pump(() => ((ComboBoxImgModeAndState)lampStates).DeviceMode == eDeviceMode.Auto
-                    && host.Service.GetDevices().All(d => d.Mode.ID == ModeAuto)), "All automatic");
+                    && host.Service.GetDevices().All(d => d.Mode.ID == ModeAuto), 20), "All automatic");
 
                 DateTime beforeSync = DateTime.Now.AddSeconds(-1);
                 Call(Row(frm, porch), "picSyncDevice_Click", null, EventArgs.Empty);
@@ -202,7 +188,7 @@ namespace WelreRel.Tests
 
                 Assert.Equal(2, asked);
                 Assert.Contains(messages, m => m == "Untitled" || m == "");
-                Assert.True(Pump(() => Is(host, porch, StateOn, 100, ModeTimer)), "no timer");
+                Assert.True(Pump(() => Is(host, porch, StateOn, 100, ModeTimer), 20), "no timer");
                 Assert.InRange(host.Service.getTimerDate(porch), DateTime.Now.AddSeconds(20), DateTime.Now.AddSeconds(31));
             });
         }

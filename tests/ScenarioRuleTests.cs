@@ -38,15 +38,7 @@ namespace WelreRel.Tests
 
         private static int AddDataSource(Server server)
         {
-            DataSource ds = new DataSource();
-            ds.Name = "Outdoor temperature";
-            ds.SourceType = DataSourceType.ValueInjected;
-            ds.Enabled = true;
-            ds.EngineeringUnit = "C";
-            ds.Polling = new DataSourcePollingConfiguration();
-            ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
-            ds.GraphConfigurations = new List<GraphConfiguration>();
-            int id = server.ServiceClient.SaveDataSource(ds);
+            int id = SaveDataSource(server, "Outdoor temperature", "C");
             server.RefreshDataSourceList();
             return id;
         }
@@ -58,20 +50,6 @@ namespace WelreRel.Tests
             v.Value = value;
             v.Timestamp = DateTime.Now;
             server.ServiceClient.SaveDataSourceValue(v);
-        }
-
-        /// <summary>Waits while the window's messages are handled, so server events reach the forms.</summary>
-        private static bool Pump(Func<bool> condition, int seconds)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > until)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return true;
         }
 
         private static IEnumerable<Control> AllControls(Control c)

@@ -46,17 +46,10 @@ namespace WelreRel.Tests
         /// <summary>A rule on a data source, stored in a rule set of another entity, so the rule list offers it.</summary>
         private static EntityRule SaveRule(Server server)
         {
-            DataSource ds = new DataSource();
-            ds.Name = "Outdoor temperature";
-            ds.SourceType = DataSourceType.ValueInjected;
-            ds.Enabled = true;
-            ds.Polling = new DataSourcePollingConfiguration();
-            ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
-            ds.GraphConfigurations = new List<GraphConfiguration>();
-            ds.ID = server.ServiceClient.SaveDataSource(ds);
+            int dataSourceID = SaveDataSource(server, "Outdoor temperature");
             EntityRule rule = server.GetDefaultRule();
             rule.ID = 1;
-            rule.EntityId = ds.ID.ToString();
+            rule.EntityId = dataSourceID.ToString();
             EntityRuleSet other = new EntityRuleSet();
             other.EntityTypeName = typeof(Scenario).FullName;
             other.EntityId = 99;
@@ -112,20 +105,6 @@ namespace WelreRel.Tests
                 action();
             }
             return seen;
-        }
-
-        /// <summary>Lets the UI thread handle its messages until the condition holds.</summary>
-        private static bool Pump(Func<bool> condition, int seconds)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > until)
-                    return false;
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return true;
         }
 
         [Fact]

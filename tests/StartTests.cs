@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
@@ -37,14 +36,7 @@ namespace WelreRel.Tests
                     d.Group = name == "Sofa lamp" ? group : null;
                     server.AddDeviceAndDeviceSchedule(d, true);
                 }
-                DataSource ds = new DataSource();
-                ds.Name = "Outdoor temperature";
-                ds.SourceType = DataSourceType.ValueInjected;
-                ds.Enabled = true;
-                ds.Polling = new DataSourcePollingConfiguration();
-                ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
-                ds.GraphConfigurations = new List<GraphConfiguration>();
-                server.ServiceClient.SaveDataSource(ds);
+                SaveDataSource(server, "Outdoor temperature");
                 return group.ID;
             }
             finally
