@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using WelreRel.Client.GUI;
+using WelreRel.Common.Entities;
 using WelreRel.StandInServer;
 using Xunit;
 
@@ -51,6 +52,30 @@ namespace WelreRel.Tests
                 Thread.Sleep(100);
             }
             return true;
+        }
+
+        /// <summary>Waits on a UI thread, letting it handle its messages (timers, server events) meanwhile.</summary>
+        public static bool Pump(Func<bool> condition, int seconds)
+        {
+            return WaitFor(() =>
+            {
+                Application.DoEvents();
+                return condition();
+            }, seconds);
+        }
+
+        /// <summary>Saves a value-injected data source read on demand into the server and returns its ID.</summary>
+        public static int SaveDataSource(Server server, string name, string unit = null)
+        {
+            DataSource ds = new DataSource();
+            ds.Name = name;
+            ds.SourceType = DataSourceType.ValueInjected;
+            ds.Enabled = true;
+            ds.EngineeringUnit = unit;
+            ds.Polling = new DataSourcePollingConfiguration();
+            ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
+            ds.GraphConfigurations = new List<GraphConfiguration>();
+            return server.ServiceClient.SaveDataSource(ds);
         }
 
         public static T Field<T>(object o, string name)
@@ -102,6 +127,17 @@ namespace WelreRel.Tests
     {
         public static void Run(Action<StandInHost> prepare, Action<frmMain, StandInHost, List<string>> use)
         {
+            // Under Mono, WCF's client fills its serializer cache without a lock, so the main window's
+            // first call and the server poll's can meet there and end the start at random (the debug
+            // log then shows a NullReferenceException in DataContractMessagesFormatter.GetSerializer).
+            // Such a start is tried once more; a start that fails twice fails the test.
+            if (!RunOnce(prepare, use))
+                Assert.True(RunOnce(prepare, use), "the start failed twice");
+        }
+
+        private static bool RunOnce(Action<StandInHost> prepare, Action<frmMain, StandInHost, List<string>> use)
+        {
+            bool started = false;
             ServerSingleton.Reset();
             string settingsPath = Helper.GetWelreRelApplicationDataSubfolderPath() + Path.DirectorySeparatorChar + "ClientSettings.xml";
             string[] kept = { settingsPath, settingsPath + ".bak" };
@@ -146,8 +182,9 @@ namespace WelreRel.Tests
 
                         frm = new frmMain();
                         frm.Show();
-                        Assert.False(frm.IsDisposed, "the start failed: " + string.Join(" / ", messages));
-                        use(frm, host, messages);
+                        started = !frm.IsDisposed;
+                        if (started)
+                            use(frm, host, messages);
                     }
                     catch (Exception ex)
                     {
@@ -177,6 +214,7 @@ namespace WelreRel.Tests
             }
             if (failure != null)
                 throw new Exception("main window run failed", failure);
+            return started;
         }
     }
 
