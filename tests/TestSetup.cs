@@ -127,15 +127,22 @@ namespace WelreRel.Tests
     {
         public static void Run(Action<StandInHost> prepare, Action<frmMain, StandInHost, List<string>> use)
         {
-            // Under Mono, WCF's client fills its serializer cache without a lock, so the main window's
-            // first call and the server poll's can meet there and end the start at random (the debug
-            // log then shows a NullReferenceException in DataContractMessagesFormatter.GetSerializer).
-            // Such a start is tried once more; a start that fails twice fails the test.
-            if (!RunOnce(prepare, use))
-                Assert.True(RunOnce(prepare, use), "the start failed twice");
+            // Under Mono, WCF's client fills an operation's serializer cache without a lock at its first
+            // call, so the main window's first history call and the server poll's first log call can
+            // meet there and end the start (the debug log then shows a NullReferenceException in
+            // DataContractMessagesFormatter.GetSerializer). The start's warning is therefore answered
+            // only after the first poll, so the two calls cannot meet; a start that still fails is
+            // tried once more, and one that fails twice fails the test with what the log gained.
+            string first = RunOnce(prepare, use);
+            if (first != null)
+            {
+                string second = RunOnce(prepare, use);
+                Assert.True(second == null, "the start failed twice:\n" + first + "\n" + second);
+            }
         }
 
-        private static bool RunOnce(Action<StandInHost> prepare, Action<frmMain, StandInHost, List<string>> use)
+        /// <summary>Returns null once the main window has started, else what the debug log gained meanwhile.</summary>
+        private static string RunOnce(Action<StandInHost> prepare, Action<frmMain, StandInHost, List<string>> use)
         {
             bool started = false;
             ServerSingleton.Reset();
@@ -145,6 +152,9 @@ namespace WelreRel.Tests
             ClientSettings previous = ClientSettings.Instance;
             bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
             Exception failure = null;
+            string log = Helper.GetWelreRelApplicationDataSubfolderPath() + Path.DirectorySeparatorChar
+                + string.Format("WelreRel Client Debug Log {0}.txt", DateTime.Now.ToString("yyyyMMdd"));
+            long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
 
             using (StandInHost host = StandInHost.Start(TestHelpers.FreePort()))
             {
@@ -167,10 +177,13 @@ namespace WelreRel.Tests
                     try
                     {
                         // The stand-in has no TellStick, so the start warns once; warnings are
-                        // answered with OK as a user would.
+                        // answered with OK as a user would, after the first poll (see Run).
                         answer.Interval = 200;
+                        DateTime pollDeadline = DateTime.Now.AddSeconds(10);
                         answer.Tick += (s, e) =>
                         {
+                            if (Server.Instance.ServerConnectionSpeed == eServerConnectionSpeed.Unknown && DateTime.Now < pollDeadline)
+                                return;
                             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                             {
                                 messages.Add(f.Text);
@@ -214,7 +227,14 @@ namespace WelreRel.Tests
             }
             if (failure != null)
                 throw new Exception("main window run failed", failure);
-            return started;
+            if (started)
+                return null;
+            using (FileStream f = new FileStream(log, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+            {
+                f.Seek(Math.Min(logLength, f.Length), SeekOrigin.Begin);
+                string added = new StreamReader(f).ReadToEnd();
+                return added.Substring(0, Math.Min(added.Length, 3000));
+            }
         }
     }
 
