@@ -17,7 +17,7 @@ namespace WelreRel.Tests
     /// and wake-up, the tray menu and the debug log, as the program runs them against the stand-in.
     /// </summary>
     [Collection("UI")]
-    public class AboutToolsTests
+    public class AboutToolsTests : FormsOnTestThread
     {
         private static void SetField(object o, string name, object value)
         {
@@ -50,29 +50,6 @@ namespace WelreRel.Tests
             return mode;
         }
 
-        /// <summary>
-        /// Uses a stand-in connected as the program has it, with forms made on this thread. As in
-        /// Program.Main, the forms put no WindowsFormsSynchronizationContext on the thread: under
-        /// Mono a WCF call made from a thread that has one can wait for its reply until the timeout.
-        /// </summary>
-        private static void WithServer(Action<ConnectedServer> use)
-        {
-            bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                using (ConnectedServer c = new ConnectedServer())
-                {
-                    use(c);
-                }
-            }
-            finally
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
-            }
-        }
-
         private static Device AddDevice(Server server, string name, int? onW, int? idleW, bool enabled = true)
         {
             Device d = server.GetDefaultDevice();
@@ -87,7 +64,7 @@ namespace WelreRel.Tests
         [Fact]
         public void AboutShowsTheServersVersionUptimeAndHardwareAndARefusedKeyLeavesTheLicenceFree()
         {
-            WithServer(c =>
+            using (ConnectedServer c = new ConnectedServer())
             {
                 using (frmAbout about = new frmAbout())
                 {
@@ -115,7 +92,7 @@ namespace WelreRel.Tests
                     Assert.Equal("(n/a)", Field<Label>(about, "lblLicenseKey").Text);
                     Assert.Equal(LicenseStatus.Free, c.Server.ServiceClient.GetLicenseStatus());
                 }
-            });
+            }
         }
 
         [Fact]
@@ -180,7 +157,7 @@ namespace WelreRel.Tests
         [Fact]
         public void PowerConsumptionListsEnabledDevicesWithAPowerFigureLargestFirstAndFollowsAStateChange()
         {
-            WithServer(c =>
+            using (ConnectedServer c = new ConnectedServer())
             {
                 AddDevice(c.Server, "Hall lamp", 60, null);
                 AddDevice(c.Server, "Sofa lamp", 40, 2);
@@ -203,7 +180,7 @@ namespace WelreRel.Tests
                     Assert.True(Pump(() => meter.CurrentPowerWatt == 1202, 15), "the window did not follow: " + meter.CurrentPowerWatt);
                     Assert.Equal("Heater On 1,200 W", string.Join(" ", list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
                 }
-            });
+            }
         }
 
         [Fact]

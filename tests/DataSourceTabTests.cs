@@ -69,23 +69,6 @@ namespace WelreRel.Tests
             service.SaveDataSourceValue(v);
         }
 
-        /// <summary>Answers every message box that opens on this thread with the given button; returns the captions.</summary>
-        private static List<string> AnswerMessageBoxes(DialogResult answer, System.Windows.Forms.Timer timer)
-        {
-            List<string> texts = new List<string>();
-            timer.Interval = 200;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    texts.Add(f.Text);
-                    f.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return texts;
-        }
-
         [Fact]
         public void DataSourceTabListsTheSourcesAndOpensTheOverviewWithHistoryGraphAndNewValues()
         {
@@ -137,7 +120,7 @@ namespace WelreRel.Tests
         public void ExportWritesTheValuesOfThePeriodInTheChosenFormat()
         {
             using (ConnectedServer connected = new ConnectedServer())
-            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer())
+            using (MessageBoxes answer = new MessageBoxes(DialogResult.Yes))
             {
                 FrameworkService service = connected.Server.ServiceClient;
                 int id = SaveListedSource(connected);
@@ -146,7 +129,6 @@ namespace WelreRel.Tests
                 SaveValue(service, id, now.AddHours(-3), "12.5");
                 SaveValue(service, id, now.AddHours(-2), "n/a");
                 string path = Path.Combine(Path.GetTempPath(), "DataSourceTabTests-" + Guid.NewGuid() + ".csv");
-                List<string> questions = AnswerMessageBoxes(DialogResult.Yes, answer);
                 try
                 {
                     using (frmDataSourceExport frm = new frmDataSourceExport(id))
@@ -159,7 +141,7 @@ namespace WelreRel.Tests
                         Call(frm, "OKButtonClicked");
                     }
 
-                    Assert.Single(questions);
+                    Assert.Single(answer.Texts);
                     string[] lines = File.ReadAllLines(path);
                     Assert.Equal(2, lines.Length);
                     Assert.EndsWith(",12.5", lines[0]);

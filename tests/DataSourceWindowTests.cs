@@ -18,7 +18,7 @@ namespace WelreRel.Tests
 {
     // Uses Windows Forms and the Server singleton, so it does not run alongside other such tests.
     [Collection("UI")]
-    public class DataSourceWindowTests
+    public class DataSourceWindowTests : FormsOnTestThread
     {
         /// <summary>Shows a data source window as the menus do: new (the wizard) or an existing one by ID.</summary>
         private static frmDataSource Open(int id = 0)
@@ -40,14 +40,9 @@ namespace WelreRel.Tests
         private static frmDataSource New(string sourceButton)
         {
             frmDataSource frm = Open();
-            F<RadioButton>(frm, sourceButton).Checked = true;
+            Field<RadioButton>(frm, sourceButton).Checked = true;
             Next(frm);
             return frm;
-        }
-
-        private static T F<T>(frmDataSource frm, string name)
-        {
-            return Field<T>(frm, name);
         }
 
         private static string InfoHeader(Form frm)
@@ -58,9 +53,7 @@ namespace WelreRel.Tests
         /// <summary>The one control of a kind in a window (for a list that the window's base class keeps).</summary>
         private static T Only<T>(Control c) where T : Control
         {
-            Func<Control, IEnumerable<Control>> all = null;
-            all = x => x.Controls.Cast<Control>().SelectMany(y => new[] { y }.Concat(all(y)));
-            return all(c).OfType<T>().Single();
+            return AllControls(c).OfType<T>().Single();
         }
 
         private static string InfoBody(Form frm)
@@ -77,12 +70,12 @@ namespace WelreRel.Tests
         private static frmDataSource NewFile(string kindButton, string name, string path)
         {
             frmDataSource frm = New("rbtnValuesFromFile");
-            F<RadioButton>(frm, "rbtnFileTypeCharSeparated").Checked = false;
-            F<RadioButton>(frm, kindButton).Checked = true;
+            Field<RadioButton>(frm, "rbtnFileTypeCharSeparated").Checked = false;
+            Field<RadioButton>(frm, kindButton).Checked = true;
             Next(frm);
-            F<TextBox>(frm, "txtName").Text = name;
-            F<TextBox>(frm, "txtAddressPath").Text = path;
-            F<TextBox>(frm, "txtAddressPathXML").Text = path;
+            Field<TextBox>(frm, "txtName").Text = name;
+            Field<TextBox>(frm, "txtAddressPath").Text = path;
+            Field<TextBox>(frm, "txtAddressPathXML").Text = path;
             return frm;
         }
 
@@ -94,7 +87,7 @@ namespace WelreRel.Tests
         /// <summary>Puts events into the window's event list as if the server had intercepted them, and selects the first.</summary>
         private static void SelectEvent(frmDataSource frm, params NativeEntityEvent[] events)
         {
-            DuoEventList list = F<DuoEventList>(frm, "duoEventList1");
+            DuoEventList list = Field<DuoEventList>(frm, "duoEventList1");
             typeof(DuoEventList).GetField("_events", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, events);
             // The filters are kept in the settings: an earlier test's choice must not hide the event.
             Field<ClientSettings>(list, "_clientSettings").DuoShowAllEvents = true;
@@ -102,72 +95,35 @@ namespace WelreRel.Tests
             Field<ListView>(list, "lstEvents").Items[0].Selected = true;
         }
 
-        /// <summary>
-        /// Answers the message boxes the window shows (with Yes where it asks, else OK) from a
-        /// timer on the test thread, and keeps their texts.
-        /// </summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
-
-            private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-
-            public MessageBoxes()
-            {
-                // The stand-in is hosted on this thread: with the forms' synchronization context
-                // it would answer the window's calls on this very thread, which waits for them.
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(null);
-                this._timer.Interval = 200;
-                this._timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    {
-                        this.Texts.Add(f.Text);
-                        f.DialogResult = DialogResult.Yes;
-                    }
-                };
-                this._timer.Start();
-            }
-
-            public List<string> Texts { get; } = new List<string>();
-
-            public void Dispose()
-            {
-                this._timer.Dispose();
-                WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
-            }
-        }
-
         [Fact]
         public void AFileSourceMadeWithTheWizardIsSavedAndShownAgainWhenOpened()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = New("rbtnValuesFromFile");
                 Next(frm); // character-separated file is the preset kind
 
                 // General: an empty name is refused and the page stays.
-                F<TextBox>(frm, "txtAddressPath").Text = "/tmp/values.txt";
+                Field<TextBox>(frm, "txtAddressPath").Text = "/tmp/values.txt";
                 Call(frm, "lnkInsertTab_LinkClicked", null, null);
-                F<NumericUpDown>(frm, "txtFieldIndex").Value = 3;
+                Field<NumericUpDown>(frm, "txtFieldIndex").Value = 3;
                 Next(frm);
-                Assert.True(F<Panel>(frm, "pnlGeneral").Visible);
+                Assert.True(Field<Panel>(frm, "pnlGeneral").Visible);
                 Assert.Equal(Text("infoErrInvalidInputCorrect"), InfoHeader(frm));
-                F<TextBox>(frm, "txtName").Text = " Outdoor ";
+                Field<TextBox>(frm, "txtName").Text = " Outdoor ";
                 Next(frm);
 
                 // Polling, evaluation, presentation.
-                F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan = TimeSpan.FromMinutes(5);
+                Field<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan = TimeSpan.FromMinutes(5);
                 Next(frm);
-                F<CheckBox>(frm, "chkUseMinMaxValues").Checked = true;
-                F<TextBox>(frm, "txtMinValue").Text = "-30";
-                F<TextBox>(frm, "txtMaxValue").Text = "40";
+                Field<CheckBox>(frm, "chkUseMinMaxValues").Checked = true;
+                Field<TextBox>(frm, "txtMinValue").Text = "-30";
+                Field<TextBox>(frm, "txtMaxValue").Text = "40";
                 Next(frm);
-                F<ComboBox>(frm, "cmbEngineeringUnit").Text = "°C";
-                F<NumericUpDown>(frm, "txtDecimalPlaces").Value = 2;
-                ValueMappingContainer mapping = F<ValueMappingContainer>(frm, "valueMappingContainer1");
+                Field<ComboBox>(frm, "cmbEngineeringUnit").Text = "°C";
+                Field<NumericUpDown>(frm, "txtDecimalPlaces").Value = 2;
+                ValueMappingContainer mapping = Field<ValueMappingContainer>(frm, "valueMappingContainer1");
                 mapping.ValueMappingType = ValueMappingContent.Calibration;
                 using (frmValueMappingContainerPredefinedMapping pm = new frmValueMappingContainerPredefinedMapping(mapping))
                 {
@@ -188,24 +144,24 @@ namespace WelreRel.Tests
 
                 // Opened again: every page shows what was saved.
                 frm = Open(stored.ID);
-                Assert.Equal("Outdoor", F<TextBox>(frm, "txtName").Text);
-                Assert.Equal("<TAB>", F<TextBox>(frm, "txtFieldSepatator").Text);
-                Assert.Equal(3, F<NumericUpDown>(frm, "txtFieldIndex").Value);
-                Assert.Equal(TimeSpan.FromMinutes(5), F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan);
-                Assert.True(F<CheckBox>(frm, "chkUseMinMaxValues").Checked);
-                Assert.Equal("°C", F<ComboBox>(frm, "cmbEngineeringUnit").Text);
-                Assert.Equal(2, F<NumericUpDown>(frm, "txtDecimalPlaces").Value);
-                Assert.Equal(ValueMappingContent.Calibration, F<ValueMappingContainer>(frm, "valueMappingContainer1").ValueMappingType);
-                Assert.True(F<RadioButton>(frm, "rbtnStorageMaxTime").Checked);
-                Assert.Equal(TimeSpan.FromDays(7), F<DatabaseStorageInputControl>(frm, "dsicMaxTime").MaxTime);
+                Assert.Equal("Outdoor", Field<TextBox>(frm, "txtName").Text);
+                Assert.Equal("<TAB>", Field<TextBox>(frm, "txtFieldSepatator").Text);
+                Assert.Equal(3, Field<NumericUpDown>(frm, "txtFieldIndex").Value);
+                Assert.Equal(TimeSpan.FromMinutes(5), Field<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan);
+                Assert.True(Field<CheckBox>(frm, "chkUseMinMaxValues").Checked);
+                Assert.Equal("°C", Field<ComboBox>(frm, "cmbEngineeringUnit").Text);
+                Assert.Equal(2, Field<NumericUpDown>(frm, "txtDecimalPlaces").Value);
+                Assert.Equal(ValueMappingContent.Calibration, Field<ValueMappingContainer>(frm, "valueMappingContainer1").ValueMappingType);
+                Assert.True(Field<RadioButton>(frm, "rbtnStorageMaxTime").Checked);
+                Assert.Equal(TimeSpan.FromDays(7), Field<DatabaseStorageInputControl>(frm, "dsicMaxTime").MaxTime);
 
                 // Storage limits changed and applied in the tabbed window.
-                F<RadioButton>(frm, "rbtnStorageMaxTime").Checked = false;
-                F<RadioButton>(frm, "rbtnStorageMaxCount").Checked = true;
-                F<DatabaseStorageInputControl>(frm, "dsicMaxCount").MaxCount = 500;
-                F<RadioButton>(frm, "rbtnHistoryResolutionMax").Checked = false;
-                F<RadioButton>(frm, "rbtnHistoryResolutionTime").Checked = true;
-                F<TimeInputControl>(frm, "tmeHistoryResolutionTime").TimeAsTimeSpan = TimeSpan.FromMinutes(10);
+                Field<RadioButton>(frm, "rbtnStorageMaxTime").Checked = false;
+                Field<RadioButton>(frm, "rbtnStorageMaxCount").Checked = true;
+                Field<DatabaseStorageInputControl>(frm, "dsicMaxCount").MaxCount = 500;
+                Field<RadioButton>(frm, "rbtnHistoryResolutionMax").Checked = false;
+                Field<RadioButton>(frm, "rbtnHistoryResolutionTime").Checked = true;
+                Field<TimeInputControl>(frm, "tmeHistoryResolutionTime").TimeAsTimeSpan = TimeSpan.FromMinutes(10);
                 Call(frm, "ApplyButtonClicked");
                 frm.Dispose();
 
@@ -221,11 +177,11 @@ namespace WelreRel.Tests
         [Fact]
         public void ASourceIsMadeFromAnInterceptedSensorEventAndShownAgain()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = New("rbtnValuesFromTellstickDuo");
-                Assert.True(F<Panel>(frm, "pnlSelectDuoEvent").Visible);
+                Assert.True(Field<Panel>(frm, "pnlSelectDuoEvent").Visible);
                 Next(frm);
                 Assert.Equal(Text("infoSelectEvent"), InfoHeader(frm));
 
@@ -238,11 +194,11 @@ namespace WelreRel.Tests
                 e.Value = "21.5";
                 SelectEvent(frm, e);
                 Next(frm);
-                Assert.True(F<Panel>(frm, "pnlTelldusSensorEventControls").Visible);
-                F<TextBox>(frm, "txtName").Text = "Greenhouse";
+                Assert.True(Field<Panel>(frm, "pnlTelldusSensorEventControls").Visible);
+                Field<TextBox>(frm, "txtName").Text = "Greenhouse";
                 Next(frm);
                 // Event sources are read when an event arrives: the interval choices are off.
-                Assert.False(F<RadioButton>(frm, "rbtnPollTypeInterval").Enabled);
+                Assert.False(Field<RadioButton>(frm, "rbtnPollTypeInterval").Enabled);
                 Next(frm, 3);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
@@ -252,9 +208,9 @@ namespace WelreRel.Tests
                 Assert.Equal(DataSourcePollScheduleType.WhenFileModified, stored.Polling.Type);
 
                 frm = Open(stored.ID);
-                SensorEventControl sensor = F<SensorEventControl>(frm, "sensorEventControl1");
+                SensorEventControl sensor = Field<SensorEventControl>(frm, "sensorEventControl1");
                 Assert.Equal(new[] { "mandolyn", "temperaturehumidity", "11" }, new[] { sensor.Protocol, sensor.Model, sensor.NativeID });
-                Assert.True(F<RadioButton>(frm, "rbtnPollTypeWhenModified").Checked);
+                Assert.True(Field<RadioButton>(frm, "rbtnPollTypeWhenModified").Checked);
                 frm.Dispose();
                 Assert.Empty(boxes.Texts);
             }
@@ -263,21 +219,21 @@ namespace WelreRel.Tests
         [Fact]
         public void AValueInjectedSourceShowsHowToSendItValuesOnceSaved()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = New("rbtnValuesFromValueInjected");
-                Assert.True(F<Panel>(frm, "pnlValueInjectedControls").Visible);
-                Assert.Equal(Text("lblGeneratedAfterSavingDS"), F<TextBox>(frm, "txtValueInjectedRESTExample").Text);
-                F<TextBox>(frm, "txtName").Text = "Meter";
+                Assert.True(Field<Panel>(frm, "pnlValueInjectedControls").Visible);
+                Assert.Equal(Text("lblGeneratedAfterSavingDS"), Field<TextBox>(frm, "txtValueInjectedRESTExample").Text);
+                Field<TextBox>(frm, "txtName").Text = "Meter";
                 Next(frm, 4);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 int id = Stored(c).ID;
                 frm = Open(id);
-                Assert.Equal(id.ToString(), F<Label>(frm, "lblDataSourceID2").Text);
+                Assert.Equal(id.ToString(), Field<Label>(frm, "lblDataSourceID2").Text);
                 Assert.Equal("http://" + c.Server.RESTUserName + ":PASSWORD@localhost:" + c.Server.RESTPort + "/datasources/" + id + "/addvalue?value=1.234",
-                    F<TextBox>(frm, "txtValueInjectedRESTExample").Text);
+                    Field<TextBox>(frm, "txtValueInjectedRESTExample").Text);
                 frm.Dispose();
 
                 // The settings the example read are read again as the client reads them at start.
@@ -288,7 +244,7 @@ namespace WelreRel.Tests
             [Fact]
         public void ASourceIsMadeFromADeviceEventTheServerIntercepted()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 Device lamp = c.Server.GetDefaultDevice();
@@ -297,12 +253,12 @@ namespace WelreRel.Tests
                 c.Server.ServiceClient.PerformActionByDeviceId(lamp.ID, true, (int)eDeviceState.On, 100, 0);
 
                 frmDataSource frm = New("rbtnValuesFromTellstickDuo");
-                ListView events = Field<ListView>(F<DuoEventList>(frm, "duoEventList1"), "lstEvents");
+                ListView events = Field<ListView>(Field<DuoEventList>(frm, "duoEventList1"), "lstEvents");
                 Assert.Equal(1, events.Items.Count);
                 events.Items[0].Selected = true;
                 Next(frm);
-                Assert.True(F<Panel>(frm, "pnlTelldusDeviceEventControls").Visible);
-                F<TextBox>(frm, "txtName").Text = "Porch switch";
+                Assert.True(Field<Panel>(frm, "pnlTelldusDeviceEventControls").Visible);
+                Field<TextBox>(frm, "txtName").Text = "Porch switch";
                 Next(frm, 2);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
@@ -313,8 +269,8 @@ namespace WelreRel.Tests
 
                 // Opened again it shows the device code; switched off with OK it warns when opened.
                 frm = Open(stored.ID);
-                Assert.Equal(lamp.DeviceCode, F<DeviceTypeControlTC2>(frm, "_telldusDeviceEventControl").DeviceCode);
-                F<CheckBox>(frm, "chkEnableDataSource").Checked = false;
+                Assert.Equal(lamp.DeviceCode, Field<DeviceTypeControlTC2>(frm, "_telldusDeviceEventControl").DeviceCode);
+                Field<CheckBox>(frm, "chkEnableDataSource").Checked = false;
                 Next(frm);
                 Assert.True(frm.IsDisposed, "OK did not close the window");
                 Assert.True(WaitFor(() => !c.Server.GetDataSourceByID(stored.ID).Enabled, 10), "the client did not learn of the change");
@@ -328,7 +284,7 @@ namespace WelreRel.Tests
         [Fact]
         public void ASourceIsMadeFromAnInterceptedRawEventWithTheKeysItNeeds()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = New("rbtnValuesFromTellstickDuo");
@@ -337,14 +293,14 @@ namespace WelreRel.Tests
                 e.RawData = "class:sensor;protocol:fineoffset;id:7;type:temperature;temp:21.5;";
                 SelectEvent(frm, e);
                 Next(frm);
-                Assert.Equal(e.RawData, F<TextBox>(frm, "txtRawEvent").Text);
-                RawEventIDSelectControl ids = F<RawEventIDSelectControl>(frm, "rawEventIDSelectControl1");
+                Assert.Equal(e.RawData, Field<TextBox>(frm, "txtRawEvent").Text);
+                RawEventIDSelectControl ids = Field<RawEventIDSelectControl>(frm, "rawEventIDSelectControl1");
                 Assert.Equal(new[] { "class", "protocol", "id", "type" }, ids.SelectedKeyValuePairs.Select(k => k.Key));
-                Assert.Equal("temp", F<RawEventValueKeySelectControl>(frm, "rawEventValueKeySelectControl1").ValueKeyName);
+                Assert.Equal("temp", Field<RawEventValueKeySelectControl>(frm, "rawEventValueKeySelectControl1").ValueKeyName);
 
                 // Without a key that identifies the event it cannot be saved.
                 ids.SelectedKeyValuePairs = new List<KeyValuePair<string, string>>();
-                F<TextBox>(frm, "txtName").Text = "Balcony";
+                Field<TextBox>(frm, "txtName").Text = "Balcony";
                 Next(frm);
                 Assert.Contains(Text("infoErrDataSourceSelectKeyForIdentification"), InfoBody(frm));
                 ids.SelectedKeyValuePairs = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("id", "7") };
@@ -361,27 +317,27 @@ namespace WelreRel.Tests
         [Fact]
         public void TheShortestPollIntervalDependsOnWhereTheFileIsAndValuesMayNotExpireBeforeTheNextRead()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = NewFile("rbtnFileTypeCharSeparated", "Remote", "http://example.org/values.txt");
                 Next(frm);
-                TimeInputControl rate = F<TimeInputControl>(frm, "tmePollRate");
+                TimeInputControl rate = Field<TimeInputControl>(frm, "tmePollRate");
                 rate.TimeAsTimeSpan = TimeSpan.FromSeconds(30);
                 Next(frm);
                 Assert.Contains(string.Format(Text("infoErrDataSourcePollRateTooSmall"), "60"), InfoBody(frm));
 
                 // A host on the local network may be read every 5 seconds.
-                F<TextBox>(frm, "txtAddressPath").Text = "http://192.168.1.5/values.txt";
+                Field<TextBox>(frm, "txtAddressPath").Text = "http://192.168.1.5/values.txt";
                 rate.TimeAsTimeSpan = TimeSpan.FromSeconds(4);
                 Next(frm);
                 Assert.Contains(string.Format(Text("infoErrDataSourcePollRateTooSmall"), "5"), InfoBody(frm));
                 rate.TimeAsTimeSpan = TimeSpan.FromHours(1);
                 Next(frm);
                 Assert.Contains(Text("infoErrDataSourceExpirationLimitLessThanPollRate"), InfoBody(frm));
-                F<TimeInputControl>(frm, "tmeExpirationLimit").TimeAsTimeSpan = TimeSpan.FromHours(2);
+                Field<TimeInputControl>(frm, "tmeExpirationLimit").TimeAsTimeSpan = TimeSpan.FromHours(2);
                 Next(frm);
-                Assert.True(F<Panel>(frm, "pnlEvaluation").Visible);
+                Assert.True(Field<Panel>(frm, "pnlEvaluation").Visible);
                 frm.Dispose();
                 Assert.Empty(boxes.Texts);
             }
@@ -390,14 +346,14 @@ namespace WelreRel.Tests
         [Fact]
         public void RowChoicesAndStartPositionsAreStoredAsTheReaderCountsThemAndShownAgain()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = NewFile("rbtnFileTypePosBased", "Meter file", "/tmp/meter.txt");
-                F<NumericUpDown>(frm, "txtFieldIndex").Value = 4;
-                F<NumericUpDown>(frm, "txtFieldLength").Value = 6;
-                F<ComboBox>(frm, "cmbRowIndex").SelectedIndex = 1;
-                F<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex = 2;
+                Field<NumericUpDown>(frm, "txtFieldIndex").Value = 4;
+                Field<NumericUpDown>(frm, "txtFieldLength").Value = 6;
+                Field<ComboBox>(frm, "cmbRowIndex").SelectedIndex = 1;
+                Field<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex = 2;
                 Next(frm, 4);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
@@ -405,9 +361,9 @@ namespace WelreRel.Tests
                 Assert.Equal(new[] { 4, 6, 99999, -1 }, new[] { stored.InternalParamStore.GetIntParamValue("ValuePosStart", 0), stored.InternalParamStore.GetIntParamValue("ValueFieldLength", 0), stored.ValueRowIdx, stored.ValueDateRowIdx });
 
                 frm = Open(stored.ID);
-                Assert.Equal(4, F<NumericUpDown>(frm, "txtFieldIndex").Value);
-                Assert.Equal(1, F<ComboBox>(frm, "cmbRowIndex").SelectedIndex);
-                Assert.Equal(2, F<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex);
+                Assert.Equal(4, Field<NumericUpDown>(frm, "txtFieldIndex").Value);
+                Assert.Equal(1, Field<ComboBox>(frm, "cmbRowIndex").SelectedIndex);
+                Assert.Equal(2, Field<ComboBox>(frm, "cmbRowIndexTimestamp").SelectedIndex);
                 frm.Dispose();
                 Assert.Empty(boxes.Texts);
             }
@@ -416,22 +372,22 @@ namespace WelreRel.Tests
         [Fact]
         public void AnXmlSourceNeedsAValueTagAndKeepsItsXPathPollingStartAndNoExpiry()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = NewFile("rbtnFileTypeXML", "Feed", "/tmp/feed.xml");
                 Next(frm);
                 Assert.Contains(Text("infoErrDataSourceValueTagInvalid"), InfoBody(frm));
-                F<ComboBox>(frm, "cmbXMLParseType").SelectedIndex = 1;
-                F<TextBox>(frm, "txtValueTagXML").Text = "/weather/temp";
+                Field<ComboBox>(frm, "cmbXMLParseType").SelectedIndex = 1;
+                Field<TextBox>(frm, "txtValueTagXML").Text = "/weather/temp";
                 Next(frm);
 
                 // Read from 06:00 every two hours; values never expire.
-                F<RadioButton>(frm, "rbtnPollTypeInterval").Checked = false;
-                F<RadioButton>(frm, "rbtnPollTypeTimeAndInterval").Checked = true;
-                F<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan = TimeSpan.FromHours(6);
-                F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan = TimeSpan.FromHours(2);
-                F<CheckBox>(frm, "chkUseExpirationLimit").Checked = false;
+                Field<RadioButton>(frm, "rbtnPollTypeInterval").Checked = false;
+                Field<RadioButton>(frm, "rbtnPollTypeTimeAndInterval").Checked = true;
+                Field<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan = TimeSpan.FromHours(6);
+                Field<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan = TimeSpan.FromHours(2);
+                Field<CheckBox>(frm, "chkUseExpirationLimit").Checked = false;
                 Next(frm, 3);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
@@ -442,11 +398,11 @@ namespace WelreRel.Tests
                 Assert.Equal(TimeSpan.MaxValue, stored.ExpirationLimit);
 
                 frm = Open(stored.ID);
-                Assert.Equal("/weather/temp", F<TextBox>(frm, "txtValueTagXML").Text);
-                Assert.True(F<RadioButton>(frm, "rbtnPollTypeTimeAndInterval").Checked);
-                Assert.Equal(TimeSpan.FromHours(6), F<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan);
-                Assert.Equal(TimeSpan.FromHours(2), F<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan);
-                Assert.False(F<CheckBox>(frm, "chkUseExpirationLimit").Checked);
+                Assert.Equal("/weather/temp", Field<TextBox>(frm, "txtValueTagXML").Text);
+                Assert.True(Field<RadioButton>(frm, "rbtnPollTypeTimeAndInterval").Checked);
+                Assert.Equal(TimeSpan.FromHours(6), Field<TimeInputControl>(frm, "tmePollTime").TimeAsTimeSpan);
+                Assert.Equal(TimeSpan.FromHours(2), Field<TimeInputControl>(frm, "tmePollRate").TimeAsTimeSpan);
+                Assert.False(Field<CheckBox>(frm, "chkUseExpirationLimit").Checked);
                 frm.Dispose();
                 Assert.Empty(boxes.Texts);
             }
@@ -455,12 +411,12 @@ namespace WelreRel.Tests
         [Fact]
         public void AMappingMustSuitTheChecksItIsUsedWith()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = NewFile("rbtnFileTypeCharSeparated", "Door", "/tmp/door.txt");
                 Next(frm, 3);
-                ValueMappingContainer mapping = F<ValueMappingContainer>(frm, "valueMappingContainer1");
+                ValueMappingContainer mapping = Field<ValueMappingContainer>(frm, "valueMappingContainer1");
                 Func<string, string, MappingKeyValuePair> pair = (k, v) => new MappingKeyValuePair { Key = k, Value = v };
 
                 // A calibration needs each read value once, in increasing order.
@@ -472,10 +428,10 @@ namespace WelreRel.Tests
                 // Text shown for a value cannot be held against a range.
                 mapping.ValueMappingType = ValueMappingContent.Direct;
                 mapping.SetKeyValuePairs(new List<MappingKeyValuePair> { pair("0", "Closed"), pair("1", "Open") });
-                F<CheckBox>(frm, "chkUseMinMaxValues").Checked = true;
+                Field<CheckBox>(frm, "chkUseMinMaxValues").Checked = true;
                 Next(frm);
                 Assert.Contains(Text("infoErrDataSourceMinMaxEvalCannotBeUsed"), InfoBody(frm));
-                F<CheckBox>(frm, "chkUseMinMaxValues").Checked = false;
+                Field<CheckBox>(frm, "chkUseMinMaxValues").Checked = false;
                 Next(frm);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
                 Assert.Equal(new[] { "Closed", "Open" }, Stored(c).ValueStringMappings.Select(p => p.Value));
@@ -486,7 +442,7 @@ namespace WelreRel.Tests
         [Fact]
         public void PredefinedMappingsCheckTheirInputAndFillTheTable()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             {
                 ValueMappingContainer mapping = new ValueMappingContainer();
                 mapping.ValueMappingType = ValueMappingContent.Calibration;
@@ -530,11 +486,11 @@ namespace WelreRel.Tests
         [Fact]
         public void AWeatherStationSourceCannotBeMadeWhenTheServerKnowsNoStations()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 frmDataSource frm = Open();
-                Assert.True(F<RadioButton>(frm, "rbtnValuesFromTempNu").Checked);
+                Assert.True(Field<RadioButton>(frm, "rbtnValuesFromTempNu").Checked);
                 Next(frm);
                 Assert.True(frm.IsDisposed, "the window stayed open");
                 Assert.Single(boxes.Texts);
@@ -545,7 +501,7 @@ namespace WelreRel.Tests
         [Fact]
         public void TheDeleteWindowDeletesOnlyTheCheckedSourcesAfterConfirmation()
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
                 foreach (string name in new[] { "Rain", "Attic", "Basement" })

@@ -33,19 +33,6 @@ namespace WelreRel.Tests
             }).ToArray();
         }
 
-        private static DeviceGroup SaveGroup(Server server, string name)
-        {
-            DeviceGroup g = new DeviceGroup();
-            g.Name = name;
-            g.ID = server.ServiceClient.SaveDeviceGroup(g);
-            return g;
-        }
-
-        private static IEnumerable<Control> AllControls(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
-        }
-
         /// <summary>
         /// Runs the action on a UI thread of its own, as the program runs its windows (no
         /// Windows Forms synchronization context, see Program.cs); message boxes are answered
@@ -54,25 +41,14 @@ namespace WelreRel.Tests
         private static void OnUIThread(DialogResult answer, Action<List<string>> action)
         {
             Exception failure = null;
-            List<string> captions = new List<string>();
             Thread ui = new Thread(() =>
             {
                 WindowsFormsSynchronizationContext.AutoInstall = false;
-                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer())
+                using (MessageBoxes boxes = new MessageBoxes(answer))
                 {
-                    t.Interval = 200;
-                    t.Tick += (s, e) =>
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                        {
-                            captions.Add(f.Text);
-                            f.DialogResult = answer;
-                        }
-                    };
-                    t.Start();
                     try
                     {
-                        action(captions);
+                        action(boxes.Texts);
                     }
                     catch (Exception ex)
                     {
@@ -267,7 +243,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer c = new ConnectedServer())
             {
-                SaveGroup(c.Server, "Garden");
+                SaveGroup(c.Host, "Garden");
                 OnUIThread(DialogResult.OK, captions =>
                 {
                     using (frmDeviceGroup frm = new frmDeviceGroup())
@@ -334,7 +310,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer c = new ConnectedServer())
             {
-                DeviceGroup group = SaveGroup(c.Server, "Living room");
+                DeviceGroup group = SaveGroup(c.Host, "Living room");
                 Device[] members = AddDevices(c.Server, group, "Sofa lamp", "Floor lamp");
                 Device[] outside = AddDevices(c.Server, null, "Hall lamp");
                 members[1].Type = c.Host.Service.GetDeviceTypes().First(t => t.Category == DeviceTypeCategory.AbsoluteDimmer);
@@ -368,7 +344,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer c = new ConnectedServer())
             {
-                DeviceGroup group = SaveGroup(c.Server, "Living room");
+                DeviceGroup group = SaveGroup(c.Host, "Living room");
                 Device[] grouped = AddDevices(c.Server, group, "Sofa lamp");
                 Device[] ungrouped = AddDevices(c.Server, null, "Hall lamp", "Porch light");
 

@@ -31,7 +31,7 @@ namespace WelreRel.Tests
 
         // ================== HELPERS ==================
 
-        private System.Windows.Forms.Timer _answer;
+        private MessageBoxes _answer;
 
         public override void Dispose()
         {
@@ -41,19 +41,12 @@ namespace WelreRel.Tests
         }
 
         /// <summary>
-        /// A connected stand-in, with no synchronization context on the test thread. Message boxes on
-        /// this thread are answered OK, so an error box ends in a failure, not a wait.
+        /// A connected stand-in. Message boxes on this thread are answered OK, so an error box ends in
+        /// a failure, not a wait.
         /// </summary>
         private ConnectedServer Connect()
         {
-            SynchronizationContext.SetSynchronizationContext(null);
-            this._answer = new System.Windows.Forms.Timer { Interval = 200 };
-            this._answer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    f.DialogResult = DialogResult.OK;
-            };
-            this._answer.Start();
+            this._answer = new MessageBoxes(DialogResult.OK);
             return new ConnectedServer();
         }
 
@@ -81,13 +74,6 @@ namespace WelreRel.Tests
             return host.Service.SaveDevice(d, true);
         }
 
-        private static DeviceGroup SaveGroup(StandInHost host, string name)
-        {
-            DeviceGroup g = new DeviceGroup { Name = name };
-            g.ID = host.Service.SaveDeviceGroup(g);
-            return g;
-        }
-
         private static DeviceControl Row(frmMain frm, int deviceID)
         {
             return Field<FlowLayoutPanel>(frm, "pnlDevices").Controls.OfType<DeviceControl>().Single(c => c.DeviceID == deviceID);
@@ -103,11 +89,6 @@ namespace WelreRel.Tests
         {
             Device d = host.Service.GetDeviceById(deviceID);
             return d.CurrentState.ID == stateID && (d.CurrentDimLevel ?? 100) == dimLevel && d.Mode.ID == modeID;
-        }
-
-        private static T Base<T>(object o, Type declaring, string name)
-        {
-            return (T)declaring.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         // ================== JOB 1: SWITCHING FROM THE MAIN WINDOW ==================
@@ -295,7 +276,7 @@ namespace WelreRel.Tests
                     foreach (Button b in frm.Controls.Find("pnlBottom", false).Single().Controls.OfType<Button>().Where(b => b.Visible))
                         Assert.True(b.Right <= b.Parent.ClientSize.Width, b.Name + " sticks out");
 
-                    ListBox list = Base<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems");
+                    ListBox list = Field<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems");
                     Assert.Equal(new[] { "Attic", "Porch" }, list.Items.Cast<object>().Select(i => i.ToString()));
                     list.SelectedIndex = 1;
                     Call(frm, "OKButtonClicked");

@@ -18,27 +18,20 @@ namespace WelreRel.Tests
     /// settings, remote-access terms; what is saved is read back by a restarted client.
     /// </summary>
     [Collection("UI")]
-    public class OptionsTests
+    public class OptionsTests : FormsOnTestThread
     {
         /// <summary>
         /// A stand-in with the client connected and client settings that name it, made the shared
-        /// settings while the test runs; disposing puts the previous settings, UI culture and
-        /// synchronization context back.
+        /// settings while the test runs; disposing puts the previous settings and UI culture back.
         /// </summary>
         private sealed class Context : IDisposable
         {
             private readonly ClientSettings _previous = ClientSettings.Instance;
             private readonly CultureInfo _culture = Thread.CurrentThread.CurrentUICulture;
-            private readonly SynchronizationContext _context = SynchronizationContext.Current;
-            private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
             private Server _restarted;
 
             public Context()
             {
-                // The forms are made on this thread, which also waits for the server's replies:
-                // with a Windows Forms context installed here, those replies would wait for it.
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(null);
                 this.Settings = new ClientSettings();
                 this.Settings.LanguageHasBeenSelected = true;
                 this.Settings.ForceThisToBeInstance();
@@ -86,8 +79,6 @@ namespace WelreRel.Tests
                 this.Connected.Dispose();
                 this._previous.ForceThisToBeInstance();
                 Thread.CurrentThread.CurrentUICulture = this._culture;
-                SynchronizationContext.SetSynchronizationContext(this._context);
-                WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
             }
         }
 

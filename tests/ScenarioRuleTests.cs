@@ -52,11 +52,6 @@ namespace WelreRel.Tests
             server.ServiceClient.SaveDataSourceValue(v);
         }
 
-        private static IEnumerable<Control> AllControls(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
-        }
-
         private static ScenarioDeviceStateSelectControl Row(frmScenario frm, int deviceId)
         {
             return Field<FlowLayoutPanel>(frm, "pnlDevices").Controls.Cast<ScenarioDeviceStateSelectControl>().Single(r => r.DeviceID == deviceId);

@@ -25,11 +25,6 @@ namespace WelreRel.Tests
             return m;
         }
 
-        private static IEnumerable<Control> AllControls(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
-        }
-
         [Fact]
         public void ModesThatMayNotBeDeletedAreNotOfferedAndTheActiveModeIsRefused()
         {

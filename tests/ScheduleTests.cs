@@ -86,27 +86,6 @@ namespace WelreRel.Tests
             return list.CheckedItems.Cast<ItemObject>().Select(i => i.Name).OrderBy(n => n).ToList();
         }
 
-        /// <summary>Answers every message box that opens on this thread while action runs, and returns their texts.</summary>
-        private static List<string> Answering(DialogResult answer, Action action)
-        {
-            List<string> seen = new List<string>();
-            using (Timer t = new Timer())
-            {
-                t.Interval = 200;
-                t.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    {
-                        seen.Add(f.Text);
-                        f.DialogResult = answer;
-                    }
-                };
-                t.Start();
-                action();
-            }
-            return seen;
-        }
-
         [Fact]
         public void NewGroupScheduleIsSavedWithEventsDevicesAndRulesAndShownAgainWhenReopened()
         {
@@ -287,11 +266,6 @@ namespace WelreRel.Tests
             return id;
         }
 
-        private static T BaseField<T>(object o, Type type, string name)
-        {
-            return (T)type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
-        }
-
         [Fact]
         public void ApplyUpdatesTheSameEntriesAndRemovesDeletedEventsUncheckedDevicesAndModeChoices()
         {
@@ -390,7 +364,7 @@ namespace WelreRel.Tests
                 using (frmScheduleSelect frm = new frmScheduleSelect())
                 {
                     Call(frm, "frmScheduleSelect_Load", frm, EventArgs.Empty);
-                    Assert.Empty(BaseField<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items);
+                    Assert.Empty(Field<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items);
                 }
 
                 int hall = AddDevice(server, "Hall lamp");
@@ -399,12 +373,12 @@ namespace WelreRel.Tests
                 using (frmScheduleSelect frm = new frmScheduleSelect())
                 {
                     Call(frm, "frmScheduleSelect_Load", frm, EventArgs.Empty);
-                    Assert.Equal(new[] { "Evenings", "Nights" }, BaseField<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items.Cast<ItemObject>().Select(i => i.Name));
+                    Assert.Equal(new[] { "Evenings", "Nights" }, Field<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items.Cast<ItemObject>().Select(i => i.Name));
                 }
 
                 using (frmScheduleDelete frm = new frmScheduleDelete())
                 {
-                    CheckedListBox list = BaseField<CheckedListBox>(frm, typeof(frmEntityDeleteBase), "lstItems");
+                    CheckedListBox list = Field<CheckedListBox>(frm, typeof(frmEntityDeleteBase), "lstItems");
                     Call(frm, "OKButtonClicked");
                     Assert.False(frm.IsDisposed);
                     Check(list, "Nights", true);

@@ -78,14 +78,75 @@ namespace WelreRel.Tests
             return server.ServiceClient.SaveDataSource(ds);
         }
 
+        /// <summary>Answers every message box that opens on this thread while action runs, and returns their texts.</summary>
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            using (MessageBoxes boxes = new MessageBoxes(answer))
+            {
+                action();
+                return boxes.Texts;
+            }
+        }
+
+        public static DeviceGroup SaveGroup(StandInHost host, string name)
+        {
+            DeviceGroup g = new DeviceGroup { Name = name };
+            g.ID = host.Service.SaveDeviceGroup(g);
+            return g;
+        }
+
+        /// <summary>A control and all the controls inside it, at any depth.</summary>
+        public static IEnumerable<Control> AllControls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
+        /// <summary>A private field that a base class of the object declares.</summary>
+        public static T Field<T>(object o, Type declaring, string name)
+        {
+            return (T)declaring.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
         public static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+    }
+
+    /// <summary>
+    /// Answers every message box that opens on this thread with the given button, from a timer on
+    /// its message loop, until disposed, and keeps their texts; with ready, only once it holds.
+    /// </summary>
+    internal sealed class MessageBoxes : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
+
+        public MessageBoxes(DialogResult answer, Func<bool> ready = null)
+        {
+            this._timer.Interval = 200;
+            this._timer.Tick += (s, e) =>
+            {
+                if (ready != null && !ready())
+                    return;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    this.Texts.Add(f.Text);
+                    f.DialogResult = answer;
+                }
+            };
+            this._timer.Start();
+        }
+
+        public List<string> Texts { get; } = new List<string>();
+
+        public void Dispose()
+        {
+            this._timer.Dispose();
         }
     }
 
@@ -168,36 +229,24 @@ namespace WelreRel.Tests
                     new XmlSerializer(typeof(ClientSettings)).Serialize(w, settings);
                 File.Delete(settingsPath + ".bak");
 
-                List<string> messages = new List<string>();
                 Thread ui = new Thread(() =>
                 {
                     WindowsFormsSynchronizationContext.AutoInstall = false;
                     frmMain frm = null;
-                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+                    // The stand-in has no TellStick, so the start warns once; warnings are
+                    // answered with OK as a user would, after the first poll (see Run).
+                    DateTime pollDeadline = DateTime.Now.AddSeconds(10);
+                    MessageBoxes answer = new MessageBoxes(DialogResult.OK,
+                        () => Server.Instance.ServerConnectionSpeed != eServerConnectionSpeed.Unknown || DateTime.Now >= pollDeadline);
                     try
                     {
-                        // The stand-in has no TellStick, so the start warns once; warnings are
-                        // answered with OK as a user would, after the first poll (see Run).
-                        answer.Interval = 200;
-                        DateTime pollDeadline = DateTime.Now.AddSeconds(10);
-                        answer.Tick += (s, e) =>
-                        {
-                            if (Server.Instance.ServerConnectionSpeed == eServerConnectionSpeed.Unknown && DateTime.Now < pollDeadline)
-                                return;
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                            {
-                                messages.Add(f.Text);
-                                f.DialogResult = DialogResult.OK;
-                            }
-                        };
-                        answer.Start();
                         prepare?.Invoke(host);
 
                         frm = new frmMain();
                         frm.Show();
                         started = !frm.IsDisposed;
                         if (started)
-                            use(frm, host, messages);
+                            use(frm, host, answer.Texts);
                     }
                     catch (Exception ex)
                     {
@@ -239,8 +288,8 @@ namespace WelreRel.Tests
     }
 
     /// <summary>
-    /// Base of the test classes that make forms on the test thread: as in Program.Main, the forms put
-    /// no Windows Forms synchronization context on the thread, since under Mono a server call made from
+    /// Base of the test classes that make forms on the test thread: as in Program.Main, the thread has
+    /// no synchronization context and the forms put no Windows Forms one on it, since under Mono a server call made from
     /// it would then wait for the very thread that waits for it. Put back after each test.
     /// </summary>
     public abstract class FormsOnTestThread : IDisposable
@@ -251,6 +300,7 @@ namespace WelreRel.Tests
         protected FormsOnTestThread()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         public virtual void Dispose()
