@@ -1003,7 +1003,7 @@ namespace WelreRel.Client.GUI
             graphConfig.AutoScale = true;
             DataLimitation limitation = new DataLimitation();
             limitation.LimitationType = DataLimitationType.ByTime;
-            limitation.LimitationData = new TimeSpan(TimeSpan.Parse("2.00:00:00").Ticks); // TimeSpan/integer | Default: DataLimitationType = MaxTimeBackwards, Value = 48 hours
+            limitation.LimitationData = new TimeSpan(TimeSpan.Parse("2.00:00:00").Ticks); // TimeSpan/integer | Default: DataLimitationType = ByTime, Value = 48 hours
             graphConfig.Limitation = limitation;
             graphConfig.MaxValue = 100; // Default = 100
             graphConfig.MinValue = 0; // can be null

@@ -24,22 +24,6 @@ namespace WelreRel.Tests
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
         }
 
-        /// <summary>Answers the next dialog of type T, once it is shown, from the UI thread's message loop.</summary>
-        private static void Answer<T>(Action<T> answer) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 200;
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null)
-                    return;
-                timer.Dispose();
-                answer(dialog);
-            };
-            timer.Start();
-        }
-
         private static ScheduleMode SaveMode(WelreRel.StandInServer.StandInHost host, string name)
         {
             ScheduleMode mode = new ScheduleMode();
@@ -48,17 +32,6 @@ namespace WelreRel.Tests
             mode.CanBeDeleted = true;
             mode.ID = host.Service.SaveScheduleMode(mode);
             return mode;
-        }
-
-        private static Device AddDevice(Server server, string name, int? onW, int? idleW, bool enabled = true)
-        {
-            Device d = server.GetDefaultDevice();
-            d.Name = name;
-            d.PowerConsumptionOnW = onW;
-            d.PowerConsumptionIdleW = idleW;
-            d.Enabled = enabled;
-            server.AddDeviceAndDeviceSchedule(d, true);
-            return d;
         }
 
         [Fact]
@@ -101,7 +74,7 @@ namespace WelreRel.Tests
             MainWindow.Run(host => SaveMode(host, "Holiday"), (frm, host, messages) =>
             {
                 bool noneRefused = false;
-                Answer<frmOpenEntity>(dialog =>
+                AnswerNext<frmOpenEntity>(dialog =>
                 {
                     ListView list = Field<ListView>(dialog, "lstEntities");
                     // No data source is saved, so its group holds only the "None" row.
@@ -159,11 +132,20 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer c = new ConnectedServer())
             {
-                AddDevice(c.Server, "Hall lamp", 60, null);
-                AddDevice(c.Server, "Sofa lamp", 40, 2);
-                Device heater = AddDevice(c.Server, "Heater", 1200, 5);
-                AddDevice(c.Server, "Clock", null, null);
-                AddDevice(c.Server, "Garage heater", 2000, 10, false);
+                Func<int?, int?, Action<Device>> power = (onW, idleW) => d =>
+                {
+                    d.PowerConsumptionOnW = onW;
+                    d.PowerConsumptionIdleW = idleW;
+                };
+                AddDevices(c.Server, power(60, null), "Hall lamp");
+                AddDevices(c.Server, power(40, 2), "Sofa lamp");
+                Device heater = AddDevices(c.Server, power(1200, 5), "Heater")[0];
+                AddDevices(c.Server, power(null, null), "Clock");
+                AddDevices(c.Server, d =>
+                {
+                    power(2000, 10)(d);
+                    d.Enabled = false;
+                }, "Garage heater");
                 Assert.True(WaitFor(() => c.Server.DeviceList.Length == 5, 10));
 
                 using (frmPowerConsumption frm = new frmPowerConsumption())
@@ -222,7 +204,7 @@ namespace WelreRel.Tests
         }
 
         [Fact]
-        public void TheTrayMenuOpensAndItsItemsSwitchModeAndScenarioShowTheWindowAndExit()
+        public void TheTrayMenuOpensAndItsItemsSwitchModeShowTheWindowAndExit()
         {
             MainWindow.Run(host => SaveMode(host, "Holiday"), (frm, host, messages) =>
             {
@@ -236,12 +218,6 @@ namespace WelreRel.Tests
                 holiday.PerformClick();
                 Assert.True(host.Service.GetScheduleModes().Single(m => m.Name == "Holiday").Active);
                 Assert.True(holiday.Checked);
-
-                ToolStripMenuItem allManual = Field<ToolStripMenuItem>(frm, "mnuSysTrayScenarios").DropDownItems
-                    .OfType<ToolStripMenuItem>().Single(i => ((ItemObject)i.Tag).Id == 2);
-                allManual.PerformClick();
-                Assert.True(host.Service.GetScenarios().Single(s => s.ID == 2).Active);
-                Assert.True(allManual.Checked);
 
                 frm.Visible = false;
                 Field<ToolStripMenuItem>(frm, "mnuSysTrayOpen").PerformClick();

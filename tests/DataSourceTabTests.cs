@@ -24,51 +24,6 @@ namespace WelreRel.Tests
     [Collection("UI")]
     public class DataSourceTabTests : FormsOnTestThread
     {
-        /// <summary>Saves a value-injected source with frmDataSource's defaults: a graph of the last 48 hours.</summary>
-        private static int SaveSource(FrameworkService service, string name, string unit)
-        {
-            ValueInjectedDataSource ds = new ValueInjectedDataSource();
-            ds.Name = name;
-            ds.Description = "";
-            ds.Enabled = true;
-            ds.EngineeringUnit = unit;
-            ds.TypeName = "ValueInjected";
-            ds.SourceType = DataSourceType.ValueInjected;
-            ds.ExpirationLimit = TimeSpan.FromMinutes(30);
-            ds.Polling = new DataSourcePollingConfiguration();
-            ds.Polling.Type = DataSourcePollScheduleType.WhenFileModified;
-            ds.StorageLimitType = StorageLimitType.MaxTime;
-            ds.StorageLimitData = TimeSpan.FromDays(7);
-            GraphConfiguration graph = new GraphConfiguration();
-            graph.Name = "(default)";
-            graph.AutoScale = true;
-            graph.MinValue = 0;
-            graph.MaxValue = 100;
-            graph.Limitation = new DataLimitation();
-            graph.Limitation.LimitationType = DataLimitationType.ByTime;
-            graph.Limitation.LimitationData = TimeSpan.FromHours(48);
-            ds.GraphConfigurations = new List<GraphConfiguration> { graph };
-            return service.SaveDataSource(ds.GetGenericDataSource());
-        }
-
-        /// <summary>Saves a source into the stand-in and reads the client's list again, as a poll would.</summary>
-        private static int SaveListedSource(ConnectedServer connected)
-        {
-            int id = SaveSource(connected.Server.ServiceClient, "Outdoor temperature", "°C");
-            connected.Server.RefreshDataSourceList();
-            return id;
-        }
-
-        private static void SaveValue(FrameworkService service, int dataSourceID, DateTime timestamp, string value)
-        {
-            DataSourceValue v = new DataSourceValue();
-            v.DataSourceID = dataSourceID;
-            v.Timestamp = timestamp;
-            v.Value = value;
-            v.RawValue = value;
-            service.SaveDataSourceValue(v);
-        }
-
         [Fact]
         public void DataSourceTabListsTheSourcesAndOpensTheOverviewWithHistoryGraphAndNewValues()
         {
@@ -76,10 +31,10 @@ namespace WelreRel.Tests
             DateTime now = DateTime.Now;
             MainWindow.Run(host =>
             {
-                temperatureID = SaveSource(host.Service, "Outdoor temperature", "°C");
+                temperatureID = SaveDataSource(host.Service, "Outdoor temperature", "°C");
                 for (int h = 40; h >= 1; h--)
                     SaveValue(host.Service, temperatureID, now.AddHours(-h), (10 + h % 5).ToString(CultureInfo.InvariantCulture));
-                int humidityID = SaveSource(host.Service, "Humidity", "%");
+                int humidityID = SaveDataSource(host.Service, "Humidity", "%");
                 SaveValue(host.Service, humidityID, now.AddMinutes(-20), "61");
             }, (frm, host, messages) =>
             {
@@ -94,7 +49,7 @@ namespace WelreRel.Tests
                 FlowLayoutPanel rows = Field<FlowLayoutPanel>(shortList, "pnlItems");
                 Assert.True(Pump(() => rows.Controls.Count == 2, 10), "short list not filled");
                 // A source added meanwhile reaches it through the client's poll, and the list is rebuilt.
-                SaveSource(host.Service, "Wind", "m/s");
+                SaveDataSource(host.Service, "Wind", "m/s");
                 Assert.True(Pump(() => rows.Controls.Count == 3, 20), "added source not shown");
                 Assert.All(rows.Controls.Cast<Control>(), r => Assert.Equal(rows.Width - 25, r.Width));
 
@@ -123,7 +78,7 @@ namespace WelreRel.Tests
             using (MessageBoxes answer = new MessageBoxes(DialogResult.Yes))
             {
                 FrameworkService service = connected.Server.ServiceClient;
-                int id = SaveListedSource(connected);
+                int id = SaveListedSource(connected.Server);
                 DateTime now = DateTime.Now;
                 SaveValue(service, id, now.AddHours(-30), "1");
                 SaveValue(service, id, now.AddHours(-3), "12.5");
@@ -159,7 +114,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer connected = new ConnectedServer())
             {
-                int id = SaveListedSource(connected);
+                int id = SaveListedSource(connected.Server);
                 SaveValue(connected.Server.ServiceClient, id, DateTime.Now.AddDays(-3), "5");
                 string path = Path.Combine(Path.GetTempPath(), "DataSourceTabTests-" + Guid.NewGuid() + ".txt");
                 using (frmDataSourceExport frm = new frmDataSourceExport(id))
@@ -191,7 +146,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer connected = new ConnectedServer())
             {
-                int id = SaveListedSource(connected);
+                int id = SaveListedSource(connected.Server);
                 using (frmDataSourceOverviewOptions frm = new frmDataSourceOverviewOptions(id, 1))
                 {
                     frm.Show();
@@ -226,7 +181,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer connected = new ConnectedServer())
             {
-                int id = SaveListedSource(connected);
+                int id = SaveListedSource(connected.Server);
                 using (frmDataSourceOverviewOptions frm = new frmDataSourceOverviewOptions(id, 0))
                 {
                     frm.Show();

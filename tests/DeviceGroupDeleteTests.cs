@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;
@@ -18,51 +17,8 @@ namespace WelreRel.Tests
     /// menu's synchronize and reload, through the program's own forms against the stand-in.
     /// </summary>
     [Collection("UI")]
-    public class DeviceGroupDeleteTests
+    public class DeviceGroupDeleteTests : FormsOnTestThread
     {
-        /// <summary>Adds devices as the add-device dialog does: the default device, named, with its own schedule.</summary>
-        private static Device[] AddDevices(Server server, DeviceGroup group, params string[] names)
-        {
-            return names.Select(name =>
-            {
-                Device d = server.GetDefaultDevice();
-                d.Name = name;
-                d.Group = group;
-                server.AddDeviceAndDeviceSchedule(d, true);
-                return server.GetDeviceByID(d.ID);
-            }).ToArray();
-        }
-
-        /// <summary>
-        /// Runs the action on a UI thread of its own, as the program runs its windows (no
-        /// Windows Forms synchronization context, see Program.cs); message boxes are answered
-        /// with the given result and their captions collected.
-        /// </summary>
-        private static void OnUIThread(DialogResult answer, Action<List<string>> action)
-        {
-            Exception failure = null;
-            Thread ui = new Thread(() =>
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                using (MessageBoxes boxes = new MessageBoxes(answer))
-                {
-                    try
-                    {
-                        action(boxes.Texts);
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                    }
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(TimeSpan.FromMinutes(2)), "the UI thread did not end");
-            if (failure != null)
-                throw new Exception("UI thread failed", failure);
-        }
-
         private static string[] NamesOnServer(ConnectedServer c)
         {
             return c.Host.Service.GetDevices().Select(d => d.Name).OrderBy(n => n).ToArray();
@@ -76,24 +32,19 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 AddDevices(c.Server, null, "Hall lamp", "Porch light", "Sofa lamp");
-                OnUIThread(DialogResult.Yes, captions =>
+                using (frmDeviceDelete frm = new frmDeviceDelete())
                 {
-                    using (frmDeviceDelete frm = new frmDeviceDelete())
-                    {
-                        CheckedListBox list = AllControls(frm).OfType<CheckedListBox>().Single();
-                        Assert.Equal(new[] { "Hall lamp", "Porch light", "Sofa lamp" }, list.Items.Cast<ItemObject>().Select(i => i.Name));
+                    CheckedListBox list = AllControls(frm).OfType<CheckedListBox>().Single();
+                    Assert.Equal(new[] { "Hall lamp", "Porch light", "Sofa lamp" }, list.Items.Cast<ItemObject>().Select(i => i.Name));
 
-                        // OK with nothing checked only asks for a choice.
-                        Call(frm, "OKButtonClicked");
-                        Assert.Empty(captions);
-                        Assert.Equal(3, c.Host.Service.GetDevices().Length);
+                    // OK with nothing checked only asks for a choice.
+                    Assert.Empty(Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked")));
+                    Assert.Equal(3, c.Host.Service.GetDevices().Length);
 
-                        list.SetItemChecked(0, true);
-                        list.SetItemChecked(1, true);
-                        Call(frm, "OKButtonClicked");
-                        Assert.Single(captions);
-                    }
-                });
+                    list.SetItemChecked(0, true);
+                    list.SetItemChecked(1, true);
+                    Assert.Single(Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked")));
+                }
 
                 Assert.Equal(new[] { "Sofa lamp" }, c.Server.DeviceList.Select(d => d.Name));
                 Assert.Equal(new[] { "Sofa lamp" }, NamesOnServer(c));
@@ -111,46 +62,18 @@ namespace WelreRel.Tests
                 int hallSchedule = c.Server.ServiceClient.GetSchedulesByOwnerDeviceId(devs[0].ID)[0].ID;
                 c.Server.ServiceClient.SaveDeviceScheduleConnection(devs[2].ID, hallSchedule);
 
-                OnUIThread(DialogResult.Yes, captions =>
+                using (frmDeviceDelete frm = new frmDeviceDelete())
                 {
-                    using (frmDeviceDelete frm = new frmDeviceDelete())
-                    {
-                        CheckedListBox list = AllControls(frm).OfType<CheckedListBox>().Single();
-                        list.SetItemChecked(0, true);
-                        list.SetItemChecked(1, true);
-                        Call(frm, "OKButtonClicked");
-                    }
+                    CheckedListBox list = AllControls(frm).OfType<CheckedListBox>().Single();
+                    list.SetItemChecked(0, true);
+                    list.SetItemChecked(1, true);
+                    List<string> captions = Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
                     // The confirmation, then the linked-schedules message for the hall lamp.
                     Assert.Equal(2, captions.Count);
                     Assert.StartsWith("Linked schedules", captions[1]);
-                });
+                }
 
                 Assert.Equal(new[] { "Hall lamp", "Sofa lamp" }, NamesOnServer(c));
-            }
-        }
-
-        [Fact]
-        public void MissingDevicesAreDeletedWhenTheUserChoosesDelete()
-        {
-            using (ConnectedServer c = new ConnectedServer())
-            {
-                Device[] devs = AddDevices(c.Server, null, "Hall lamp", "Porch light", "Sofa lamp");
-                c.Server.SetDevicesNotFoundInRegistry(new[] { devs[1], devs[0] });
-                OnUIThread(DialogResult.OK, captions =>
-                {
-                    using (frmDeviceDeleteAsk frm = new frmDeviceDeleteAsk())
-                    {
-                        Call(frm, "frmDeviceDeleteAsk_Load", null, EventArgs.Empty);
-                        Assert.Equal(new[] { "Hall lamp", "Porch light" }, Field<ListBox>(frm, "lstDeletedDevices").Items.Cast<string>());
-
-                        Field<RadioButton>(frm, "rbtnDelete").Checked = true;
-                        Call(frm, "OKButtonClicked");
-                        Assert.Equal(DialogResult.OK, frm.DialogResult);
-                    }
-                });
-
-                Assert.Equal(new[] { "Sofa lamp" }, NamesOnServer(c));
-                Assert.Empty(c.Server.GetDevicesNotFoundInRegistry(false));
             }
         }
 
@@ -166,16 +89,14 @@ namespace WelreRel.Tests
                 foreach (bool keep in new[] { true, false })
                 {
                     c.Server.SetDevicesNotFoundInRegistry(devs);
-                    OnUIThread(DialogResult.OK, captions =>
+                    using (frmDeviceDeleteAsk frm = new frmDeviceDeleteAsk())
                     {
-                        using (frmDeviceDeleteAsk frm = new frmDeviceDeleteAsk())
-                        {
-                            Call(frm, "frmDeviceDeleteAsk_Load", null, EventArgs.Empty);
-                            Assert.Equal(new[] { "Hall lamp" }, Field<ListBox>(frm, "lstDeletedDevices").Items.Cast<string>());
-                            Field<RadioButton>(frm, "rbtnDelete").Checked = !keep;
-                            Call(frm, "OKButtonClicked");
-                        }
-                    });
+                        Call(frm, "frmDeviceDeleteAsk_Load", null, EventArgs.Empty);
+                        Assert.Equal(new[] { "Hall lamp" }, Field<ListBox>(frm, "lstDeletedDevices").Items.Cast<string>());
+                        Field<RadioButton>(frm, "rbtnDelete").Checked = !keep;
+                        Answering(DialogResult.OK, () => Call(frm, "OKButtonClicked"));
+                        Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    }
                     // Either way the server is not asked about the missing devices again.
                     Assert.Empty(c.Server.GetDevicesNotFoundInRegistry(false));
                     Assert.Equal(keep ? new[] { "Hall lamp", "Old receiver" } : new[] { "Old receiver" }, NamesOnServer(c));
@@ -203,7 +124,7 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer c = new ConnectedServer())
             {
-                OnUIThread(DialogResult.OK, captions =>
+                Answering(DialogResult.OK, () =>
                 {
                     using (frmDeviceGroup frm = new frmDeviceGroup())
                     {
@@ -218,10 +139,10 @@ namespace WelreRel.Tests
                 Assert.Equal(new[] { "Garden", "Living room" }, c.Host.Service.GetDeviceGroups().Select(g => g.Name).OrderBy(n => n));
 
                 DeviceGroup living = c.Host.Service.GetDeviceGroups().Single(g => g.Name == "Living room");
-                AddDevices(c.Server, living, "Sofa lamp");
+                AddDevices(c.Server, d => d.Group = living, "Sofa lamp");
                 Assert.True(WaitFor(() => c.Server.DeviceGroupList.Length == 2, 30), "groups not polled");
 
-                OnUIThread(DialogResult.OK, captions =>
+                Answering(DialogResult.OK, () =>
                 {
                     using (frmDeviceGroup frm = new frmDeviceGroup())
                     {
@@ -244,7 +165,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 SaveGroup(c.Host, "Garden");
-                OnUIThread(DialogResult.OK, captions =>
+                Answering(DialogResult.OK, () =>
                 {
                     using (frmDeviceGroup frm = new frmDeviceGroup())
                     {
@@ -266,7 +187,7 @@ namespace WelreRel.Tests
         /// <summary>Shows a group's header control on a window of its own, as the device panel holds it.</summary>
         private static void WithGroupControl(int groupID, Action<DeviceGroupControl> use)
         {
-            OnUIThread(DialogResult.OK, captions =>
+            Answering(DialogResult.OK, () =>
             {
                 using (Form host = new Form())
                 {
@@ -282,22 +203,14 @@ namespace WelreRel.Tests
         }
 
         /// <summary>Answers the dim popup, once it is open, with a track bar position (a tenth of the level).</summary>
-        private static System.Windows.Forms.Timer AnswerDimPopup(int trackBarValue)
+        private static void AnswerDimPopup(int trackBarValue)
         {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 200;
-            t.Tick += (s, e) =>
+            AnswerNext<DeviceGroupControlDimPopup>(popup =>
             {
-                DeviceGroupControlDimPopup popup = Application.OpenForms.OfType<DeviceGroupControlDimPopup>().FirstOrDefault(f => f.Visible);
-                if (popup == null)
-                    return;
-                t.Stop();
                 Field<TrackBar>(popup, "trackBar1").Value = trackBarValue;
                 Call(popup, "trackBar1_Scroll", null, EventArgs.Empty);
                 Call(popup, "btnSend_Click", null, EventArgs.Empty);
-            };
-            t.Start();
-            return t;
+            });
         }
 
         private static Device[] OnServer(ConnectedServer c, params Device[] devs)
@@ -311,7 +224,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 DeviceGroup group = SaveGroup(c.Host, "Living room");
-                Device[] members = AddDevices(c.Server, group, "Sofa lamp", "Floor lamp");
+                Device[] members = AddDevices(c.Server, d => d.Group = group, "Sofa lamp", "Floor lamp");
                 Device[] outside = AddDevices(c.Server, null, "Hall lamp");
                 members[1].Type = c.Host.Service.GetDeviceTypes().First(t => t.Category == DeviceTypeCategory.AbsoluteDimmer);
                 members[1].DeviceCode = "1000;1";
@@ -326,8 +239,8 @@ namespace WelreRel.Tests
                     Assert.All(OnServer(c, members), d => Assert.Equal((int)eDeviceState.On, d.CurrentState.ID));
                     Assert.Equal((int)eDeviceState.Off, OnServer(c, outside)[0].CurrentState.ID);
 
-                    using (AnswerDimPopup(3))
-                        Call(ctl, "picDim_Click", null, EventArgs.Empty);
+                    AnswerDimPopup(3);
+                    Call(ctl, "picDim_Click", null, EventArgs.Empty);
                     Assert.All(OnServer(c, members), d => Assert.Equal(30, d.CurrentDimLevel));
 
                     Call(ctl, "picOff_Click", null, EventArgs.Empty);
@@ -345,7 +258,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 DeviceGroup group = SaveGroup(c.Host, "Living room");
-                Device[] grouped = AddDevices(c.Server, group, "Sofa lamp");
+                Device[] grouped = AddDevices(c.Server, d => d.Group = group, "Sofa lamp");
                 Device[] ungrouped = AddDevices(c.Server, null, "Hall lamp", "Porch light");
 
                 // The header with ID -1 stands for the devices without a group.
@@ -357,8 +270,8 @@ namespace WelreRel.Tests
                     Assert.All(OnServer(c, ungrouped), d => Assert.Equal((int)eDeviceState.On, d.CurrentState.ID));
                     Assert.Equal((int)eDeviceState.Off, OnServer(c, grouped)[0].CurrentState.ID);
 
-                    using (AnswerDimPopup(0))
-                        Call(ctl, "picDim_Click", null, EventArgs.Empty);
+                    AnswerDimPopup(0);
+                    Call(ctl, "picDim_Click", null, EventArgs.Empty);
                     Assert.All(OnServer(c, ungrouped), d => Assert.Equal((int)eDeviceState.Off, d.CurrentState.ID));
 
                     // A device added without a group is counted by that header too.
@@ -381,18 +294,14 @@ namespace WelreRel.Tests
                 c.Server.ServiceClient.SaveDevice(devs[1], false);
                 c.Server.RefreshDeviceList();
 
-                OnUIThread(DialogResult.OK, captions =>
+                Answering(DialogResult.OK, () =>
                 {
                     using (frmDeviceCodes frm = new frmDeviceCodes())
                     {
                         // The list fills itself when the window is first shown.
                         frm.Show();
                         ListView list = Field<ListView>(frm, "lstDeviceCodes");
-                        for (int i = 0; i < 50 && list.Items.Count == 0; i++)
-                        {
-                            Application.DoEvents();
-                            Thread.Sleep(100);
-                        }
+                        Assert.True(Pump(() => list.Items.Count > 0, 5), "the list did not fill");
                         Func<int, string[]> column = i => list.Items.Cast<ListViewItem>().Select(li => li.SubItems[i].Text).ToArray();
                         Assert.Equal(new[] { "A1", "B3" }, column(0));
                         Assert.Equal(new[] { "Hall lamp", "Attic lamp" }, column(1));
@@ -410,16 +319,7 @@ namespace WelreRel.Tests
         [Fact]
         public void ToolsMenuSendsEveryDeviceItsStateAgainAndReloadsTheDevices()
         {
-            MainWindow.Run(host =>
-            {
-                Server server = Server.Instance;
-                server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", host.Address.Port).ConnectionString;
-                server.Connect();
-                Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30), "not connected");
-                server.PopulateAllSystemSettings();
-                AddDevices(server, null, "Hall lamp", "Porch light");
-                server.Disconnect();
-            }, (frm, host, messages) =>
+            MainWindow.Run(host => Seed(host, server => AddDevices(server, null, "Hall lamp", "Porch light")), (frm, host, messages) =>
             {
                 InfoControl info = Field<InfoControl>(frm, "infoControl1");
                 DateTime before = DateTime.Now.AddSeconds(-1);

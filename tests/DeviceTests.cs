@@ -60,18 +60,17 @@ namespace WelreRel.Tests
             return types.Single(t => t.Protocol == protocol && t.Category == category);
         }
 
-        /// <summary>Saves a device of the kind straight into the stand-in, as a client would have saved it.</summary>
-        private static int SaveDevice(StandInHost host, string name, DeviceTypeCategory category, string[] codeParts, DeviceGroup group)
+        /// <summary>Makes a new device an Arctech device of the category with the code of the parts, in the group.</summary>
+        private static Action<Device> Kind(Server server, DeviceTypeCategory category, string[] codeParts, DeviceGroup group = null)
         {
-            DeviceType type = TypeOf(host.Service.GetDeviceTypes(), DeviceTypeProtocol.Arctech, category);
-            Device d = new Device();
-            d.Name = name;
-            d.Enabled = true;
-            d.Type = new DeviceType { ID = type.ID, IsLightweight = true };
-            d.DeviceCode = DeviceTypeFactory.GetDefinedDeviceTypeByDeviceType(type).GetDeviceCode(codeParts);
-            d.Features = type.Category.GetFeatures();
-            d.Group = group;
-            return host.Service.SaveDevice(d, true);
+            DeviceType type = TypeOf(server.DeviceTypeList, DeviceTypeProtocol.Arctech, category);
+            return d =>
+            {
+                d.Type = new DeviceType { ID = type.ID, IsLightweight = true };
+                d.DeviceCode = DeviceTypeFactory.GetDefinedDeviceTypeByDeviceType(type).GetDeviceCode(codeParts);
+                d.Features = type.Category.GetFeatures();
+                d.Group = group;
+            };
         }
 
         private static DeviceControl Row(frmMain frm, int deviceID)
@@ -97,11 +96,11 @@ namespace WelreRel.Tests
         public void RowsSwitchTheStandInAndFollowItsStateAndTheHistoryListsTheChanges()
         {
             int lamp = 0, porch = 0;
-            MainWindow.Run(host =>
+            MainWindow.Run(host => Seed(host, server =>
             {
-                lamp = SaveDevice(host, "Hall lamp", DeviceTypeCategory.AbsoluteDimmer, new[] { "12345", "1" }, null);
-                porch = SaveDevice(host, "Porch", DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }, null);
-            }, (frm, host, messages) =>
+                lamp = AddDevices(server, Kind(server, DeviceTypeCategory.AbsoluteDimmer, new[] { "12345", "1" }), "Hall lamp")[0].ID;
+                porch = AddDevices(server, Kind(server, DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }), "Porch")[0].ID;
+            }), (frm, host, messages) =>
             {
                 ComboBox lampStates = Field<ComboBox>(Row(frm, lamp), "cmbModeState");
                 Choose(lampStates, Lang("globalDim") + " 40%");
@@ -143,29 +142,22 @@ namespace WelreRel.Tests
         public void TimerAsksForATimeAboveZeroAndSwitchesTheDeviceOnForIt()
         {
             int porch = 0;
-            MainWindow.Run(host => porch = SaveDevice(host, "Porch", DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }, null), (frm, host, messages) =>
+            MainWindow.Run(host => Seed(host, server => porch = AddDevices(server, Kind(server, DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }), "Porch")[0].ID), (frm, host, messages) =>
             {
                 // The timer window is answered as a user would: first OK with no time, then 30 seconds.
                 int asked = 0;
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 300 };
-                answer.Tick += (s, e) =>
+                AnswerNext<TimerFrm>(t =>
                 {
-                    TimerFrm t = Application.OpenForms.OfType<TimerFrm>().FirstOrDefault(f => f.Visible);
-                    if (t == null)
-                        return;
-                    if (asked++ > 0)
-                        t.dateTimePicker1.Value = DateTime.Today.AddSeconds(30);
+                    asked++;
                     Call(t, "btnOK_Click", null, EventArgs.Empty);
-                };
-                answer.Start();
-                try
-                {
-                    Choose(Field<ComboBox>(Row(frm, porch), "cmbModeState"), "Timer");
-                }
-                finally
-                {
-                    answer.Dispose();
-                }
+                    AnswerNext<TimerFrm>(again =>
+                    {
+                        asked++;
+                        again.dateTimePicker1.Value = DateTime.Today.AddSeconds(30);
+                        Call(again, "btnOK_Click", null, EventArgs.Empty);
+                    });
+                });
+                Choose(Field<ComboBox>(Row(frm, porch), "cmbModeState"), "Timer");
 
                 Assert.Equal(2, asked);
                 Assert.Contains(messages, m => m == "Untitled" || m == "");
@@ -178,12 +170,12 @@ namespace WelreRel.Tests
         public void ViewMenuSizesTheRowsAndFoldsTheGroups()
         {
             int porch = 0, lamp = 0;
-            MainWindow.Run(host =>
+            MainWindow.Run(host => Seed(host, server =>
             {
                 DeviceGroup outdoor = SaveGroup(host, "Outdoor");
-                porch = SaveDevice(host, "Porch", DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }, outdoor);
-                lamp = SaveDevice(host, "Hall lamp", DeviceTypeCategory.CodeSwitch, new[] { "B", "3" }, null);
-            }, (frm, host, messages) =>
+                porch = AddDevices(server, Kind(server, DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }, outdoor), "Porch")[0].ID;
+                lamp = AddDevices(server, Kind(server, DeviceTypeCategory.CodeSwitch, new[] { "B", "3" }), "Hall lamp")[0].ID;
+            }), (frm, host, messages) =>
             {
                 Call(frm, "mnuViewSmallDevices_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { 26, 26 }, new[] { Row(frm, porch).Height, Row(frm, lamp).Height });
@@ -265,9 +257,8 @@ namespace WelreRel.Tests
         {
             using (ConnectedServer c = Connect())
             {
-                int porch = SaveDevice(c.Host, "Porch", DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }, null);
-                SaveDevice(c.Host, "Attic", DeviceTypeCategory.CodeSwitch, new[] { "B", "3" }, null);
-                c.Server.RefreshDeviceList();
+                int porch = AddDevices(c.Server, Kind(c.Server, DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }), "Porch")[0].ID;
+                AddDevices(c.Server, Kind(c.Server, DeviceTypeCategory.CodeSwitch, new[] { "B", "3" }), "Attic");
                 using (frmDeviceSelect frm = new frmDeviceSelect())
                 {
                     frm.Show();
@@ -289,18 +280,10 @@ namespace WelreRel.Tests
         private static int[] SaveHouse(ConnectedServer c)
         {
             DeviceGroup outdoor = SaveGroup(c.Host, "Outdoor");
-            int[] ids = new int[2];
-            string[] names = { "Porch", "Shed" };
-            for (int i = 0; i < 2; i++)
-            {
-                Device d = c.Server.GetDefaultDevice();
-                d.Name = names[i];
-                d.DeviceCode = ArctechCodeSwitch.FromDeviceType(c.Server.GetDeviceTypeByID(1)).GetDeviceCode("B", (i + 1).ToString());
-                c.Server.AddDeviceAndDeviceSchedule(d, true);
-                ids[i] = c.Host.Service.GetDevices().Single(x => x.Name == names[i]).ID;
-            }
-            c.Server.RefreshDeviceList();
-            return new[] { ids[0], ids[1], outdoor.ID };
+            ArctechCodeSwitch codes = ArctechCodeSwitch.FromDeviceType(c.Server.GetDeviceTypeByID(1));
+            int porch = AddDevices(c.Server, d => d.DeviceCode = codes.GetDeviceCode("B", "1"), "Porch")[0].ID;
+            int shed = AddDevices(c.Server, d => d.DeviceCode = codes.GetDeviceCode("B", "2"), "Shed")[0].ID;
+            return new[] { porch, shed, outdoor.ID };
         }
 
         [Fact]

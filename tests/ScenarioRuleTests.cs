@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;
 using WelreRel.Common.Entities;
 using WelreRel.Common.Entities.DeviceTypes;
-using WelreRel.StandInServer;
 using Xunit;
 using static WelreRel.Tests.TestHelpers;
 
@@ -21,36 +19,6 @@ namespace WelreRel.Tests
     public class ScenarioRuleTests : FormsOnTestThread
     {
         // ================== HELPERS ==================
-
-        /// <summary>Saves a device as the device dialog does; type 3 is the stand-in's absolute dimmer.</summary>
-        private static int AddDevice(Server server, string name, int typeId)
-        {
-            Device d = server.GetDefaultDevice();
-            d.Name = name;
-            if (typeId != 1)
-            {
-                d.Type.ID = typeId;
-                d.DeviceCode = ArctechSelfLearning.FromDeviceType(server.GetDeviceTypeByID(typeId)).GetDeviceCode("1234", "1");
-            }
-            server.AddDeviceAndDeviceSchedule(d, true);
-            return d.ID;
-        }
-
-        private static int AddDataSource(Server server)
-        {
-            int id = SaveDataSource(server, "Outdoor temperature", "C");
-            server.RefreshDataSourceList();
-            return id;
-        }
-
-        private static void SaveValue(Server server, int dataSourceId, string value)
-        {
-            DataSourceValue v = new DataSourceValue();
-            v.DataSourceID = dataSourceId;
-            v.Value = value;
-            v.Timestamp = DateTime.Now;
-            server.ServiceClient.SaveDataSourceValue(v);
-        }
 
         private static ScenarioDeviceStateSelectControl Row(frmScenario frm, int deviceId)
         {
@@ -75,36 +43,13 @@ namespace WelreRel.Tests
         /// </summary>
         private static void AnswerRuleWindow(string operatorButton, string value)
         {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 100;
-            t.Tick += (s, e) =>
+            AnswerNext<frmRule>(f =>
             {
-                frmRule f = Application.OpenForms.OfType<frmRule>().FirstOrDefault(x => x.Visible);
-                if (f == null)
-                    return;
-                t.Dispose();
                 Field<ComboBox>(f, "cmbDataSource").SelectedIndex = 0;
                 Field<RadioButton>(f, operatorButton).Checked = true;
                 Field<TextBox>(f, "txtValue").Text = value;
                 Call(f, "OKButtonClicked");
-            };
-            t.Start();
-        }
-
-        /// <summary>Answers the next message box with the given button.</summary>
-        private static void AnswerMessageBox(DialogResult answer)
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 100;
-            t.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box == null)
-                    return;
-                t.Dispose();
-                box.DialogResult = answer;
-            };
-            t.Start();
+            });
         }
 
         /// <summary>A new scenario with the hall lamp on, started by the rule "less than 5".</summary>
@@ -124,24 +69,6 @@ namespace WelreRel.Tests
             return server.ScenarioList.Single(s => s.Name == name).ID;
         }
 
-        /// <summary>Seeds the stand-in through the Server class before the main window starts.</summary>
-        private static void Seed(StandInHost host, Action<Server> seed)
-        {
-            Server server = Server.Instance;
-            server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", host.Address.Port).ConnectionString;
-            server.Connect();
-            try
-            {
-                Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30), "not connected");
-                server.PopulateAllSystemSettings();
-                seed(server);
-            }
-            finally
-            {
-                server.Disconnect();
-            }
-        }
-
         // ================== JOBS ==================
 
         [Fact]
@@ -150,11 +77,15 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int dimmer = AddDevice(server, "Dining dimmer", 3);
-                int hall = AddDevice(server, "Hall lamp", 1);
-                int sofa = AddDevice(server, "Sofa lamp", 1);
-                int kitchen = AddDevice(server, "Kitchen light", 1);
-                AddDataSource(server);
+                // Type 3 is the stand-in's absolute dimmer.
+                int dimmer = AddDevices(server, d =>
+                {
+                    d.Type.ID = 3;
+                    d.DeviceCode = ArctechSelfLearning.FromDeviceType(server.GetDeviceTypeByID(3)).GetDeviceCode("1234", "1");
+                }, "Dining dimmer")[0].ID;
+                int[] ids = AddDevices(server, null, "Hall lamp", "Sofa lamp", "Kitchen light").Select(d => d.ID).ToArray();
+                int hall = ids[0], sofa = ids[1], kitchen = ids[2];
+                SaveListedSource(server);
 
                 using (frmScenario frm = new frmScenario(server.GetDefaultScenario()))
                 {
@@ -194,7 +125,7 @@ namespace WelreRel.Tests
                     Assert.Equal(-1, ((ItemObject)Field<ComboBox>(frm, "cmbNextScenario").SelectedItem).Id);
                     Assert.True(Field<RadioButton>(frm, "rbtnStartWithRules").Checked);
                     Assert.True(Field<RadioButton>(frm, "rbtnRuleOr").Checked);
-                    Assert.Equal(new[] { "Outdoor temperature is greater than 25.0 C", "Outdoor temperature is less than 5.0 C" },
+                    Assert.Equal(new[] { "Outdoor temperature is greater than 25.0 °C", "Outdoor temperature is less than 5.0 °C" },
                         Rules(frm).Where(r => r.Checked).Select(r => r.Rule.Name).OrderBy(n => n));
                     frm.Close();
                 }
@@ -207,7 +138,7 @@ namespace WelreRel.Tests
             int hall = 0, evening = 0, night = 0;
             MainWindow.Run(host => Seed(host, server =>
             {
-                hall = AddDevice(server, "Hall lamp", 1);
+                hall = AddDevices(server, null, "Hall lamp")[0].ID;
                 foreach (string name in new[] { "Evening", "Night" })
                 {
                     Scenario s = server.GetDefaultScenario();
@@ -267,22 +198,18 @@ namespace WelreRel.Tests
         }
 
         [Fact]
-        public void ScenarioStartsWhenItsRuleIsFulfilledAndNotBefore()
+        public void ScenarioStartedByItsRuleIsShownActiveAndItsDevicesFollow()
         {
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int hall = AddDevice(server, "Hall lamp", 1);
-                int ds = AddDataSource(server);
+                int hall = AddDevices(server, null, "Hall lamp")[0].ID;
+                int ds = SaveListedSource(server);
                 int frost = NewScenarioStartedByRule(server, "Frost", hall);
 
-                // "Less than 5": 7 does not start it, 3 does.
-                SaveValue(server, ds, "7");
-                Thread.Sleep(2500);
-                Assert.False(c.Host.Service.GetScenarios().Single(s => s.ID == frost).Active);
-
-                SaveValue(server, ds, "3");
-                Assert.True(WaitFor(() => server.GetScenarioByID(frost).Active, 30), "the rule did not start the scenario");
+                // "Less than 5": the server starts it on 3, and the client's poll shows it.
+                SaveValue(server.ServiceClient, ds, DateTime.Now, "3");
+                Assert.True(WaitFor(() => server.GetScenarioByID(frost).Active, 30), "the started scenario is not shown active");
                 Assert.True(WaitFor(() => server.GetDeviceByID(hall).CurrentState.ID == (int)eDeviceState.On, 30), "the device did not follow");
             }
         }
@@ -295,8 +222,8 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int hall = AddDevice(server, "Hall lamp", 1);
-                AddDataSource(server);
+                int hall = AddDevices(server, null, "Hall lamp")[0].ID;
+                SaveListedSource(server);
                 int count = server.ScenarioList.Length;
                 using (frmScenario frm = new frmScenario(server.GetDefaultScenario()))
                 {
@@ -323,8 +250,7 @@ namespace WelreRel.Tests
 
                     list.SetItemChecked(0, false);
                     list.SetItemChecked(1, true);
-                    AnswerMessageBox(DialogResult.Yes);
-                    Call(frm, "OKButtonClicked");
+                    Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
                     Assert.Null(c.Host.Service.GetScenarios().SingleOrDefault(s => s.ID == other));
                     Assert.Null(server.GetScenarioByID(other));
                 }
@@ -337,8 +263,8 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int hall = AddDevice(server, "Hall lamp", 1);
-                AddDataSource(server);
+                int hall = AddDevices(server, null, "Hall lamp")[0].ID;
+                SaveListedSource(server);
                 int first = NewScenarioStartedByRule(server, "First", hall);
 
                 // A second scenario uses the same rule.

@@ -1,8 +1,7 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
+using WelreRel.Client.GUI.UserControls;
 using WelreRel.Common.Entities;
 using Xunit;
 using static WelreRel.Tests.TestHelpers;
@@ -11,51 +10,38 @@ namespace WelreRel.Tests
 {
     // Swaps shared singletons and uses Windows Forms, so it does not run alongside other such tests.
     [Collection("UI")]
-    public class ScheduleModeDeleteTests
+    public class ScheduleModeDeleteTests : FormsOnTestThread
     {
-        private static ScheduleMode Mode(int id, string name, bool readOnly, bool canBeDeleted, bool active)
-        {
-            ScheduleMode m = new ScheduleMode();
-            m.ID = id;
-            m.Name = name;
-            m.ReadOnly = readOnly;
-            m.CanBeDeleted = canBeDeleted;
-            m.Active = active;
-            m.Enabled = true;
-            return m;
-        }
-
         [Fact]
         public void ModesThatMayNotBeDeletedAreNotOfferedAndTheActiveModeIsRefused()
         {
-            // The dialog reads the modes from Server's list, which is filled here instead of
-            // from a server.
-            FieldInfo listField = typeof(Server).GetField("_scheduleModeList", BindingFlags.Instance | BindingFlags.NonPublic);
-            object previous = listField.GetValue(Server.Instance);
-            ScheduleMode[] modes = new[]
+            using (ConnectedServer c = new ConnectedServer())
             {
-                Mode(1, "Normal", true, false, false),
-                Mode(2, "Locked", false, false, false),
-                Mode(3, "Away", false, true, true),
-                Mode(4, "Holiday", false, true, false),
-            };
-            listField.SetValue(Server.Instance, modes);
-            try
-            {
+                Server server = c.Server;
+                foreach (string name in new[] { "Holiday", "Away" })
+                {
+                    ScheduleMode m = server.GetDefaultScheduleMode();
+                    m.Name = name;
+                    server.AddScheduleMode(m);
+                }
+                int away = server.ScheduleModeList.Single(m => m.Name == "Away").ID;
+                server.ServiceClient.SetScheduleModeActive(away);
+                Assert.True(WaitFor(() => server.GetScheduleModeByID(away).Active, 30), "Away is not active");
+
                 using (frmScheduleModeDelete frm = new frmScheduleModeDelete())
                 {
+                    frm.Show();
+                    // The stand-in's own modes are read-only, so only the user's are offered.
                     CheckedListBox list = AllControls(frm).OfType<CheckedListBox>().Single();
-                    Assert.Equal(new[] { "Away", "Holiday" }, list.Items.Cast<ItemObject>().Select(i => i.Name).ToArray());
+                    Assert.Equal(new[] { "Away", "Holiday" }, list.Items.Cast<ItemObject>().Select(i => i.Name));
 
                     list.SetItemChecked(0, true);
-                    Call(frm, "OKButtonClicked");
+                    Button ok = AllControls(frm).OfType<Button>().Single(b => b.Name == "btnOK");
+                    Assert.Empty(Answering(DialogResult.No, () => ok.PerformClick()));
+                    Assert.True(frm.Visible);
+                    Assert.Equal(ClientSettings.Instance.GetLanguageString("infoDeleteActiveScheduleMode"), Field<InfoControl>(frm, "infoControl1").TextHeader);
+                    Assert.Contains(c.Host.Service.GetScheduleModes(), m => m.ID == away);
                 }
-
-                Assert.Equal(4, Server.Instance.ScheduleModeList.Length);
-            }
-            finally
-            {
-                listField.SetValue(Server.Instance, previous);
             }
         }
     }

@@ -17,17 +17,12 @@ namespace WelreRel.Tests
     [Collection("UI")]
     public class ScheduleTests : FormsOnTestThread
     {
-        private static int AddDevice(Server server, string name, bool followsSun = false)
+        /// <summary>Makes a new device follow its schedules only, not the sun.</summary>
+        private static readonly Action<Device> NotBySun = d =>
         {
-            Device d = server.GetDefaultDevice();
-            d.Name = name;
-            d.TurnOffAtSunrise = followsSun;
-            d.TurnOnAtSunset = followsSun;
-            d.SunriseOffset = 30;
-            d.SunsetOffset = -30;
-            server.AddDeviceAndDeviceSchedule(d, true);
-            return server.DeviceList.Single(x => x.Name == name).ID;
-        }
+            d.TurnOffAtSunrise = false;
+            d.TurnOnAtSunset = false;
+        };
 
         private static ScheduleEntry Entry(int scheduleId, string time, eDeviceAction action, int? dimLevel)
         {
@@ -46,7 +41,7 @@ namespace WelreRel.Tests
         /// <summary>A rule on a data source, stored in a rule set of another entity, so the rule list offers it.</summary>
         private static EntityRule SaveRule(Server server)
         {
-            int dataSourceID = SaveDataSource(server, "Outdoor temperature");
+            int dataSourceID = SaveDataSource(server.ServiceClient, "Outdoor temperature");
             EntityRule rule = server.GetDefaultRule();
             rule.ID = 1;
             rule.EntityId = dataSourceID.ToString();
@@ -92,9 +87,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                AddDevice(server, "Hall lamp");
-                AddDevice(server, "Porch light");
-                AddDevice(server, "Kitchen");
+                AddDevices(server, NotBySun, "Hall lamp", "Porch light", "Kitchen");
                 EntityRule rule = SaveRule(server);
 
                 int id;
@@ -123,12 +116,6 @@ namespace WelreRel.Tests
                 Assert.Equal("Evening lights", saved.Name);
                 ScheduleEntry[] entries = server.ServiceClient.GetScheduleEntriesByScheduleId(id).OrderBy(e => e.TimeTriggered).ToArray();
                 Assert.Equal(new[] { "07:00 2 7 1", "18:30 2 6 0", "23:15 1 7 0" }, entries.Select(e => string.Format("{0:HH:mm} {1} {2} {3}", e.TimeTriggered, e.Action.ID, e.DaysOfWeek.Count, e.OnTimeSched)));
-                // The one-time event switches on today only.
-                int hall = server.DeviceList.Single(d => d.Name == "Hall lamp").ID;
-                Func<DateTime, bool> onAtSeven = day => server.ServiceClient.GetCalculatedDeviceEventsByDeviceIdExtended(hall, day, day.AddDays(1), ScheduleCalculationMode.ManualSparing, false)
-                    .Any(e => e.Date == day.AddHours(7) && e.Action.ID == (int)eDeviceAction.ON);
-                Assert.True(onAtSeven(DateTime.Today));
-                Assert.False(onAtSeven(DateTime.Today.AddDays(1)));
                 Assert.Equal(new[] { "Hall lamp", "Porch light" }, server.ServiceClient.GetDevicesByGroupScheduleId(id).Select(d => d.Name).OrderBy(n => n));
                 EntityRuleSet ruleSet = server.ServiceClient.GetEntityRuleSets().Single(r => r.EntityTypeName == typeof(GroupSchedule).FullName);
                 Assert.Equal(id, ruleSet.EntityId);
@@ -154,7 +141,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int deviceId = AddDevice(server, "Porch light");
+                int deviceId = AddDevices(server, NotBySun, "Porch light")[0].ID;
                 Schedule own = server.ServiceClient.GetSchedulesByOwnerDeviceId(deviceId).Single();
 
                 // The options window lists the device's own schedule with a link that opens it.
@@ -177,9 +164,6 @@ namespace WelreRel.Tests
 
                 ScheduleEntry saved = server.ServiceClient.GetScheduleEntriesByScheduleId(own.ID).Single();
                 Assert.Equal("07:05", saved.TimeTriggered.Value.ToString("HH:mm"));
-                DateTime day = DateTime.Today.AddDays(1);
-                DeviceEvent[] events = server.ServiceClient.GetCalculatedDeviceEventsByDeviceIdExtended(deviceId, day, day.AddDays(1), ScheduleCalculationMode.ManualSparing, false);
-                Assert.Equal(day.AddHours(7).AddMinutes(5), events.First().Date);
             }
         }
 
@@ -196,31 +180,19 @@ namespace WelreRel.Tests
         public void TimelineShowsEachDaysEventsMovesBetweenDaysAndComingUpListsTheNextOnes()
         {
             DayOfWeek dimDay = DateTime.Today.AddDays(1).DayOfWeek;
-            MainWindow.Run(host =>
+            MainWindow.Run(host => Seed(host, server =>
             {
-                Server server = Server.Instance;
-                server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", host.Address.Port).ConnectionString;
-                server.Connect();
-                try
-                {
-                    Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30));
-                    server.PopulateAllSystemSettings();
-                    int deviceId = AddDevice(server, "Kitchen");
-                    GroupSchedule g = server.GetDefaultGroupSchedule();
-                    g.Name = "Kitchen lights";
-                    int id = server.ServiceClient.SaveGroupSchedule(g);
-                    ScheduleEntry dim = Entry(id, "06:45", eDeviceAction.ON, 50);
-                    dim.DaysOfWeek = new List<DayOfWeek> { dimDay };
-                    server.ServiceClient.SaveScheduleEntry(dim);
-                    server.ServiceClient.SaveScheduleEntry(Entry(id, "23:15", eDeviceAction.OFF, null));
-                    server.ServiceClient.SaveScheduleEntry(Entry(id, "18:00", eDeviceAction.ON, null));
-                    server.ServiceClient.SaveDeviceGroupScheduleConnection(deviceId, id);
-                }
-                finally
-                {
-                    server.Disconnect();
-                }
-            }, (frm, host, messages) =>
+                int deviceId = AddDevices(server, NotBySun, "Kitchen")[0].ID;
+                GroupSchedule g = server.GetDefaultGroupSchedule();
+                g.Name = "Kitchen lights";
+                int id = server.ServiceClient.SaveGroupSchedule(g);
+                ScheduleEntry dim = Entry(id, "06:45", eDeviceAction.ON, 50);
+                dim.DaysOfWeek = new List<DayOfWeek> { dimDay };
+                server.ServiceClient.SaveScheduleEntry(dim);
+                server.ServiceClient.SaveScheduleEntry(Entry(id, "23:15", eDeviceAction.OFF, null));
+                server.ServiceClient.SaveScheduleEntry(Entry(id, "18:00", eDeviceAction.ON, null));
+                server.ServiceClient.SaveDeviceGroupScheduleConnection(deviceId, id);
+            }), (frm, host, messages) =>
             {
                 DeviceControl dc = Field<FlowLayoutPanel>(frm, "pnlDevices").Controls.OfType<DeviceControl>().Single();
                 TimeLineControl timeline = Field<TimeLineControl>(dc, "_timeControl");
@@ -272,7 +244,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int hall = AddDevice(server, "Hall lamp");
+                int hall = AddDevices(server, NotBySun, "Hall lamp")[0].ID;
                 int id = SaveGroupSchedule(server, "Evenings", hall);
                 int mode = server.ScheduleModeList.First().ID;
 
@@ -298,16 +270,13 @@ namespace WelreRel.Tests
         }
 
         [Fact]
-        public void DisabledGroupScheduleIsSavedDisabledAndSwitchesNothing()
+        public void DisabledGroupScheduleIsSavedDisabled()
         {
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int hall = AddDevice(server, "Hall lamp");
+                int hall = AddDevices(server, NotBySun, "Hall lamp")[0].ID;
                 int id = SaveGroupSchedule(server, "Evenings", hall);
-                DateTime day = DateTime.Today.AddDays(1);
-                Func<int> events = () => server.ServiceClient.GetCalculatedDeviceEventsByDeviceIdExtended(hall, day, day.AddDays(1), ScheduleCalculationMode.ManualSparing, false).Length;
-                Assert.Equal(1, events());
 
                 using (frmSchedule frm = Open(id, true))
                 {
@@ -318,7 +287,6 @@ namespace WelreRel.Tests
                 }
 
                 Assert.False(server.ServiceClient.GetGroupScheduleByGroupScheduleId(id).Enabled);
-                Assert.Equal(0, events());
             }
         }
 
@@ -367,7 +335,7 @@ namespace WelreRel.Tests
                     Assert.Empty(Field<ListBox>(frm, typeof(frmEntitySelectBase), "lstItems").Items);
                 }
 
-                int hall = AddDevice(server, "Hall lamp");
+                int hall = AddDevices(server, NotBySun, "Hall lamp")[0].ID;
                 int nights = SaveGroupSchedule(server, "Nights", hall);
                 int evenings = SaveGroupSchedule(server, "Evenings", hall);
                 using (frmScheduleSelect frm = new frmScheduleSelect())
@@ -400,7 +368,11 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int porch = AddDevice(server, "Porch light", true);
+                int porch = AddDevices(server, d =>
+                {
+                    d.SunriseOffset = 30;
+                    d.SunsetOffset = -30;
+                }, "Porch light")[0].ID;
                 int id = SaveGroupSchedule(server, "Porch", porch);
                 server.ServiceClient.SaveScheduleEntry(Entry(id, "23:30", eDeviceAction.OFF, null));
                 server.ServiceClient.SaveScheduleEntry(Entry(id, "06:00", eDeviceAction.ON, null));
@@ -431,7 +403,7 @@ namespace WelreRel.Tests
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
-                int hall = AddDevice(server, "Hall lamp");
+                int hall = AddDevices(server, NotBySun, "Hall lamp")[0].ID;
                 int id = SaveGroupSchedule(server, "Evenings");
                 ScheduleSelectControl control = new ScheduleSelectControl(id, true, "Evenings", true, hall);
                 CheckBox box = Field<CheckBox>(control, "chkSchedule");

@@ -16,40 +16,19 @@ namespace WelreRel.Tests
     [Collection("UI")]
     public class StartTests
     {
-        /// <summary>Saves devices in a group and a data source into the stand-in, as the client's dialogs save them.</summary>
-        private static int SaveDevicesAndDataSource(Uri address)
-        {
-            Server server = Server.Instance;
-            server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", address.Port).ConnectionString;
-            server.Connect();
-            try
-            {
-                Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30), "not connected: " + server.ServerStatus);
-                server.PopulateAllSystemSettings();
-                DeviceGroup group = new DeviceGroup();
-                group.Name = "Living room";
-                group.ID = server.ServiceClient.SaveDeviceGroup(group);
-                foreach (string name in new[] { "Hall lamp", "Sofa lamp" })
-                {
-                    Device d = server.GetDefaultDevice();
-                    d.Name = name;
-                    d.Group = name == "Sofa lamp" ? group : null;
-                    server.AddDeviceAndDeviceSchedule(d, true);
-                }
-                SaveDataSource(server, "Outdoor temperature");
-                return group.ID;
-            }
-            finally
-            {
-                server.Disconnect();
-            }
-        }
-
         [Fact]
         public void MainWindowConnectsToTheServerOfItsSettingsAndLoadsItsLists()
         {
             int groupID = 0;
-            MainWindow.Run(host => groupID = SaveDevicesAndDataSource(host.Address), (frm, host, messages) =>
+            // Devices in and out of a group and a data source, as the client's dialogs save them.
+            MainWindow.Run(host => Seed(host, server =>
+            {
+                DeviceGroup group = SaveGroup(host, "Living room");
+                groupID = group.ID;
+                AddDevices(server, null, "Hall lamp");
+                AddDevices(server, d => d.Group = group, "Sofa lamp");
+                SaveDataSource(server.ServiceClient, "Outdoor temperature");
+            }), (frm, host, messages) =>
             {
                 Assert.True(Field<TabControl>(frm, "tabControl1").Visible);
                 Assert.Equal(eServerStatus.Connected, Server.Instance.ServerStatus);

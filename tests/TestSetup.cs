@@ -9,7 +9,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using WelreRel.Client.GUI;
+using WelreRel.Client.GUI.SKSrv;
 using WelreRel.Common.Entities;
+using WelreRel.Common.Entities.DataSources.ValueInjected;
 using WelreRel.StandInServer;
 using Xunit;
 
@@ -64,18 +66,97 @@ namespace WelreRel.Tests
             }, seconds);
         }
 
-        /// <summary>Saves a value-injected data source read on demand into the server and returns its ID.</summary>
-        public static int SaveDataSource(Server server, string name, string unit = null)
+        /// <summary>Saves a value-injected source with frmDataSource's defaults (a graph of the last 48 hours) and returns its ID.</summary>
+        public static int SaveDataSource(FrameworkService service, string name, string unit = null)
         {
-            DataSource ds = new DataSource();
+            ValueInjectedDataSource ds = new ValueInjectedDataSource();
             ds.Name = name;
-            ds.SourceType = DataSourceType.ValueInjected;
+            ds.Description = "";
             ds.Enabled = true;
             ds.EngineeringUnit = unit;
+            ds.TypeName = "ValueInjected";
+            ds.SourceType = DataSourceType.ValueInjected;
+            ds.ExpirationLimit = TimeSpan.FromMinutes(30);
             ds.Polling = new DataSourcePollingConfiguration();
-            ds.Polling.Type = DataSourcePollScheduleType.OnDemand;
-            ds.GraphConfigurations = new List<GraphConfiguration>();
-            return server.ServiceClient.SaveDataSource(ds);
+            ds.Polling.Type = DataSourcePollScheduleType.WhenFileModified;
+            ds.StorageLimitType = StorageLimitType.MaxTime;
+            ds.StorageLimitData = TimeSpan.FromDays(7);
+            GraphConfiguration graph = new GraphConfiguration();
+            graph.Name = "(default)";
+            graph.AutoScale = true;
+            graph.MinValue = 0;
+            graph.MaxValue = 100;
+            graph.Limitation = new DataLimitation();
+            graph.Limitation.LimitationType = DataLimitationType.ByTime;
+            graph.Limitation.LimitationData = TimeSpan.FromHours(48);
+            ds.GraphConfigurations = new List<GraphConfiguration> { graph };
+            return service.SaveDataSource(ds.GetGenericDataSource());
+        }
+
+        /// <summary>Saves a source into the stand-in and reads the client's list again, as a poll would.</summary>
+        public static int SaveListedSource(Server server)
+        {
+            int id = SaveDataSource(server.ServiceClient, "Outdoor temperature", "°C");
+            server.RefreshDataSourceList();
+            return id;
+        }
+
+        /// <summary>Saves a value of a source, as the server stores what it reads.</summary>
+        public static void SaveValue(FrameworkService service, int dataSourceID, DateTime timestamp, string value)
+        {
+            DataSourceValue v = new DataSourceValue();
+            v.DataSourceID = dataSourceID;
+            v.Timestamp = timestamp;
+            v.Value = value;
+            v.RawValue = value;
+            service.SaveDataSourceValue(v);
+        }
+
+        /// <summary>Adds devices as the add-device dialog does: the default device, named, changed by set, with its own schedule.</summary>
+        public static Device[] AddDevices(Server server, Action<Device> set, params string[] names)
+        {
+            return names.Select(name =>
+            {
+                Device d = server.GetDefaultDevice();
+                d.Name = name;
+                set?.Invoke(d);
+                server.AddDeviceAndDeviceSchedule(d, true);
+                return server.GetDeviceByID(d.ID);
+            }).ToArray();
+        }
+
+        /// <summary>Fills the stand-in through the client's Server class before the main window starts.</summary>
+        public static void Seed(StandInHost host, Action<Server> seed)
+        {
+            Server server = Server.Instance;
+            server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", host.Address.Port).ConnectionString;
+            server.Connect();
+            try
+            {
+                Assert.True(WaitFor(() => server.ServerStatus == eServerStatus.Connected, 30), "not connected: " + server.ServerStatus);
+                server.PopulateAllSystemSettings();
+                seed(server);
+            }
+            finally
+            {
+                server.Disconnect();
+            }
+        }
+
+        /// <summary>Answers the next window of type T once it is shown, from a timer on this thread's message loop.</summary>
+        public static void AnswerNext<T>(Action<T> answer) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += (s, e) =>
+            {
+                T window = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (window == null)
+                    return;
+                timer.Dispose();
+                answer(window);
+            };
+            timer.Start();
         }
 
         /// <summary>Answers every message box that opens on this thread while action runs, and returns their texts.</summary>

@@ -16,7 +16,7 @@ namespace WelreRel.Client.GUI.UserControls
             InitializeComponent();
 
             // Both panels fill the same area and start hidden; neither shows until InputType is
-            // set, even though _type starts as Quantity.
+            // set, even though _type starts as MaxCount.
             this.pnlNumValues.Visible = false;
             this.pnlTime.Visible = false;
             this.pnlNumValues.Dock = DockStyle.Fill;
@@ -43,7 +43,7 @@ namespace WelreRel.Client.GUI.UserControls
                         this.pnlNumValues.Visible = true;
                         break;
                     case Common.Entities.StorageLimitType.MaxTime:
-                    // Any value other than Quantity shows the time inputs.
+                    // Any value other than MaxCount shows the time inputs.
                     default:
                         this.pnlTime.Visible = true;
                         this.pnlNumValues.Visible = false;

@@ -290,7 +290,7 @@ namespace WelreRel.Client.GUI.UserControls
         }
 
         /// <summary>
-        /// Only two layouts exist: Large and Medium map to Large, Small, ExtraSmall and Tiny map to
+        /// Only two layouts exist: Large and Normal map to Large, Small and Smallest map to
         /// Small; other values pass through unchanged.
         /// </summary>
         public eUserControlSize ControlSize
