@@ -484,17 +484,21 @@ namespace WelreRel.Tests
         }
 
         [Fact]
-        public void AWeatherStationSourceCannotBeMadeWhenTheServerKnowsNoStations()
+        public void TheWeatherStationChoicePreselectsTheStationNearestTheSavedLocation()
         {
             using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             using (ConnectedServer c = new ConnectedServer())
             {
+                // Madrid, saved as Tools > Options > Location saves it: on the globe Berlin's station
+                // is nearest, though Copenhagen's is nearer in plain degrees.
+                c.Server.LocationCoordinates = new CoordinateSet(new LatitudeCoords(40, 25, 0, LatitudeDirection.North), new LongitudeCoords(3, 42, 0, LongitudeDirection.West));
                 frmDataSource frm = Open();
                 Assert.True(Field<RadioButton>(frm, "rbtnValuesFromTempNu").Checked);
                 Next(frm);
-                Assert.True(frm.IsDisposed, "the window stayed open");
-                Assert.Single(boxes.Texts);
-                Assert.Empty(c.Server.ServiceClient.GetDataSources(false));
+                Assert.StartsWith("Kreuzberg (Berlin)", Field<ComboBox>(frm, "cmbTempStation").Text);
+                Assert.Equal("Kreuzberg", Field<TextBox>(frm, "txtName").Text);
+                Assert.Empty(boxes.Texts);
+                frm.Dispose();
             }
         }
 

@@ -3,6 +3,8 @@
 // saved to it with SaveDataSourceValue. Not the real server.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -119,21 +121,46 @@ namespace WelreRel.StandInServer
             }
         }
 
-        // temperatur.nu is on the internet, which the stand-in does not reach: it knows no stations.
+        // temperatur.nu is on the internet, which the stand-in does not reach: its stations are the
+        // invented ones of WeatherStations.txt beside the stand-in's assembly (where it was loaded from,
+        // not a test runner's shadow copy), and none is polled.
+
+        /// <summary>The stations' fields, as the file's first lines tell them, without inactive stations when asked.</summary>
+        private static IEnumerable<string[]> Stations(bool skipInactiveStations)
+        {
+            string path = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StandInService).Assembly.CodeBase).LocalPath), "WeatherStations.txt");
+            return File.ReadAllLines(path).Where(l => !l.StartsWith("#")).Select(l => l.Split(';'))
+                .Where(f => !skipInactiveStations || f[4] == "1");
+        }
+
+        /// <summary>The station nearest the saved location on the globe: the one with the smallest angle between the two at the earth's centre.</summary>
+        private string[] StationClosestToMyLocation(bool skipInactiveStations)
+        {
+            CoordinateSet here;
+            lock (this._lock)
+                here = Location;
+            Func<double, double> rad = d => d * Math.PI / 180;
+            Func<string, double> radOf = s => rad(double.Parse(s, CultureInfo.InvariantCulture));
+            double lat = rad((here.Latitude.Degrees + here.Latitude.Minutes / 60.0 + here.Latitude.Seconds / 3600.0) * (here.Latitude.Direction == LatitudeDirection.South ? -1 : 1));
+            double lon = rad((here.Longitude.Degrees + here.Longitude.Minutes / 60.0 + here.Longitude.Seconds / 3600.0) * (here.Longitude.Direction == LongitudeDirection.West ? -1 : 1));
+            // The cosine of that angle, which is greatest for the smallest angle.
+            return Stations(skipInactiveStations).OrderByDescending(f => Math.Sin(lat) * Math.Sin(radOf(f[2]))
+                + Math.Cos(lat) * Math.Cos(radOf(f[2])) * Math.Cos(lon - radOf(f[3]))).First();
+        }
 
         public string[] QueryDataSource_TemperaturNu_GetDataForAllStations(bool skipInactiveStations, string splitter)
         {
-            return new string[0];
+            return Stations(skipInactiveStations).Select(f => string.Join(splitter, f)).ToArray();
         }
 
         public int QueryDataSource_TemperaturNu_GetUniqueIdForStationClosestToMyLocation(bool skipInactiveStations)
         {
-            return -1;
+            return int.Parse(StationClosestToMyLocation(skipInactiveStations)[0]);
         }
 
         public Uri QueryDataSource_TemperaturNu_GetUrlToRSSFeedForStationClosestToMyLocation(bool skipInactiveStations)
         {
-            return null;
+            return new Uri(StationClosestToMyLocation(skipInactiveStations)[10]);
         }
 
         /// <summary>Loopback, private and link-local addresses and single-label host names count as LAN.</summary>
