@@ -347,5 +347,33 @@ namespace WelreRel.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AValueSentToTheRESTAddressOfTheSourceReachesItsOverview()
+        {
+            MainWindow.Run(null, (frm, host, messages) =>
+            {
+                int id = SaveSource(host.Service, "Power", "W");
+                ListView list = Field<ListView>(frm, "lstDataSources");
+                Assert.True(Pump(() => list.Items.Count == 1, 20), "source not listed");
+                Field<TabControl>(frm, "tabControl1").SelectedTab = Field<TabPage>(frm, "tabDataSourceValues");
+                list.Items[0].Selected = true;
+                Call(frm, "lstDataSources_Click", list, EventArgs.Empty);
+                DataSourceOverview overview = Field<DataSourceOverview>(frm, "_selectedDataSourceOverview");
+                Assert.True(Pump(() => Field<bool>(overview, "_eventHandlersWired"), 10), "overview not loaded");
+
+                // The address frmDataSource shows for the source, with the login the server holds.
+                Server server = Server.Instance;
+                using (System.Net.WebClient web = new System.Net.WebClient())
+                {
+                    web.Credentials = new System.Net.NetworkCredential(server.RESTUserName, server.RESTPassword);
+                    web.DownloadString("http://localhost:" + server.RESTPort + "/datasources/" + id + "/addvalue?value=123.5");
+                }
+                ListView history = Field<ListView>(overview, "lstDataSourceHistory");
+                Assert.True(Pump(() => history.Items.Count == 1, 20), "sent value not shown");
+                Assert.StartsWith("123.5", history.Items[0].SubItems[1].Text.Replace(',', '.'));
+                Assert.StartsWith("123.5", Field<Label>(overview, "lblValue").Text.Replace(',', '.'));
+            });
+        }
     }
 }

@@ -159,7 +159,7 @@ namespace WelreRel.Tests
         public ConnectedServer()
         {
             ServerSingleton.Reset();
-            this.Host = StandInHost.Start(TestHelpers.FreePort());
+            this.Host = StandInHost.Start(TestHelpers.FreePort(), TestHelpers.FreePort());
             this.Server = Server.Instance;
             this.Server.ConnectionString = new AvailableServer(0, "Stand-in", "localhost", this.Host.Address.Port).ConnectionString;
             this.Server.Connect();
@@ -217,7 +217,7 @@ namespace WelreRel.Tests
                 + string.Format("WelreRel Client Debug Log {0}.txt", DateTime.Now.ToString("yyyyMMdd"));
             long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
 
-            using (StandInHost host = StandInHost.Start(TestHelpers.FreePort()))
+            using (StandInHost host = StandInHost.Start(TestHelpers.FreePort(), TestHelpers.FreePort()))
             {
                 // A settings file as an earlier run leaves it: language chosen, the stand-in selected.
                 ClientSettings settings = new ClientSettings();

@@ -1,5 +1,5 @@
 // The stand-in server for tests and local runs: hosts one in-memory StandInService over
-// basicHttpBinding, the binding the client's App.config names. Not the real server.
+// basicHttpBinding, the binding the client's App.config names, and its value listener. Not the real server.
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Description;
@@ -12,11 +12,13 @@ namespace WelreRel.StandInServer
     public sealed class StandInHost : IDisposable
     {
         private readonly ServiceHost _host;
+        private readonly StandInValueListener _values;
 
-        private StandInHost(StandInService service, ServiceHost host, Uri address)
+        private StandInHost(StandInService service, ServiceHost host, Uri address, StandInValueListener values)
         {
             this.Service = service;
             this._host = host;
+            this._values = values;
             this.Address = address;
         }
 
@@ -26,11 +28,16 @@ namespace WelreRel.StandInServer
         /// <summary>http://localhost:PORT/WelreRelFrameworkServiceHost</summary>
         public Uri Address { get; }
 
-        /// <summary>Hosts a new, empty stand-in (reference data only) on the given port.</summary>
-        public static StandInHost Start(int port)
+        /// <summary>
+        /// Hosts a new, empty stand-in (reference data only) on the given port, and its value listener
+        /// on restPort, which then becomes its RESTServicePort setting (0 keeps the setting's 8800).
+        /// </summary>
+        public static StandInHost Start(int port, int restPort = 0)
         {
             Uri address = new Uri("http://localhost:" + port + "/WelreRelFrameworkServiceHost");
             StandInService service = new StandInService();
+            if (restPort > 0)
+                service.SaveSystemSettingByNameAndStringValue("RESTServicePort", restPort.ToString());
             ServiceHost host = new ServiceHost(service);
 
             BasicHttpBinding binding = new BasicHttpBinding();
@@ -50,11 +57,12 @@ namespace WelreRel.StandInServer
 
             host.Open();
             service.StartInvoker();
-            return new StandInHost(service, host, address);
+            return new StandInHost(service, host, address, new StandInValueListener(service));
         }
 
         public void Dispose()
         {
+            this._values.Dispose();
             this.Service.StopInvoker();
             try
             {
