@@ -1778,6 +1778,8 @@ namespace WelreRel.Client.GUI
 				}
 				Application.DoEvents();
 			}
+			// Controls left over after the last wanted position need a refresh too.
+			if (!doRefresh && pnlDevices.Controls.Count > indPnlDevices + 1) { refreshIsRequired = true; }
 
 			if (doRefresh)
 			{
@@ -3280,7 +3282,8 @@ namespace WelreRel.Client.GUI
 
 		private void dteDeviceShowDate_DropDown(object sender, EventArgs e)
 		{
-			_changingDeviceShowDay = true;
+			// Mono's DateTimePicker never raises CloseUp, so there each chosen day is applied at once.
+			_changingDeviceShowDay = Type.GetType("Mono.Runtime") == null;
 		}
 
 		private void dteDeviceShowDate_CloseUp(object sender, EventArgs e)

@@ -375,5 +375,35 @@ namespace WelreRel.Tests
                 }
             }
         }
+
+        [Fact]
+        public void DeviceMovedIntoAGroupIsCountedUnderItsHeaderWithoutLosingTheConnection()
+        {
+            MainWindow.Run(null, (frm, host, messages) =>
+            {
+                // The groups and devices come while the window runs, so their headers listen after the window.
+                DeviceGroup outdoor = SaveGroup(host, "Outdoor");
+                SaveGroup(host, "Living room");
+                SaveDevice(host, "Porch", DeviceTypeCategory.CodeSwitch, new[] { "B", "2" }, outdoor);
+                int hall = SaveDevice(host, "Hall lamp", DeviceTypeCategory.CodeSwitch, new[] { "B", "3" }, null);
+                FlowLayoutPanel panel = Field<FlowLayoutPanel>(frm, "pnlDevices");
+                Func<string> headers = () => string.Join(" / ", panel.Controls.OfType<DeviceGroupControl>()
+                    .Select(g => g.DeviceGroupID + ": " + Field<Label>(g, "lblNumDevices").Text));
+                string one = "1 " + Lang("globalDevice2");
+                Assert.True(Pump(() => headers() == outdoor.ID + ": " + one + " / -1: " + one, 20), headers());
+                bool heard = false;
+                Server.Instance.OnDeviceModified += () => heard = true;
+
+                frmDeviceOptions options = new frmDeviceOptions(hall);
+                options.Show(frm);
+                ComboBox groups = Field<ComboBox>(options, "cmbDeviceGroup");
+                groups.SelectedItem = groups.Items.Cast<ItemObject>().Single(i => i.Id == outdoor.ID);
+                Call(options, "OKButtonClicked");
+
+                // The poll tells every listener of the change, and the moved device is counted under Outdoor.
+                Assert.True(Pump(() => heard, 20), "change not heard, server " + Server.Instance.ServerStatus);
+                Assert.Equal(outdoor.ID + ": 2 " + Lang("globalDevices"), headers());
+            });
+        }
     }
 }

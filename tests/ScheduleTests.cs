@@ -452,5 +452,32 @@ namespace WelreRel.Tests
                 Assert.True(WaitFor(() => !control.Checked, 15));
             }
         }
+
+        [Fact]
+        public void GroupScheduleShownInAClosedDeviceWindowIsDeletedWithoutLosingTheConnection()
+        {
+            using (ConnectedServer c = new ConnectedServer())
+            {
+                Server server = c.Server;
+                int hall = AddDevice(server, "Hall");
+                SaveGroupSchedule(server, "Night", hall, AddDevice(server, "Porch"));
+                // The device window lists Night on its linked-schedules tab; it is closed unchanged.
+                frmDeviceOptions options = new frmDeviceOptions(hall);
+                options.Show();
+                options.Close();
+                bool heard = false;
+                server.OnGroupScheduleDeleted += (s, ea) => heard = true;
+
+                using (frmScheduleDelete frm = new frmScheduleDelete())
+                {
+                    Check(Field<CheckedListBox>(frm, typeof(frmEntityDeleteBase), "lstItems"), "Night", true);
+                    Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
+                }
+
+                // The poll tells every listener of the deletion, and the connection stays.
+                Assert.True(WaitFor(() => heard, 15), "deletion not heard, server " + server.ServerStatus);
+                Assert.Equal(eServerStatus.Connected, server.ServerStatus);
+            }
+        }
     }
 }

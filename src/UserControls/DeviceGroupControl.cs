@@ -100,7 +100,7 @@ namespace WelreRel.Client.GUI.UserControls
 
         private void _server_OnDeviceGroupOrDeviceChange()
         {
-            if (!DeviceGroupExists())
+            if (!_eventHandlersWired || !DeviceGroupExists())
             {
                 return;
             }
@@ -119,7 +119,7 @@ namespace WelreRel.Client.GUI.UserControls
 
         private void _server_OnDeviceAddedDeleted(object sender, ServerIDEventArgs ea)
         {
-            if (!DeviceGroupExists())
+            if (!_eventHandlersWired || !DeviceGroupExists())
             {
                 return;
             }

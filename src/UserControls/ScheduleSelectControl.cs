@@ -38,8 +38,8 @@ namespace WelreRel.Client.GUI.UserControls
             this.ScheduleEnabled = enabled;
 
             _server = Server.Instance;
-            // Subscribes to the server singleton; nothing here unsubscribes, so the server keeps a
-            // reference to this control.
+            // Subscribes to the server singleton; Dispose unsubscribes, so the control of a closed
+            // window gets no more events.
             _server.OnGroupScheduleModified += new ServerIDHandler(_server_OnGroupScheduleModified);
             _server.OnGroupScheduleDeleted += new ServerIDHandler(_server_OnGroupScheduleDeleted);
 
@@ -255,6 +255,8 @@ namespace WelreRel.Client.GUI.UserControls
             {
                 components.Dispose();
             }
+            _server.OnGroupScheduleModified -= new ServerIDHandler(_server_OnGroupScheduleModified);
+            _server.OnGroupScheduleDeleted -= new ServerIDHandler(_server_OnGroupScheduleDeleted);
             base.Dispose(disposing);
         }
 
