@@ -308,7 +308,7 @@ namespace WelreRel.Tests
         {
             MainWindow.Run(null, (frm, host, messages) =>
             {
-                int id = SaveSource(host.Service, "Power", "W");
+                int id = SaveDataSource(host.Service, "Power", "W");
                 ListView list = Field<ListView>(frm, "lstDataSources");
                 Assert.True(Pump(() => list.Items.Count == 1, 20), "source not listed");
                 Field<TabControl>(frm, "tabControl1").SelectedTab = Field<TabPage>(frm, "tabDataSourceValues");
