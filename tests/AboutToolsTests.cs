@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
@@ -10,7 +11,6 @@ using WelreRel.Client.GUI.SKSrv;
 using WelreRel.Client.GUI.UserControls;
 using WelreRel.Common.Entities;
 using WelreRel.Common.Entities.DataSources.EventDriven;
-using WelreRel.Common.Entities.DataSources.ValueInjected;
 using WelreRel.Common.Entities.Monitoring;
 using Xunit;
 using static WelreRel.Tests.TestHelpers;
@@ -319,9 +319,9 @@ namespace WelreRel.Tests
 
                 // The address frmDataSource shows for the source, with the login the server holds.
                 Server server = Server.Instance;
-                using (System.Net.WebClient web = new System.Net.WebClient())
+                using (WebClient web = new WebClient())
                 {
-                    web.Credentials = new System.Net.NetworkCredential(server.RESTUserName, server.RESTPassword);
+                    web.Credentials = new NetworkCredential(server.RESTUserName, server.RESTPassword);
                     web.DownloadString("http://localhost:" + server.RESTPort + "/datasources/" + id + "/addvalue?value=123.5");
                 }
                 ListView history = Field<ListView>(overview, "lstDataSourceHistory");

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;

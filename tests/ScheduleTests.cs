@@ -7,7 +7,6 @@ using WelreRel.Client.GUI;
 using WelreRel.Client.GUI.UserControls;
 using WelreRel.Common;
 using WelreRel.Common.Entities;
-using WelreRel.StandInServer;
 using Xunit;
 using static WelreRel.Tests.TestHelpers;
 

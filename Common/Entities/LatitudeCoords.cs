@@ -41,7 +41,7 @@ namespace WelreRel.Common.Entities
         public LatitudeDirection Direction { get; set; }
 
         /// <summary>Decimal degrees, negative south of the equator.</summary>
-        internal double ToDecimalDegrees()
+        public double ToDecimalDegrees()
         {
             double value = this.Degrees + this.Minutes / 60.0 + this.Seconds / 3600.0;
             return this.Direction == LatitudeDirection.South ? -value : value;

@@ -141,8 +141,8 @@ namespace WelreRel.StandInServer
                 here = Location;
             Func<double, double> rad = d => d * Math.PI / 180;
             Func<string, double> radOf = s => rad(double.Parse(s, CultureInfo.InvariantCulture));
-            double lat = rad((here.Latitude.Degrees + here.Latitude.Minutes / 60.0 + here.Latitude.Seconds / 3600.0) * (here.Latitude.Direction == LatitudeDirection.South ? -1 : 1));
-            double lon = rad((here.Longitude.Degrees + here.Longitude.Minutes / 60.0 + here.Longitude.Seconds / 3600.0) * (here.Longitude.Direction == LongitudeDirection.West ? -1 : 1));
+            double lat = rad(here.Latitude.ToDecimalDegrees());
+            double lon = rad(here.Longitude.ToDecimalDegrees());
             // The cosine of that angle, which is greatest for the smallest angle.
             return Stations(skipInactiveStations).OrderByDescending(f => Math.Sin(lat) * Math.Sin(radOf(f[2]))
                 + Math.Cos(lat) * Math.Cos(radOf(f[2])) * Math.Cos(lon - radOf(f[3]))).First();
