@@ -425,30 +425,41 @@ namespace WelreRel.Tests
         }
 
         [Fact]
-        public void GroupScheduleShownInAClosedDeviceWindowIsDeletedWithoutLosingTheConnection()
+        public void GroupScheduleShownInAClosedAndAnOpenDeviceWindowIsDeletedWithoutLosingTheConnection()
         {
             using (ConnectedServer c = new ConnectedServer())
             {
                 Server server = c.Server;
                 int[] devices = AddDevices(server, NotBySun, "Hall", "Porch").Select(d => d.ID).ToArray();
-                int hall = devices[0];
                 SaveGroupSchedule(server, "Night", devices);
-                // The device window lists Night on its linked-schedules tab; it is closed unchanged.
-                frmDeviceOptions options = new frmDeviceOptions(hall);
-                options.Show();
-                options.Close();
-                bool heard = false;
-                server.OnGroupScheduleDeleted += (s, ea) => heard = true;
-
-                using (frmScheduleDelete frm = new frmScheduleDelete())
+                // Both device windows list Night on their linked-schedules tab; Hall's is closed
+                // unchanged, Porch's stays open.
+                frmDeviceOptions closed = new frmDeviceOptions(devices[0]);
+                closed.Show();
+                closed.Close();
+                using (frmDeviceOptions open = new frmDeviceOptions(devices[1]))
                 {
-                    Check(Field<CheckedListBox>(frm, typeof(frmEntityDeleteBase), "lstItems"), "Night", true);
-                    Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
-                }
+                    open.Show();
+                    ScheduleSelectControl night = Field<FlowLayoutPanel>(open, "pnlLinkedSchedules").Controls
+                        .OfType<ScheduleSelectControl>().Single(s => s.Text == "Night");
+                    // Subscribed after the windows' controls, so it runs only when they have handled
+                    // the change without an error.
+                    bool deleted = false;
+                    bool changeHandledAfterDeletion = false;
+                    server.OnGroupScheduleModified += (s, ea) => changeHandledAfterDeletion |= deleted;
 
-                // The poll tells every listener of the deletion, and the connection stays.
-                Assert.True(WaitFor(() => heard, 15), "deletion not heard, server " + server.ServerStatus);
-                Assert.Equal(eServerStatus.Connected, server.ServerStatus);
+                    using (frmScheduleDelete frm = new frmScheduleDelete())
+                    {
+                        Check(Field<CheckedListBox>(frm, typeof(frmEntityDeleteBase), "lstItems"), "Night", true);
+                        Answering(DialogResult.Yes, () => Call(frm, "OKButtonClicked"));
+                    }
+                    deleted = true;
+
+                    // The removed connections and the deletion reach the open window, and the
+                    // connection stays.
+                    Assert.True(Pump(() => changeHandledAfterDeletion && night.IsDeleted, 15), "deletion not handled, server " + server.ServerStatus);
+                    Assert.Equal(eServerStatus.Connected, server.ServerStatus);
+                }
             }
         }
     }

@@ -69,6 +69,11 @@ namespace WelreRel.Client.GUI.UserControls
             // Reloads name, enabled state and membership from the server so the checkbox shows
             // whether this device is still in the group.
             GroupSchedule gs = _server.ServiceClient.GetGroupScheduleByGroupScheduleId(this._scheduleID);
+            // Deleting a schedule first removes its devices, which the server logs as changes; a
+            // schedule already gone is left to GroupScheduleDeleted.
+            if (gs == null)
+                return;
+
             if (this._name != gs.Name)
             {
                 this.Text = gs.Name;
