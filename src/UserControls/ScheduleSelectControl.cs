@@ -72,7 +72,9 @@ namespace WelreRel.Client.GUI.UserControls
             // Deleting a schedule first removes its devices, which the server logs as changes; a
             // schedule already gone is left to GroupScheduleDeleted.
             if (gs == null)
+            {
                 return;
+            }
 
             if (this._name != gs.Name)
             {
