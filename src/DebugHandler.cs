@@ -66,9 +66,15 @@ namespace WelreRel.Client.GUI
             lock(_logLock)
             {
                 this._log.Add(strToLog);
-                // The timer is enabled from the calling thread; this is only sure to take effect
-                // when Log runs on the UI thread.
-                tmrProcessQueue.Enabled = true;
+                // The timer is enabled on the UI thread, so it takes effect whichever thread calls Log.
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new MethodInvoker(delegate { tmrProcessQueue.Enabled = true; }));
+                }
+                else
+                {
+                    tmrProcessQueue.Enabled = true;
+                }
             }
 
             // Cleanup runs at most once per day, and runs on the first call because the last-clean
