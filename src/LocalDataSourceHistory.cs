@@ -77,11 +77,12 @@ namespace WelreRel.Client.GUI
         /// <returns></returns>
         public DataSourceValue[] GetHistValues(int numRequestedHistValues)
         {
+            bool typeChanged = this._histType != eDataSourceHistoryType.NumberOfValues;
             this._histType = eDataSourceHistoryType.NumberOfValues;
 
             // Data is fetched only when the request differs from the cached one; otherwise the
             // cached array is returned, including values appended since.
-            if (numRequestedHistValues != this._numRequestedHistValues)
+            if (typeChanged || (numRequestedHistValues != this._numRequestedHistValues))
             {
                 this._numRequestedHistValues = numRequestedHistValues;
 
@@ -98,10 +99,11 @@ namespace WelreRel.Client.GUI
         /// <returns></returns>
         public DataSourceValue[] GetHistValues(TimeSpan requestedTimeSpan)
         {
+            bool typeChanged = this._histType != eDataSourceHistoryType.TimeSpan;
             this._histType = eDataSourceHistoryType.TimeSpan;
 
             // Spans are compared by total hours.
-            if (requestedTimeSpan.TotalHours != this._requestedTimeSpan.TotalHours)
+            if (typeChanged || (requestedTimeSpan.TotalHours != this._requestedTimeSpan.TotalHours))
             {
                 this._requestedTimeSpan = requestedTimeSpan;
 
@@ -132,7 +134,7 @@ namespace WelreRel.Client.GUI
                     // appended only if it is newer than LastValue.
                     if ((ds.LastValue != null) && (ds.LastValue.Timestamp > this._latestValueTime))
                     {
-                        Array.Resize(ref this._dsvList, this._dsvList.Length + 1);
+                        Array.Resize(ref this._dsvList, (this._dsvList == null ? 0 : this._dsvList.Length) + 1);
                         this._dsvList[this._dsvList.Length - 1] = ds.LastValue;
                         this._latestValueTime = ds.LastValue.Timestamp;
 
@@ -141,7 +143,7 @@ namespace WelreRel.Client.GUI
 
                     if ((ds.UsedValue != null) && (ds.UsedValue.Timestamp > this._latestValueTime))
                     {
-                        Array.Resize(ref this._dsvList, this._dsvList.Length + 1);
+                        Array.Resize(ref this._dsvList, (this._dsvList == null ? 0 : this._dsvList.Length) + 1);
                         this._dsvList[this._dsvList.Length - 1] = ds.UsedValue;
                         this._latestValueTime = ds.UsedValue.Timestamp;
 

@@ -173,6 +173,14 @@ namespace WelreRel.Tests
                 Assert.Equal(new double?[] { -10, 30 }, new[] { saved.MinValue, saved.MaxValue });
                 Assert.Equal(DataLimitationType.ByCount, saved.Limitation.LimitationType);
                 Assert.Equal(10, saved.Limitation.LimitationData);
+
+                // The history follows a change between a time span and a number of values.
+                DateTime now = DateTime.Now;
+                for (int h = 3; h >= 1; h--)
+                    SaveValue(connected.Server.ServiceClient, id, now.AddHours(-h), h.ToString());
+                Assert.Single(connected.Server.GetDataSourceValueHistory(id, 1));
+                Assert.Equal(3, connected.Server.GetDataSourceValueHistory(id, TimeSpan.FromHours(48)).Length);
+                Assert.Single(connected.Server.GetDataSourceValueHistory(id, 1));
             }
         }
 
