@@ -409,8 +409,8 @@ namespace WelreRel.Client.GUI
 
   public void GetDataFromServerDuringStartup()
   {
-   // Callers can poll this flag to know when the background load has ended. It is never set to
-   // true if any refresh throws, since the thread has no catch.
+   // Callers can poll this flag to know when the background load has ended. It is set to true
+   // also when a refresh throws; the error is logged and the start goes on.
    this.GetDataFromServerDuringStartupCompleted = false;
    Thread t = new Thread(new ThreadStart(this.DoGetDataFromServerDuringStartup));
    t.Start();
@@ -418,12 +418,19 @@ namespace WelreRel.Client.GUI
   private void DoGetDataFromServerDuringStartup()
   {
    // The loads run in sequence on one thread. Each one throws if the client is not connected.
-   RefreshDeviceList();
-   RefreshDataSourceList();
-   RefreshScenarioList();
-   RefreshRuleSetList();
-   RefreshDeviceGroupList();
-   RefreshScheduleModeList();
+   try
+   {
+    RefreshDeviceList();
+    RefreshDataSourceList();
+    RefreshScenarioList();
+    RefreshRuleSetList();
+    RefreshDeviceGroupList();
+    RefreshScheduleModeList();
+   }
+   catch (Exception ex)
+   {
+    ErrHandler.Instance.LogError(eSeverity.Error, "Error when getting data from server during startup", ex, true, true);
+   }
    this.GetDataFromServerDuringStartupCompleted = true;
   }
   public bool GetDataFromServerDuringStartupCompleted
@@ -1864,6 +1871,7 @@ namespace WelreRel.Client.GUI
   {
    get
    {
+    lock (_ruleSetListLock)
     lock (_ruleListLock)
     {
      // Checks the rule set cache, because the rule list is only built as part of
