@@ -83,8 +83,13 @@ namespace WelreRel.Client.GUI.UserControls
 		/// </summary>
 		private void _server_OnDataSourceDeleted(object sender, ServerIDEventArgs ea)
 		{
-			// Deletion is handled without marshalling, so DisposeControl may run on the thread
-			// that raised the event.
+			// Deletion is marshalled to the UI thread, so DisposeControl runs where the
+			// controls were created.
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new ServerIDHandler(_server_OnDataSourceDeleted), new object[] {sender, ea});
+				return;
+			}
 			if (ea.ID == _dataSourceID)
 			{
 				DisposeControl();
