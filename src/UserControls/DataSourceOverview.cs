@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -157,6 +158,10 @@ namespace WelreRel.Client.GUI.UserControls
             if ((_dataSource.GraphConfigurations == null)
                 || (_dataSource.GraphConfigurations.Count == 0))
             {
+                if (_dataSource.GraphConfigurations == null)
+                {
+                    _dataSource.GraphConfigurations = new List<GraphConfiguration>();
+                }
                 _dataSource.GraphConfigurations.Add(GetNewDataSourceGraphConfiguration());
                 _server.ServiceClient.SaveDataSource(_dataSource);
             }
