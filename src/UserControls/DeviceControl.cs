@@ -97,12 +97,17 @@ namespace WelreRel.Client.GUI.UserControls
         }
 
         /// <summary>
-        /// Server events may arrive on a non-UI thread; disposal is done without marshalling here.
+        /// Server events may arrive on a non-UI thread; disposal is marshalled to the UI thread here.
         /// </summary>
         void _server_OnDeviceDeleted(object sender, ServerIDEventArgs ea)
         {
             if (ea.ID == this._deviceID)
-                this.DisposeControl();
+            {
+                if (this.lnkDeviceNameAndOptions.InvokeRequired)
+                    this.Invoke(new MethodInvoker(this.DisposeControl));
+                else
+                    this.DisposeControl();
+            }
         }
 
         void _server_OnServerStatusChange(object sender, ServerStatusEventArgs ea)
@@ -468,20 +473,40 @@ namespace WelreRel.Client.GUI.UserControls
             {
                 if (_device.Mode.ID != CurrentDeviceMode)
                 {
-                    // Each server call is wrapped in SuspendServer and ResumeServer; these calls
-                    // are not in try/finally, so an exception skips ResumeServer.
-                    _server.SuspendServer();
-                    _server.ServiceClient.CancelSemiAutoModeByDeviceId(_deviceID);
-                    _server.ResumeServer();
+                    // Each server call is wrapped in SuspendServer and ResumeServer, which runs in
+                    // finally, so an exception does not skip it.
+                    try
+                    {
+                        _server.SuspendServer();
+                        _server.ServiceClient.CancelSemiAutoModeByDeviceId(_deviceID);
+                    }
+                    catch (Exception ex)
+                    {
+                        ErrHandler.Instance.LogError("An error occured when saving device mode", ex);
+                    }
+                    finally
+                    {
+                        _server.ResumeServer();
+                    }
                 }
             }
             else
             {
                 _device.Mode.ID = 3;
-                _server.SuspendServer();
-                _server.ServiceClient.SaveDevice(_device, true);
-                _server.ServiceClient.PerformActionByDeviceId(_device.ID, true, (int)_targetState, _targetDimLevel, 5);
-                _server.ResumeServer();
+                try
+                {
+                    _server.SuspendServer();
+                    _server.ServiceClient.SaveDevice(_device, true);
+                    _server.ServiceClient.PerformActionByDeviceId(_device.ID, true, (int)_targetState, _targetDimLevel, 5);
+                }
+                catch (Exception ex)
+                {
+                    ErrHandler.Instance.LogError("An error occured when saving device mode", ex);
+                }
+                finally
+                {
+                    _server.ResumeServer();
+                }
             }
         }
 
@@ -793,9 +818,15 @@ namespace WelreRel.Client.GUI.UserControls
                     {
                         _targetState = eDeviceState.On;
                         _targetDimLevel = 100;
-                        _server.SuspendServer();
-                        _server.ServiceClient.PerformActionByDeviceId(_device.ID, false, (int)_targetState, _targetDimLevel, time);
-                        _server.ResumeServer();
+                        try
+                        {
+                            _server.SuspendServer();
+                            _server.ServiceClient.PerformActionByDeviceId(_device.ID, false, (int)_targetState, _targetDimLevel, time);
+                        }
+                        finally
+                        {
+                            _server.ResumeServer();
+                        }
                     }
                 }
                 else
