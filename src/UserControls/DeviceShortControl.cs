@@ -145,11 +145,17 @@ namespace WelreRel.Client.GUI.UserControls
                     newState = eDeviceState.On;
                     newLevel = 100;
                 }
-                // The server is suspended around the service call and resumed afterwards; if the
-                // call throws, ResumeServer is not reached.
+                // The server is suspended around the service call and resumed afterwards, also
+                // when the call throws.
                 _server.SuspendServer();
-                _server.ServiceClient.PerformActionByDeviceId(_device.ID, true, (int)newState, newLevel, 0d);
-                _server.ResumeServer();
+                try
+                {
+                    _server.ServiceClient.PerformActionByDeviceId(_device.ID, true, (int)newState, newLevel, 0d);
+                }
+                finally
+                {
+                    _server.ResumeServer();
+                }
             }
             catch (Exception ex)
             {
