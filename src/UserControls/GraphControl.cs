@@ -582,7 +582,12 @@ namespace WelreRel.Client.GUI.UserControls
                     g.Dispose();
                     if (bmp != null)
                     {
+                        Bitmap oldBmp = _bmpBuff;
                         _bmpBuff = bmp;
+                        if (oldBmp != null)
+                        {
+                            oldBmp.Dispose();
+                        }
                         Invalidate();
                     }
                 }
@@ -981,13 +986,13 @@ namespace WelreRel.Client.GUI.UserControls
 			// value format string for labels
 			_YMajorTickFormat = "#,##0";
 			// The label format gets one decimal place per factor of ten below 1, so 0.05 uses
-			// "#,##0.00". The loop ends only when the repeated multiplication lands exactly on 1.
+			// "#,##0.00". The number of places is taken from the power of ten of the index.
 			if (multiplierIdx < 1)	// fractional part to be shown
 			{
 				_YMajorTickFormat = _YMajorTickFormat + ".";
-				while (multiplierIdx != 1)
+				int decimals = (int)Math.Round(-Math.Log10(multiplierIdx));
+				for (int d = 0; d < decimals; d++)
 				{
-					multiplierIdx *= 10;
 					_YMajorTickFormat = _YMajorTickFormat + "0";
 				}
 			}
