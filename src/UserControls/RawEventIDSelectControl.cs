@@ -112,7 +112,10 @@ namespace WelreRel.Client.GUI.UserControls
         private void UpdatePanel()
         {
             System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> kvpList = Helper.GetRawEventKeyValuePairs(_rawString, _keyValueSetSeparator, _keyValueSeparator);
+            Control[] oldControls = new Control[pnlControls.Controls.Count];
+            pnlControls.Controls.CopyTo(oldControls, 0);
             pnlControls.Controls.Clear();
+            foreach (Control oldControl in oldControls) oldControl.Dispose();
             for (int i = 0; i < kvpList.Count; i++)
             {
                 // One unchecked box per parsed pair, in the order returned, showing the value
