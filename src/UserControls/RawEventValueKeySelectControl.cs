@@ -112,6 +112,8 @@ namespace WelreRel.Client.GUI.UserControls
         private void UpdatePanel()
         {
             System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> kvpList = Helper.GetRawEventKeyValuePairs(_rawString, _keyValueSetSeparator, _keyValueSeparator);
+            for (int i = pnlControls.Controls.Count - 1; i >= 0; i--)
+                pnlControls.Controls[i].Dispose();
             pnlControls.Controls.Clear();
             for (int i = 0; i < kvpList.Count; i++)
             {
