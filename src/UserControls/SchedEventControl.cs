@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using WelreRel.Common.Entities;
@@ -87,8 +88,8 @@ namespace WelreRel.Client.GUI.UserControls
                     {
                         _isOneTimeSched = true;
 
-                        DateTime date1 = Convert.ToDateTime(_entry.Start);
-                        DateTime date2 = Convert.ToDateTime(_entry.Stop);
+                        DateTime date1 = Convert.ToDateTime(_entry.Start, CultureInfo.InvariantCulture);
+                        DateTime date2 = Convert.ToDateTime(_entry.Stop, CultureInfo.InvariantCulture);
 
                         dateTimePicker1.Visible = true;
                         dateTimePicker2.Visible = true;
@@ -226,8 +227,8 @@ namespace WelreRel.Client.GUI.UserControls
                     {
                         // Stored as month/day/year, e.g. 2 March 2024 becomes "03/02/2024", while
                         // the picker shows "2024-03-02".
-                        string date1 = dateTimePicker1.Value.ToString("MM/dd/yyyy");
-                        string date2 = dateTimePicker2.Value.ToString("MM/dd/yyyy");
+                        string date1 = dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                        string date2 = dateTimePicker2.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 
                         // Save last updated OneTime Values.
                         if (_entry.ID == 0)
