@@ -808,9 +808,10 @@ namespace WelreRel.Client.GUI.UserControls
             {
                 _b.Color = SystemColors.ControlText;
                 g.DrawString(_errorString, new Font("Tahoma", 8), _b, 1, 1);
-                // Error path: the buffer is replaced in the finally block, so the error text is
+                // Error path: the buffer is replaced here, so the error text is
                 // what gets painted.
                 g.Dispose();
+                _bmpBuff = b;
 
                 return;
             }
