@@ -432,9 +432,12 @@ namespace WelreRel.Tests
                 Next(frm);
                 Assert.Contains(Text("infoErrDataSourceMinMaxEvalCannotBeUsed"), InfoBody(frm));
                 Field<CheckBox>(frm, "chkUseMinMaxValues").Checked = false;
+                // Text typed into a row counts without the focus leaving the box.
+                ValueMappingControl closed = Field<FlowLayoutPanel>(mapping, "pnlControls").Controls.Cast<ValueMappingControl>().Single(r => r.InputValue == "0");
+                Field<TextBox>(closed, "txtOutput").Text = "Shut";
                 Next(frm);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
-                Assert.Equal(new[] { "Closed", "Open" }, Stored(c).ValueStringMappings.Select(p => p.Value));
+                Assert.Equal(new[] { "Shut", "Open" }, Stored(c).ValueStringMappings.Select(p => p.Value));
                 Assert.Empty(boxes.Texts);
             }
         }

@@ -33,6 +33,8 @@ namespace WelreRel.Client.GUI.UserControls
         {
             txtInput.Text = _inputValue;
             txtOutput.Text = _outputValue;
+            txtInput.TextChanged += txtInput_Leave;
+            txtOutput.TextChanged += txtOutput_Leave;
         }
 
         public string InputValue
@@ -105,8 +107,8 @@ namespace WelreRel.Client.GUI.UserControls
 
         private void txtInput_Leave(object sender, EventArgs e)
         {
-            // The field only updates when focus leaves the box. Text still being typed is not yet
-            // part of InputOutputPair.
+            // The field updates as the text changes and when focus leaves the box, so typed text
+            // is part of InputOutputPair.
             _inputValue = txtInput.Text;
         }
 
