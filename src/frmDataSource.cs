@@ -299,9 +299,9 @@ namespace WelreRel.Client.GUI
                                 ds.DeviceCode = nde.Device.DeviceCode;
                                 ds.ValueStringMappings = Helper.GetDefaultDataSourceValueMapping(nde.Device.Type.Category);
 
-                                // Device events skip the general and polling steps and go straight
-                                // to evaluation.
-                                this._wizStep = WizardStep.STEP40_DefineEvaluation;
+                                // Device events continue to the general step, like the other
+                                // events.
+                                this._wizStep = WizardStep.STEP20_DefineGeneral;
                             }
                             else if (duoEvent is NativeSensorEvent)
                             {

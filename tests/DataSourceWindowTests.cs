@@ -260,6 +260,8 @@ namespace WelreRel.Tests
                 Assert.True(Field<Panel>(frm, "pnlTelldusDeviceEventControls").Visible);
                 Field<TextBox>(frm, "txtName").Text = "Porch switch";
                 Next(frm, 2);
+                Assert.True(Field<Panel>(frm, "pnlEvaluation").Visible && !Field<Panel>(frm, "pnlGeneral").Visible, "the evaluation step was not shown");
+                Next(frm, 2);
                 Assert.True(frm.IsDisposed, "Finish did not close the window");
 
                 TelldusDeviceEventDataSource stored = Assert.IsType<TelldusDeviceEventDataSource>(Stored(c));
