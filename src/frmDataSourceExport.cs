@@ -201,7 +201,8 @@ namespace WelreRel.Client.GUI
 							}
 							else
 							{
-								outputLine += doubleVal.ToString();
+								string numText = doubleVal.ToString();
+								outputLine += (fileType == eFileType.CommaSeparated && numText.Contains(",")) ? "\"" + numText + "\"" : numText;
 							}
 						}
 						else
