@@ -565,7 +565,7 @@ namespace WelreRel.Client.GUI
                         if (ctrl is ScheduleSelectControl)
                         {
                             ScheduleSelectControl schedControl = (ScheduleSelectControl)ctrl;
-                            if (schedControl.ScheduleID == _deviceScheduleID)
+                            if (!schedControl.IsGroupSchedule && schedControl.ScheduleID == _deviceScheduleID)
                             {
                                 // This is device schedule, should be checked
                                 schedControl.Checked = true;
@@ -1131,7 +1131,7 @@ namespace WelreRel.Client.GUI
                     entry.ScheduleId = _deviceScheduleID;
 
                     // Set start/stop-date for one time events
-                    String date = DateTime.Now.ToString("MM/dd/yyyy");
+                    String date = DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     entry.Start = date;
                     entry.Stop = date;
 
