@@ -942,6 +942,7 @@ namespace WelreRel.Client.GUI
         /// </summary>
         private void btnRequestLiveID_Click(object sender, EventArgs e)
         {
+            bool success = true;
             try
             {
                 if (!chkUseWelreRelLive.Checked && !_server.WelreRelLiveEnabled)
@@ -959,10 +960,10 @@ namespace WelreRel.Client.GUI
                     // Remote access is switched on before the request and switched back off at the
                     // end unless registration succeeds. A failed request therefore never leaves it
                     // enabled.
+                    success = false;
                     chkUseWelreRelLive.Checked = true;
                     _server.WelreRelLiveEnabled = true;
 
-                    bool success = false;
                     RequestResult result = null;
                     // The status starts as Failed, so a null result or a null Result value follows
                     // the failure path.
@@ -1023,6 +1024,11 @@ namespace WelreRel.Client.GUI
             catch (Exception ex)
             {
                 ErrHandler.Instance.LogError("An error occured when requesting a new WelreRel Live ID", ex);
+                if (!success)
+                {
+                    chkUseWelreRelLive.Checked = false;
+                    _server.WelreRelLiveEnabled = false;
+                }
             }    
             finally
             {
