@@ -167,6 +167,7 @@ namespace WelreRel.Client.GUI
                         NextScenarioID = ID_ALL_AUTO;
                         break;
                     case ScenarioSuccessor.All_Manual:
+                        cmbNextScenario.Items.Insert(1, new ItemObject(ID_ALL_MANUAL, _clientSettings.GetLanguageString("scenarioAllManual")));
                         NextScenarioID = ID_ALL_MANUAL;
                         break;
                     case ScenarioSuccessor.Prev:

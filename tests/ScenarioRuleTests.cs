@@ -129,6 +129,19 @@ namespace WelreRel.Tests
                         Rules(frm).Where(r => r.Checked).Select(r => r.Rule.Name).OrderBy(n => n));
                     frm.Close();
                 }
+
+                // A successor the list does not offer, All manual, is shown when the scenario opens.
+                Scenario stored = server.GetScenarioByID(id);
+                stored.NextScenarioType = ScenarioSuccessor.All_Manual;
+                server.ServiceClient.SaveScenario(stored);
+                using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+                using (frmScenario frm = new frmScenario(id))
+                {
+                    frm.Show();
+                    Assert.False(frm.IsDisposed, "the scenario with the successor All manual did not load");
+                    Assert.Equal(2, ((ItemObject)Field<ComboBox>(frm, "cmbNextScenario").SelectedItem).Id);
+                    frm.Close();
+                }
             }
         }
 
