@@ -889,8 +889,7 @@ namespace WelreRel.Client.GUI
                     newEntry.OnTimeSched = (int)eScheduleTimerType.OneTime;
                     // The start and stop dates come from the local clock in MM/dd/yyyy, while the
                     // time comes from ServerNow. The two can fall on different days near midnight.
-                    // Note that "/" in a custom format is the current culture's date separator.
-                    string date = DateTime.Now.ToString("MM/dd/yyyy");
+                    string date = DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     newEntry.Start = date;
                     newEntry.Stop = date;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using WelreRel.Client.GUI;
@@ -88,8 +89,11 @@ namespace WelreRel.Tests
                 Server server = c.Server;
                 AddDevices(server, NotBySun, "Hall lamp", "Porch light", "Kitchen");
                 EntityRule rule = SaveRule(server);
+                // Swedish dates are written with dashes; a one-time event's dates are stored month/day/year all the same.
+                CultureInfo.CurrentCulture = new CultureInfo("sv-SE");
 
                 int id;
+                using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
                 using (frmSchedule frm = new frmSchedule(server.GetDefaultGroupSchedule()))
                 {
                     Call(frm, "frmSchedule_Load", frm, EventArgs.Empty);
@@ -115,6 +119,7 @@ namespace WelreRel.Tests
                 Assert.Equal("Evening lights", saved.Name);
                 ScheduleEntry[] entries = server.ServiceClient.GetScheduleEntriesByScheduleId(id).OrderBy(e => e.TimeTriggered).ToArray();
                 Assert.Equal(new[] { "07:00 2 7 1", "18:30 2 6 0", "23:15 1 7 0" }, entries.Select(e => string.Format("{0:HH:mm} {1} {2} {3}", e.TimeTriggered, e.Action.ID, e.DaysOfWeek.Count, e.OnTimeSched)));
+                Assert.Equal(DateTime.Today.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), entries[0].Start);
                 Assert.Equal(new[] { "Hall lamp", "Porch light" }, server.ServiceClient.GetDevicesByGroupScheduleId(id).Select(d => d.Name).OrderBy(n => n));
                 EntityRuleSet ruleSet = server.ServiceClient.GetEntityRuleSets().Single(r => r.EntityTypeName == typeof(GroupSchedule).FullName);
                 Assert.Equal(id, ruleSet.EntityId);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -371,12 +372,13 @@ namespace WelreRel.Tests
     /// <summary>
     /// Base of the test classes that make forms on the test thread: as in Program.Main, the thread has
     /// no synchronization context and the forms put no Windows Forms one on it, since under Mono a server call made from
-    /// it would then wait for the very thread that waits for it. Put back after each test.
+    /// it would then wait for the very thread that waits for it. Put back after each test, with the thread's culture.
     /// </summary>
     public abstract class FormsOnTestThread : IDisposable
     {
         private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
         private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        private readonly CultureInfo _culture = CultureInfo.CurrentCulture;
 
         protected FormsOnTestThread()
         {
@@ -388,6 +390,7 @@ namespace WelreRel.Tests
         {
             WindowsFormsSynchronizationContext.AutoInstall = this._autoInstall;
             SynchronizationContext.SetSynchronizationContext(this._context);
+            CultureInfo.CurrentCulture = this._culture;
         }
     }
 }
