@@ -791,7 +791,7 @@ namespace WelreRel.Client.GUI.UserControls
             if (this.Width < 2 || this.Height < 2) { return; }
 
             // The image is drawn off-screen and only swapped into _bmpBuff at the end, so Paint
-            // always blits a complete frame. The earlier buffer is not disposed here.
+            // always blits a complete frame. The earlier buffer is disposed when it is replaced.
             Bitmap b = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(b);
             Rectangle r = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
@@ -811,6 +811,7 @@ namespace WelreRel.Client.GUI.UserControls
                 // Error path: the buffer is replaced here, so the error text is
                 // what gets painted.
                 g.Dispose();
+                _bmpBuff.Dispose();
                 _bmpBuff = b;
 
                 return;
@@ -987,7 +988,7 @@ namespace WelreRel.Client.GUI.UserControls
             {
                 g.Dispose();
 
-                if (b != null) { _bmpBuff = b; }
+                if (b != null) { _bmpBuff.Dispose(); _bmpBuff = b; }
             }
         }
 
