@@ -38,9 +38,8 @@ namespace WelreRel.StandInServer
             if (string.IsNullOrEmpty(s))
                 return null;
             DateTime d;
-            // The client writes "MM/dd/yyyy" with the current culture's date separator.
-            if (DateTime.TryParseExact(s, "MM/dd/yyyy", CultureInfo.CurrentCulture, DateTimeStyles.None, out d)
-                || DateTime.TryParseExact(s, "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+            // The client writes "MM/dd/yyyy" in the invariant culture.
+            if (DateTime.TryParseExact(s, "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
                 || DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out d))
                 return d.Date;
             return null;
