@@ -1108,16 +1108,16 @@ namespace WelreRel.Client.GUI
   {
    Device d = new Device();
    d.CurrentState = new DeviceState();
-   d.CurrentState.ID = 1;
+   d.CurrentState.ID = (int)eDeviceState.Off;
    d.DayRule = DayRule.AllDaysIncludingWeekendAndHolidays;
    d.Description = "";
    d.Enabled = true;
    d.ExistsInRegistry = true;
    d.ID = 0;
    d.ManualTargetState = new DeviceState();
-   d.ManualTargetState.ID = 1;
+   d.ManualTargetState.ID = (int)eDeviceState.Off;
    d.Mode = new DeviceMode();
-   d.Mode.ID = 2;
+   d.Mode.ID = (int)eDeviceMode.Auto;
    d.Name = "";
    d.TurnOffAtSunrise = true;
    d.TurnOnAtSunset = true;
@@ -1357,9 +1357,9 @@ namespace WelreRel.Client.GUI
       d.ID = 0; // reset the device
       d.Description = "";
       d.CurrentState = new DeviceState();
-      d.CurrentState.ID = 1;
+      d.CurrentState.ID = (int)eDeviceState.Off;
       d.ManualTargetState = new DeviceState();
-      d.ManualTargetState.ID = 1;
+      d.ManualTargetState.ID = (int)eDeviceState.Off;
       d.DayRule = DayRule.AllDaysIncludingWeekendAndHolidays;
       d.Enabled = true;
       d.ExistsInRegistry = true;
@@ -1367,7 +1367,7 @@ namespace WelreRel.Client.GUI
       // among the known device types.
       d.Features = GetDeviceTypeByID(d.Type.ID).Category.GetFeatures();
       d.Mode = new DeviceMode();
-      d.Mode.ID = 2;
+      d.Mode.ID = (int)eDeviceMode.Auto;
       d.TurnOffAtSunrise = true;
       d.TurnOnAtSunset = true;
       d.SendCount = 0;

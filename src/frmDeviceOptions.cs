@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WelreRel.Common;
 using WelreRel.Common.Entities;
 using WelreRel.Client.GUI.UserControls;
 using System.Linq;
@@ -801,14 +802,14 @@ namespace WelreRel.Client.GUI
                 // midnight wraps: 23:30 gives 00:30.
                 if (_toggleOnOffForNewEvents)
                 {
-                    entry.Action.ID = 2;
+                    entry.Action.ID = (int)eDeviceAction.ON;
                     time = _server.ServerNow;
                     time = new System.DateTime(1, 1, 1, time.Hour, time.Minute, 0); // Step back seconds
                     entry.TimeTriggered = time;
                 }
                 else
                 {
-                    entry.Action.ID = 1;
+                    entry.Action.ID = (int)eDeviceAction.OFF;
                     time = _server.ServerNow.AddHours(1);
                     time = new System.DateTime(1, 1, 1, time.Hour, time.Minute, 0); // Step back seconds
                     entry.TimeTriggered = time;
@@ -1110,14 +1111,14 @@ namespace WelreRel.Client.GUI
                     entry.Action = new DeviceAction();
                     if (_toggleOnOffForNewEvents)
                     {
-                        entry.Action.ID = 2;
+                        entry.Action.ID = (int)eDeviceAction.ON;
                         DateTime time2 = _server.ServerNow;
                         time2 = new System.DateTime(1, 1, 1, time2.Hour, time2.Minute, 0); // Step back seconds
                         entry.TimeTriggered = time2;
                     }
                     else
                     {
-                        entry.Action.ID = 1;
+                        entry.Action.ID = (int)eDeviceAction.OFF;
                         DateTime time3 = _server.ServerNow.AddHours(1);
                         time3 = new System.DateTime(1, 1, 1, time3.Hour, time3.Minute, 0); // Step back seconds
                         entry.TimeTriggered = time3;

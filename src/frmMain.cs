@@ -1308,9 +1308,9 @@ namespace WelreRel.Client.GUI
 				{
 					foreach (Device d in de.Devices)
 					{
-						// Devices in mode ID 1 are skipped, and of the rest only Auto, SemiAuto
+						// Manual devices (mode ID 1) are skipped, and of the rest only Auto, SemiAuto
 						// and ManualWithTimer devices are listed.
-						if (d.Mode.ID != 1)
+						if (d.Mode.ID != (int)eDeviceMode.Manual)
 						{
 							if (d.ModeType == DeviceModeType.Auto || d.ModeType == DeviceModeType.SemiAuto || d.ModeType == DeviceModeType.ManualWithTimer)
 							{
@@ -1363,9 +1363,9 @@ namespace WelreRel.Client.GUI
 				}
 				foreach (Device d in _server.ServiceClient.GetDevices())
 				{
-					// Devices in mode ID 4 with a timer set are listed at the timer time as
+					// Timer devices (mode ID 4) with a timer set are listed at the timer time as
 					// returning to schedule; DateTime.MinValue means no timer.
-					if (d.Mode.ID == 4 && _server.ServiceClient.getTimerDate(d.ID) != DateTime.MinValue)
+					if (d.Mode.ID == (int)eDeviceMode.Timer && _server.ServiceClient.getTimerDate(d.ID) != DateTime.MinValue)
 					{
 						entries.Add(new ListViewEntry(_server.ServiceClient.getTimerDate(d.ID), (int)eImageListIcons.ScheduleMode,
 							eListViewEntryType.Device, d.Name, returnToScheduleTxt));

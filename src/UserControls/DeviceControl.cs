@@ -463,7 +463,7 @@ namespace WelreRel.Client.GUI.UserControls
 
         /// <summary>
         /// Auto only cancels a semi-automatic override, and only when the server mode differs; any
-        /// other mode saves the device with mode id 3 and sends the target state and dim level.
+        /// other mode saves the device as semi-manual (mode ID 3) and sends the target state and dim level.
         /// </summary>
         private void SaveDeviceModeAndTargetState()
         {
@@ -492,7 +492,7 @@ namespace WelreRel.Client.GUI.UserControls
             }
             else
             {
-                _device.Mode.ID = 3;
+                _device.Mode.ID = (int)eDeviceMode.SemiManual;
                 try
                 {
                     _server.SuspendServer();
