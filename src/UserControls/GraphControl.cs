@@ -582,12 +582,8 @@ namespace WelreRel.Client.GUI.UserControls
                     g.Dispose();
                     if (bmp != null)
                     {
-                        Bitmap oldBmp = _bmpBuff;
+                        _bmpBuff.Dispose();
                         _bmpBuff = bmp;
-                        if (oldBmp != null)
-                        {
-                            oldBmp.Dispose();
-                        }
                         Invalidate();
                     }
                 }

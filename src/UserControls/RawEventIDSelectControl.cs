@@ -112,10 +112,9 @@ namespace WelreRel.Client.GUI.UserControls
         private void UpdatePanel()
         {
             System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> kvpList = Helper.GetRawEventKeyValuePairs(_rawString, _keyValueSetSeparator, _keyValueSeparator);
-            Control[] oldControls = new Control[pnlControls.Controls.Count];
-            pnlControls.Controls.CopyTo(oldControls, 0);
+            for (int i = pnlControls.Controls.Count - 1; i >= 0; i--)
+                pnlControls.Controls[i].Dispose();
             pnlControls.Controls.Clear();
-            foreach (Control oldControl in oldControls) oldControl.Dispose();
             for (int i = 0; i < kvpList.Count; i++)
             {
                 // One unchecked box per parsed pair, in the order returned, showing the value
