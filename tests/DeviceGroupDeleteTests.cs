@@ -274,6 +274,14 @@ namespace WelreRel.Tests
                     Call(ctl, "picDim_Click", null, EventArgs.Empty);
                     Assert.All(OnServer(c, ungrouped), d => Assert.Equal((int)eDeviceState.Off, d.CurrentState.ID));
 
+                    // Its sync sends the devices without a group their state and reports under the header's own name.
+                    string synced = null;
+                    ctl.OnSyncDeviceGroup += (s, ea) => synced = ea.Name;
+                    DateTime beforeSync = DateTime.Now.AddSeconds(-1);
+                    Call(ctl, "picSync_Click", null, EventArgs.Empty);
+                    Assert.Contains(c.Host.Service.GetInterceptedEventsNewerThan(beforeSync).OfType<NativeDeviceEvent>(), e => e.Device.ID == ungrouped[0].ID);
+                    Assert.Equal(ClientSettings.Instance.GetLanguageString("lblNone"), synced);
+
                     // A device added without a group is counted by that header too.
                     AddDevices(c.Server, null, "Garden light");
                     Call(ctl, "_server_OnDeviceAddedDeleted", null, null);

@@ -532,10 +532,11 @@ namespace WelreRel.Client.GUI.UserControls
                 Cursor.Current = Cursors.WaitCursor;
                 _server.ServiceClient.SyncDeviceGroupByDeviceGroupId(_deviceGroupID);
 
-                // Raised only after the sync call returns without throwing.
+                // Raised only after the sync call returns without throwing; the header of the
+                // devices without a group has no group and gives its shown name.
                 if (OnSyncDeviceGroup != null)
                 {
-                    OnSyncDeviceGroup(this, new DeviceIDNameEventArgs(_deviceGroupID, _deviceGroup.Name));
+                    OnSyncDeviceGroup(this, new DeviceIDNameEventArgs(_deviceGroupID, _deviceGroup != null ? _deviceGroup.Name : lblGroupName.Text));
                 }
             }
             catch (Exception ex)
